@@ -1,0 +1,34 @@
+using Com.QUAVAREL.QUARONIA.Modal;
+using Microsoft.EntityFrameworkCore;
+
+namespace Com.QUAVAREL.QUARONIA.WinAPP.Models
+{
+    /// <summary>
+    /// 本地视频课程数据库
+    /// </summary>
+    public class LocalContext:DbContext
+    {
+        /// <summary>
+        /// Only users are exposed as a set here; the link tables below are configured through their
+        /// entities.
+        /// </summary>
+        public DbSet<User> User { get; set; }
+        protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
+        {
+            optionsBuilder.UseSqlite(@"Filename=yseProdOct.db");
+        }
+        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        {
+            // The composite key lets each video-vocabulary pair be stored once, so one word can
+            // link to many videos and one video to many words.
+            modelBuilder.Entity<VocabularyVideo>().HasKey(t => new { t.VideoId, t.VocabularyId }); ;
+            modelBuilder.Entity<VocabularyVideo>().HasOne(pt => pt.Vocabulary).WithMany(p => p.VocabularyVideos).HasForeignKey(pt => pt.VocabularyId);
+            modelBuilder.Entity<VocabularyVideo>().HasOne(pt => pt.Video).WithMany(t => t.VocabularyVideos).HasForeignKey(pt => pt.VideoId);
+            // Likewise, one attendance row per student per meeting; a duplicate pair violates the
+            // key.
+            modelBuilder.Entity<MeetingStudent>().HasKey(t => new { t.StundentId, t.MeetingId});
+            modelBuilder.Entity<MeetingStudent>().HasOne(pt => pt.Meeting).WithMany(p => p.MeetingStudents).HasForeignKey(pt => pt.MeetingId);
+            modelBuilder.Entity<MeetingStudent>().HasOne(pt => pt.Student).WithMany(p => p.MemberStudent).HasForeignKey(pt => pt.StundentId);
+        }
+    }
+}
