@@ -70,7 +70,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP
             // Host setup runs here, before OnLaunched makes its remote member check.
             hostRepository.InitilalHost();
         }
-        private async void App_UnhandledException(object sender, UnhandledExceptionEventArgs e)
+        private async void App_UnhandledException(object sender, Windows.UI.Xaml.UnhandledExceptionEventArgs e)
         {
             // Marking the exception handled keeps the process running so the dialog can appear;
             // the app then closes only when the learner picks the dialog's command.

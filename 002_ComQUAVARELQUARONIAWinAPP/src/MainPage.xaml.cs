@@ -25,6 +25,11 @@ using Windows.UI.Xaml.Navigation;
 
 namespace Com.QUAVAREL.QUARONIA.WinAPP
 {
+    public enum NotifyType
+    {
+        StatusMessage,
+        ErrorMessage
+    }
     public sealed partial class MainPage : Page
     {
         /// <summary>

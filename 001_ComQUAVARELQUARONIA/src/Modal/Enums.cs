@@ -114,6 +114,14 @@ namespace Com.QUAVAREL.QUARONIA.Modal
         Read = 1 //已读
     }
 
+    /// <summary>
+    /// A level's Sort value cast to this enum; the first level is BaseLevel.
+    /// </summary>
+    public enum UserLevels
+    {
+        BaseLevel = 0
+    }
+
     public enum UserGrades
     {
         Strong,//高级

@@ -16,4 +16,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models
         public string HostName { get; set; }
         public UrlTypes  Type { get; set; }
     }
+    public enum UrlTypes
+    {
+        Api,
+        Video,
+        File
+    }
 }

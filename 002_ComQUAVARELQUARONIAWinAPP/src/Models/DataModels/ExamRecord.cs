@@ -1,4 +1,5 @@
 using System;
+using Com.QUAVAREL.QUARONIA.Modal;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels;
 
 namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.DataModels
@@ -34,5 +35,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.DataModels
         /// 系統帶出
         /// </summary>
         public DateTime CreateDateTime { get; set; }
+    }
+    public enum ExamSubTypes
+    {
+        All,
+        Listening,
+        Reading,
+        Speaking
     }
 }

@@ -1,5 +1,4 @@
 using Com.QUAVAREL.QUARONIA.Modal;
-using Com.QUAVAREL.QUARONIA.WinAPP.Models.UICustomControls;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -12,6 +12,11 @@ using Windows.Security.Cryptography.DataProtection;
 
 namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
 {
+    public enum MemberCheckOptions
+    {
+        Local,
+        Remote
+    }
     public class MemberRepository
     {
         string apiHost;

@@ -10,7 +10,6 @@ using Windows.Storage;
 using Windows.Storage.Streams;
 using Com.QUAVAREL.QUARONIA.Modal;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels;
-using Coding4Fun.Toolkit.Controls;
 using Newtonsoft.Json;
 using Com.QUAVAREL.QUARONIA.WinAPP.Views;
 

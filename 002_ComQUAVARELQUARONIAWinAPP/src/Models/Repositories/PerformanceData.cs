@@ -2,6 +2,10 @@ using System;
 
 namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
 {
+    public enum PerformanceTypes
+    {
+        Complete
+    }
     /// <summary>
     /// Non-generic base so values of different T can sit in one collection and be read through
     /// ValueUntyped.

@@ -7,7 +7,6 @@ using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Media.Animation;
 using Windows.UI.Xaml.Media;
 using Com.QUAVAREL.QUARONIA.Modal;
-using Com.QUAVAREL.QUARONIA.WebApi.EM.Models.Requests;
 using System.Net.Http;
 using Newtonsoft.Json;
 using System.Threading.Tasks;

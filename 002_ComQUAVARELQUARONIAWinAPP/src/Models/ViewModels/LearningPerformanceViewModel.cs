@@ -4,6 +4,16 @@ using Com.QUAVAREL.QUARONIA.WinAPP.Common;
 namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels
 {
     /// <summary>
+    /// Each value equals the ID of its entry in LearningPerformanceViewModel.PerformanceData.
+    /// </summary>
+    public enum LearningPerformanceTypes
+    {
+        Complete = 0,
+        Speech = 1,
+        Listen = 2,
+        Reading = 3
+    }
+    /// <summary>
     /// 学习完成度视图模型
     /// </summary>
     public class LearningPerformanceViewModel:BindableBase

@@ -13,6 +13,17 @@ using Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories;
 
 namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels
 {
+    /// <summary>
+    /// The segment's learning stage; default (Listening) reads as "no practice yet".
+    /// </summary>
+    public enum SegmentViewModes
+    {
+        Listening,
+        Speaking,
+        Open,
+        UnitTest,
+        Practice
+    }
     public class SegmentViewModel : BindableBase
     {
         private VideoRepository videoRepo;
