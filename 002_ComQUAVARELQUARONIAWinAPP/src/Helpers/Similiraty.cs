@@ -65,7 +65,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
                 Run r = new Run();
                 r.FontSize = 30;
                 r.Text = originalSentence[indexA];
-                if (!comparatee.Contains(originalSentence[indexA]))
+                if (!keyword.Contains(originalSentence[indexA]))
                 {
                     r.Foreground = new SolidColorBrush(Colors.Orange);
                 }
