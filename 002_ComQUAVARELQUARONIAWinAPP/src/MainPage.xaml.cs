@@ -70,6 +70,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP
                 ClassType = typeof(MemberView),
                 Symbol = "Contact",
                 },
+            new Scenario()
+            {
+                Title = "Schedule",
+                ClassType = typeof(ScheduleView),
+                Symbol = "Calendar",
+                },
         };
         public List<Scenario> Scenarios
         {

@@ -80,7 +80,8 @@ namespace Com.QUAVAREL.QUARONIA.Modal
         /// <summary>
         /// Archived still serves students but cannot be used by teachers to open a class.
         /// </summary>
-        New = 5 //工厂数据或者Copy版本
+        New = 5, //工厂数据或者Copy版本
+        Public = 6
     }
 
     public enum MeetingStat

@@ -5,7 +5,7 @@ using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using Com.QUAVAREL.QUARONIA.Modal;
 
-namespace Com.QUAVAREL.QUARONIA.WinAPP.Models
+namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
 {
     public class LevelRepository
     {

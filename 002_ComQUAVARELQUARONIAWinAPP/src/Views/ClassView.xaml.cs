@@ -100,9 +100,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                     {
                         foreach (var curr in currRequest.Data)
                         {
-                            // Contains uses the type's equality, so a unit shared by several
-                            // running lessons is kept once, in first-seen order.
-                            if (!currList.Contains(curr))
+                            // Compared by Id, so a unit shared by several running lessons is
+                            // kept once, in first-seen order.
+                            if (!currList.Any(c => c.Id == curr.Id))
                             {
                                 currList.Add(curr);
                             }
