@@ -62,9 +62,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 await logout();
                 return;
             }
-            // On a failed fetch the grid keeps no items, but the loading panel is still hidden and
-            // the tabs shown.
-            Response<IEnumerable<CurriculumClass>> result = classRepo.GetCurriculums(response.Data.Id);
+            // The class list handed on by ClassView is shown as it is; only without one are the
+            // classes fetched. On a failed fetch the grid keeps no items, but the loading panel is
+            // still hidden and the tabs shown.
+            var handedList = e.Parameter as IEnumerable<CurriculumClass>;
+            Response<IEnumerable<CurriculumClass>> result = handedList != null
+                ? new Response<IEnumerable<CurriculumClass>>() { IsSuccess = true, Data = handedList }
+                : classRepo.GetCurriculums(response.Data.Id);
             if (result.IsSuccess)
             {
                 classList = result.Data;
