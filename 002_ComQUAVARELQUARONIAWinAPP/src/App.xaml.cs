@@ -68,8 +68,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP
 
             HostRepository hostRepository = new HostRepository();
             // Host setup runs here, before OnLaunched makes its remote member check.
-            hostRepository.InitilalHost();
+            hostsLoading = hostRepository.InitilalHostAsync();
         }
+        /// <summary>
+        /// OnLaunched awaits this before any page copies App.APIHost.
+        /// </summary>
+        private readonly Task hostsLoading;
         private async void App_UnhandledException(object sender, Windows.UI.Xaml.UnhandledExceptionEventArgs e)
         {
             // Marking the exception handled keeps the process running so the dialog can appear;
@@ -111,6 +115,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP
                 // the page already showing.
                 if (rootFrame.Content is null)
                 {
+                    await hostsLoading;
                     var settings = await DataFiles.GetLocalDataAsync<Settings>(DataFiles.SettingFile);
                     // Setup is shown until saved settings exist with IsPassTest set; after that, a
                     // remote member check picks MainPage, and a failed or empty response goes to

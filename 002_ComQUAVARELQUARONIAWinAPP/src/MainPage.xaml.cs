@@ -135,7 +135,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP
             userRepo = new UserRepository();
             // Runs before the labels are filled because the labels read App.APIHost, App.VideoHost
             // and App.FileHost.
-            hostRepo.InitilalHost();
+            await hostRepo.InitilalHostAsync();
             lblAPI.Text = "API Host:" + App.APIHost;
             lblVideo.Text = "Stream Host:" + App.VideoHost;
             lblFile.Text = "File Host:" + App.FileHost;
