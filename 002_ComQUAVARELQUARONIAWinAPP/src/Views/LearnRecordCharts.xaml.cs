@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
 {
-    public sealed partial class LearnRecordCharts : Windows.UI.Xaml.Controls.Page, Windows.UI.Xaml.Markup.IComponentConnector, Windows.UI.Xaml.Markup.IComponentConnector2
+    public sealed partial class LearnRecordCharts : Windows.UI.Xaml.Controls.Page
     {
         public  LearnRecordDetailViewModel ViewModel { get; set; }
         Models.Repositories.LearningRepository learnRepo { get; set; }

@@ -25,6 +25,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
         private LevelRepository levelRepo;
         private Grid oldGrid;
         private TextBlock oldSelectedItem;
+        private Partials.TabExamViewModel radarLevel;
         public MemberView()
         {
             this.InitializeComponent();
@@ -72,6 +73,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 // so a highest Sort of 2 shows as "3"; "0" is kept for a member with no levels at
                 // all.
                 txtEnglishLevel.Text = (App.Member.MemberClassLevels.Max(c=>c.Level.Sort) + 1).ToString();
+
+                // The radar shows the member's highest level, the one tapping it opens.
+                var level = App.Member.MemberClassLevels.OrderByDescending(c => c.Level.Sort).First().Level;
+                radarLevel = new Partials.TabExamViewModel { LevelId = level.Id, LevelName = level.Name };
+                radarLevel.LearnViewModel = await learnRepo.GetLearningPerformanceByLevelAsync(level.Id);
+                Radar.RadarSource = radarLevel.LearnViewModel;
             }
 
             // A missing or unreadable exam file falls back to an empty list, which leads to "Not
@@ -119,7 +126,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
         }
         private void RadarControl_Tapped(object sender, TappedRoutedEventArgs e)
         {
-            MainPage.Current.FrameNavigate(typeof(LearningRecordDetail), null);
+            // Without a level there is nothing for LearningRecordDetail to show.
+            if (radarLevel != null)
+            {
+                MainPage.Current.FrameNavigate(typeof(LearningRecordDetail), radarLevel);
+            }
         }
 
         private void NoteTab_SelectionChanged(object sender, SelectionChangedEventArgs e)

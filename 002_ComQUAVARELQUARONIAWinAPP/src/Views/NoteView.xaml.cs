@@ -1,6 +1,5 @@
 using Com.QUAVAREL.QUARONIA.WinAPP.Helpers;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models;
-using Com.QUAVAREL.QUARONIA.WinAPP.Models.Paging;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels;
 using Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls;

@@ -33,9 +33,15 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                 var items = await DataFiles.GetLocalDataAsync<List<Vocabulary>>(DataFiles.NoteVocFile);
 
                 ObservableCollection<GroupedVocabularyList> ListOfGroup = new ObservableCollection<GroupedVocabularyList>();
+                // No saved word file yet counts as success with an empty list, as for segments.
+                if (items == null)
+                {
+                    response.IsSuccess = true;
+                    response.Data = ListOfGroup;
+                    return response;
+                }
                 // Words are grouped by their first character in upper case, so "apple" and "Art"
-                // share group "A". An empty Value throws here, and so does a missing file, since
-                // items is not checked for null; both end in the catch.
+                // share group "A". An empty Value throws here and ends in the catch.
                 var query = from item in items
                             group item by item.Value[0].ToString().ToUpper() into g
                             orderby g.Key
@@ -226,8 +232,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                 var items = await DataFiles.GetLocalDataAsync<List<VideoViewModel>>(DataFiles.NoteSegFile);
 
                 ObservableCollection<GroupedVideoList> ListOfGroup = new ObservableCollection<GroupedVideoList>();
-                // No saved segment file yet counts as success with an empty list, unlike the word
-                // list, which fails in that case.
+                // No saved segment file yet counts as success with an empty list.
                 if (items == null)
                 {
                     response.IsSuccess = true;

@@ -46,9 +46,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
         /// </summary>
         /// <param name="videoID"></param>
         /// <returns></returns>
-        public List<GroupVocabularyList> GetGroupedVocabularyByVideo(Guid videoID)
+        public List<GroupedVocabularyList> GetGroupedVocabularyByVideo(Guid videoID)
         {
-            List<GroupVocabularyList> list = new List<GroupVocabularyList>();
+            List<GroupedVocabularyList> list = new List<GroupedVocabularyList>();
 
             // Groups by the first character of Value, so it is case-sensitive: "order" and "Excuse
             // me" fall under "o" and "E". Keys sort with the default string comparer. An empty
@@ -61,13 +61,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
 
             foreach (var g in sorted)
             {
-                GroupVocabularyList gvl = new GroupVocabularyList();
+                GroupedVocabularyList gvl = new GroupedVocabularyList();
                 gvl.Key = g.GroupName;
                 // Items keep their list order inside a group, so the two "order" entries stay in
                 // the order they were declared.
                 foreach (var item in g.Items)
                 {
-                    gvl.Add(item);
+                    gvl.Add(new VocabularyListItemViewModel(item));
                 }
                 list.Add(gvl);
             }

@@ -8,7 +8,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels
     /// </summary>
     public class VocabularyGroupListViewModel : Common.BindableBase
     {
-        public ObservableCollection<GroupVocabularyList> DataList { get; set; }
+        public ObservableCollection<GroupedVocabularyList> DataList { get; set; }
         private bool isEdit;
         public bool IsEdit
         {

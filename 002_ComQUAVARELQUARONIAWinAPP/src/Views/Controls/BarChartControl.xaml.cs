@@ -1,6 +1,4 @@
 using LiveCharts;
-using LiveCharts.Configurations;
-using LiveCharts.Helpers;
 using LiveCharts.Uwp;
 using System;
 using System.Runtime.CompilerServices;

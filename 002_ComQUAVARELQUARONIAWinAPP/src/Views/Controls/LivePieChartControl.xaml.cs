@@ -6,7 +6,6 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
     using Newtonsoft.Json;
     using Com.QUAVAREL.QUARONIA.WinAPP.Helpers;
     using Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls;
-    using Com.QUAVAREL.QUARONIA.WinAPP.Resources;
     using LiveCharts.Uwp;
     using LiveCharts;
 
@@ -62,7 +61,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
         /// Forwards the chart's updater tick to whoever set OnChartUpdate; nothing happens while it
         /// is null.
         /// </summary>
-        private void PieChart_UpdaterTick()
+        private void PieChart_UpdaterTick(object sender)
         {
             this.OnChartUpdate?.Invoke();
         }

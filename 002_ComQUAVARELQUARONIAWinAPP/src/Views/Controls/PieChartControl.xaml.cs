@@ -8,7 +8,6 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
     using Newtonsoft.Json;
     using Com.QUAVAREL.QUARONIA.WinAPP.Helpers;
     using Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls;
-    using Com.QUAVAREL.QUARONIA.WinAPP.Resources;
     public sealed partial class PieChartControl : UserControl
     {
         public PieChartViewModel ViewModel { get; set; }

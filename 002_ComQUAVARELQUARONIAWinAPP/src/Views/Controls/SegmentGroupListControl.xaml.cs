@@ -1,5 +1,4 @@
 using Com.QUAVAREL.QUARONIA.Modal;
-using Com.QUAVAREL.QUARONIA.WinAPP.Controls;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels;
 using System;

@@ -1,6 +1,5 @@
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels;
-using Com.QUAVAREL.QUARONIA.WinAPP.Views.Pivot;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -27,6 +26,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
         {
             this.InitializeComponent();
             ViewModel = new VocabularyGroupedListViewModel();
+            noteRepo = new NoteRepository();
             checkDataAsync();
         }
 
