@@ -10,6 +10,591 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Migrations
     public partial class _2017083102 : Migration
     {
         /// <summary>
+        /// Creates the twenty tables that Down drops, as the target model below describes them.
+        /// Parents are created before the tables that hold a foreign key to them, and the indexes on
+        /// the foreign key columns come last. Members and User take their key and student link from
+        /// the helpers beside this class.
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.CreateTable(
+                name: "Captions",
+                columns: table => new
+                {
+                    ID = table.Column<Guid>(nullable: false),
+                    CaptionText = table.Column<string>(nullable: true),
+                    EndTime = table.Column<TimeSpan>(nullable: false),
+                    LocalFileName = table.Column<string>(nullable: true),
+                    Order = table.Column<int>(nullable: false),
+                    StartTime = table.Column<TimeSpan>(nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Captions", x => x.ID);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "MeetingType",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(nullable: false),
+                    Color = table.Column<string>(nullable: true),
+                    TypeName = table.Column<string>(nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_MeetingType", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "NoteExams",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(nullable: false),
+                    CoverImageURL = table.Column<string>(nullable: true),
+                    Description = table.Column<string>(nullable: true),
+                    LastModifiedDate = table.Column<DateTime>(nullable: false),
+                    Name = table.Column<string>(nullable: false),
+                    No = table.Column<string>(nullable: false),
+                    Stat = table.Column<int>(nullable: false),
+                    Type = table.Column<int>(nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_NoteExams", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Office",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(nullable: false),
+                    LocationName = table.Column<string>(nullable: false),
+                    Stats = table.Column<int>(nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Office", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Vocabularys",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(nullable: false),
+                    ChineseDescription = table.Column<string>(nullable: true),
+                    Description = table.Column<string>(nullable: true),
+                    LastModifiedDate = table.Column<DateTime>(nullable: false),
+                    No = table.Column<string>(nullable: false),
+                    SampleSentence = table.Column<string>(nullable: true),
+                    SnetenceFileName = table.Column<string>(nullable: true),
+                    SupportFileName = table.Column<string>(nullable: true),
+                    Type = table.Column<int>(nullable: false),
+                    Value = table.Column<string>(nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Vocabularys", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Question",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(nullable: false),
+                    ExamId = table.Column<Guid>(nullable: false),
+                    QLevel = table.Column<int>(nullable: false),
+                    QuestionImage = table.Column<string>(nullable: true),
+                    QuestionNo = table.Column<string>(nullable: false),
+                    QuestionSupportFile = table.Column<string>(nullable: true),
+                    QuestionText = table.Column<string>(nullable: true),
+                    SR_IA_EndTime = table.Column<TimeSpan>(nullable: true),
+                    SR_IA_PauseTime = table.Column<TimeSpan>(nullable: true),
+                    SR_IA_StartTime = table.Column<TimeSpan>(nullable: true),
+                    Sort = table.Column<int>(nullable: false),
+                    Type = table.Column<int>(nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Question", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Question_NoteExams_ExamId",
+                        column: x => x.ExamId,
+                        principalTable: "NoteExams",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Meetings",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(nullable: false),
+                    CanBeCancel = table.Column<bool>(nullable: false),
+                    Color = table.Column<string>(nullable: true),
+                    Duration = table.Column<int>(nullable: false),
+                    EndSchedule = table.Column<DateTime>(nullable: false),
+                    HostedOfficeId = table.Column<Guid>(nullable: true),
+                    LastModifiedDate = table.Column<DateTime>(nullable: false),
+                    Seat = table.Column<int>(nullable: false),
+                    StartSchedule = table.Column<DateTime>(nullable: false),
+                    StartTime = table.Column<DateTime>(nullable: false),
+                    TeacherName = table.Column<string>(nullable: true),
+                    Title = table.Column<string>(nullable: true),
+                    TypeId = table.Column<Guid>(nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Meetings", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Meetings_MeetingType_TypeId",
+                        column: x => x.TypeId,
+                        principalTable: "MeetingType",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Restrict);
+                    table.ForeignKey(
+                        name: "FK_Meetings_Office_HostedOfficeId",
+                        column: x => x.HostedOfficeId,
+                        principalTable: "Office",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Restrict);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Students",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(nullable: false),
+                    Email = table.Column<string>(nullable: true),
+                    LastModifiedDate = table.Column<DateTime>(nullable: false),
+                    MobileNo = table.Column<string>(nullable: true),
+                    Name = table.Column<string>(nullable: false),
+                    No = table.Column<string>(nullable: true),
+                    OfficeId = table.Column<Guid>(nullable: true),
+                    PID = table.Column<string>(nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Students", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Students_Office_OfficeId",
+                        column: x => x.OfficeId,
+                        principalTable: "Office",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Restrict);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Answer",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(nullable: false),
+                    AnswerAudio = table.Column<string>(nullable: true),
+                    AnswerImage = table.Column<string>(nullable: true),
+                    AnswerOrder = table.Column<int>(nullable: true),
+                    AnswerText = table.Column<string>(nullable: false),
+                    IsAnswer = table.Column<bool>(nullable: false),
+                    QuestionId = table.Column<Guid>(nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Answer", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Answer_Question_QuestionId",
+                        column: x => x.QuestionId,
+                        principalTable: "Question",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "CurriculumClass",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(nullable: false),
+                    CoverImageURL = table.Column<string>(nullable: true),
+                    Description = table.Column<string>(nullable: true),
+                    LastModifiedDate = table.Column<DateTime>(nullable: false),
+                    Name = table.Column<string>(nullable: false),
+                    No = table.Column<string>(nullable: false),
+                    Stat = table.Column<int>(nullable: false),
+                    StudentId = table.Column<Guid>(nullable: true),
+                    Type = table.Column<int>(nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_CurriculumClass", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_CurriculumClass_Students_StudentId",
+                        column: x => x.StudentId,
+                        principalTable: "Students",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Restrict);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "MeetingStudents",
+                columns: table => new
+                {
+                    StundentId = table.Column<Guid>(nullable: false),
+                    MeetingId = table.Column<Guid>(nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_MeetingStudents", x => new { x.StundentId, x.MeetingId });
+                    table.ForeignKey(
+                        name: "FK_MeetingStudents_Meetings_MeetingId",
+                        column: x => x.MeetingId,
+                        principalTable: "Meetings",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_MeetingStudents_Students_StundentId",
+                        column: x => x.StundentId,
+                        principalTable: "Students",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Members",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(nullable: false),
+                    CreateTime = table.Column<DateTime>(nullable: false),
+                    Email = table.Column<string>(nullable: false),
+                    FirstName = table.Column<string>(nullable: false),
+                    IsMessageOpen = table.Column<bool>(nullable: false),
+                    LastName = table.Column<string>(nullable: false),
+                    MemberType = table.Column<int>(nullable: false),
+                    Password = table.Column<string>(nullable: false),
+                    StudentId = table.Column<Guid>(nullable: true),
+                    TEL = table.Column<string>(nullable: true),
+                    Token = table.Column<string>(nullable: true)
+                },
+                constraints: table => ConfigureMembersTable(table, x => x.Id, x => x.StudentId));
+
+            migrationBuilder.CreateTable(
+                name: "User",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(nullable: false),
+                    Password = table.Column<string>(nullable: true),
+                    StudentId = table.Column<Guid>(nullable: true),
+                    UserName = table.Column<string>(nullable: true)
+                },
+                constraints: table => ConfigureUserTable(table, x => x.Id, x => x.StudentId));
+
+            migrationBuilder.CreateTable(
+                name: "Levels",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(nullable: false),
+                    CoverImageURL = table.Column<string>(nullable: true),
+                    CurriculumClassId = table.Column<Guid>(nullable: false),
+                    Description = table.Column<string>(nullable: true),
+                    LastModifiedDate = table.Column<DateTime>(nullable: false),
+                    MasteryExamId = table.Column<Guid>(nullable: true),
+                    Name = table.Column<string>(nullable: false),
+                    No = table.Column<string>(nullable: false),
+                    Sort = table.Column<int>(nullable: false),
+                    Stat = table.Column<int>(nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Levels", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Levels_CurriculumClass_CurriculumClassId",
+                        column: x => x.CurriculumClassId,
+                        principalTable: "CurriculumClass",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_Levels_NoteExams_MasteryExamId",
+                        column: x => x.MasteryExamId,
+                        principalTable: "NoteExams",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Restrict);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "LearningRecords",
+                columns: table => new
+                {
+                    ID = table.Column<Guid>(nullable: false),
+                    FinishPracticeDateTime = table.Column<DateTime>(nullable: false),
+                    LevelID = table.Column<Guid>(nullable: false),
+                    MemberId = table.Column<Guid>(nullable: true),
+                    Type = table.Column<int>(nullable: false),
+                    UnitID = table.Column<Guid>(nullable: false),
+                    UserID = table.Column<Guid>(nullable: false),
+                    VideoID = table.Column<Guid>(nullable: false),
+                    VideoLength = table.Column<int>(nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_LearningRecords", x => x.ID);
+                    table.ForeignKey(
+                        name: "FK_LearningRecords_Members_MemberId",
+                        column: x => x.MemberId,
+                        principalTable: "Members",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Restrict);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "UserGrades",
+                columns: table => new
+                {
+                    ID = table.Column<Guid>(nullable: false),
+                    Grade = table.Column<int>(nullable: false),
+                    Level = table.Column<int>(nullable: false),
+                    UserID = table.Column<Guid>(nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_UserGrades", x => x.ID);
+                    table.ForeignKey(
+                        name: "FK_UserGrades_User_UserID",
+                        column: x => x.UserID,
+                        principalTable: "User",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Unit",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(nullable: false),
+                    CoverImageURL = table.Column<string>(nullable: true),
+                    Description = table.Column<string>(nullable: true),
+                    LastModifiedDate = table.Column<DateTime>(nullable: false),
+                    LevelId = table.Column<Guid>(nullable: false),
+                    Name = table.Column<string>(nullable: false),
+                    No = table.Column<string>(nullable: false),
+                    Sort = table.Column<int>(nullable: false),
+                    Stat = table.Column<int>(nullable: false),
+                    UnitTestId = table.Column<Guid>(nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Unit", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Unit_Levels_LevelId",
+                        column: x => x.LevelId,
+                        principalTable: "Levels",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_Unit_NoteExams_UnitTestId",
+                        column: x => x.UnitTestId,
+                        principalTable: "NoteExams",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Restrict);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "NoteVideos",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(nullable: false),
+                    ClassName = table.Column<string>(nullable: true),
+                    CoverImageURL = table.Column<string>(nullable: true),
+                    CurriculumClassId = table.Column<Guid>(nullable: true),
+                    Description = table.Column<string>(nullable: true),
+                    Duration = table.Column<double>(nullable: false),
+                    LastModifiedDate = table.Column<DateTime>(nullable: false),
+                    Name = table.Column<string>(nullable: false),
+                    No = table.Column<string>(nullable: false),
+                    QuizId = table.Column<Guid>(nullable: true),
+                    ScriptFileName = table.Column<string>(nullable: true),
+                    Sort = table.Column<int>(nullable: false),
+                    Stat = table.Column<int>(nullable: false),
+                    SupportFileName = table.Column<string>(nullable: true),
+                    UnitId = table.Column<Guid>(nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_NoteVideos", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_NoteVideos_CurriculumClass_CurriculumClassId",
+                        column: x => x.CurriculumClassId,
+                        principalTable: "CurriculumClass",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Restrict);
+                    table.ForeignKey(
+                        name: "FK_NoteVideos_NoteExams_QuizId",
+                        column: x => x.QuizId,
+                        principalTable: "NoteExams",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Restrict);
+                    table.ForeignKey(
+                        name: "FK_NoteVideos_Unit_UnitId",
+                        column: x => x.UnitId,
+                        principalTable: "Unit",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Restrict);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Thread",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(nullable: false),
+                    MemberId = table.Column<Guid>(nullable: false),
+                    Message = table.Column<string>(nullable: false),
+                    SendTime = table.Column<DateTime>(nullable: false),
+                    VideoId = table.Column<Guid>(nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Thread", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Thread_Members_MemberId",
+                        column: x => x.MemberId,
+                        principalTable: "Members",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_Thread_NoteVideos_VideoId",
+                        column: x => x.VideoId,
+                        principalTable: "NoteVideos",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Restrict);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "VocabularyVideos",
+                columns: table => new
+                {
+                    VideoId = table.Column<Guid>(nullable: false),
+                    VocabularyId = table.Column<Guid>(nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_VocabularyVideos", x => new { x.VideoId, x.VocabularyId });
+                    table.ForeignKey(
+                        name: "FK_VocabularyVideos_NoteVideos_VideoId",
+                        column: x => x.VideoId,
+                        principalTable: "NoteVideos",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_VocabularyVideos_Vocabularys_VocabularyId",
+                        column: x => x.VocabularyId,
+                        principalTable: "Vocabularys",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Answer_QuestionId",
+                table: "Answer",
+                column: "QuestionId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_CurriculumClass_StudentId",
+                table: "CurriculumClass",
+                column: "StudentId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_LearningRecords_MemberId",
+                table: "LearningRecords",
+                column: "MemberId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Levels_CurriculumClassId",
+                table: "Levels",
+                column: "CurriculumClassId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Levels_MasteryExamId",
+                table: "Levels",
+                column: "MasteryExamId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Meetings_HostedOfficeId",
+                table: "Meetings",
+                column: "HostedOfficeId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Meetings_TypeId",
+                table: "Meetings",
+                column: "TypeId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_MeetingStudents_MeetingId",
+                table: "MeetingStudents",
+                column: "MeetingId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Members_StudentId",
+                table: "Members",
+                column: "StudentId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_NoteVideos_CurriculumClassId",
+                table: "NoteVideos",
+                column: "CurriculumClassId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_NoteVideos_QuizId",
+                table: "NoteVideos",
+                column: "QuizId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_NoteVideos_UnitId",
+                table: "NoteVideos",
+                column: "UnitId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Question_ExamId",
+                table: "Question",
+                column: "ExamId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Students_OfficeId",
+                table: "Students",
+                column: "OfficeId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Thread_MemberId",
+                table: "Thread",
+                column: "MemberId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Thread_VideoId",
+                table: "Thread",
+                column: "VideoId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Unit_LevelId",
+                table: "Unit",
+                column: "LevelId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Unit_UnitTestId",
+                table: "Unit",
+                column: "UnitTestId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_User_StudentId",
+                table: "User",
+                column: "StudentId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_UserGrades_UserID",
+                table: "UserGrades",
+                column: "UserID");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_VocabularyVideos_VocabularyId",
+                table: "VocabularyVideos",
+                column: "VocabularyId");
+        }
+
+        /// <summary>
         /// Tables are dropped children first, so that no table is removed while another table still
         /// holds a foreign key to it. For example, Answer goes before Question, MeetingStudents
         /// before Meetings and Students, and VocabularyVideos before NoteVideos and Vocabularys.

@@ -1,4 +1,5 @@
 using Com.QUAVAREL.QUARONIA.Modal;
+using Com.QUAVAREL.QUARONIA.Model.Portable;
 using Microsoft.EntityFrameworkCore;
 
 namespace Com.QUAVAREL.QUARONIA.WinAPP.Models
@@ -29,6 +30,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models
             modelBuilder.Entity<MeetingStudent>().HasKey(t => new { t.StundentId, t.MeetingId});
             modelBuilder.Entity<MeetingStudent>().HasOne(pt => pt.Meeting).WithMany(p => p.MeetingStudents).HasForeignKey(pt => pt.MeetingId);
             modelBuilder.Entity<MeetingStudent>().HasOne(pt => pt.Student).WithMany(p => p.MemberStudent).HasForeignKey(pt => pt.StundentId);
+            modelBuilder.Entity<UserMember>().HasKey(t => new { t.UserId, t.MemberId });
+            modelBuilder.Entity<MemberUser>().HasKey(t => new { t.UserId, t.MemberId });
+            modelBuilder.Entity<ClassOrder>().HasKey(t => new { t.ClassId, t.OrderId });
+            modelBuilder.Entity<ClassOrder>().HasOne(pt => pt.CurriculumClass).WithMany(p => p.ClassOrders).HasForeignKey(pt => pt.ClassId);
         }
     }
 }
