@@ -30,6 +30,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models
             modelBuilder.Entity<MeetingStudent>().HasKey(t => new { t.StundentId, t.MeetingId});
             modelBuilder.Entity<MeetingStudent>().HasOne(pt => pt.Meeting).WithMany(p => p.MeetingStudents).HasForeignKey(pt => pt.MeetingId);
             modelBuilder.Entity<MeetingStudent>().HasOne(pt => pt.Student).WithMany(p => p.MemberStudent).HasForeignKey(pt => pt.StundentId);
+            // The other link tables that User reaches are keyed the same way, by their two ids;
+            // ClassOrder names its class id ClassId, so its link to CurriculumClass is set here.
             modelBuilder.Entity<UserMember>().HasKey(t => new { t.UserId, t.MemberId });
             modelBuilder.Entity<MemberUser>().HasKey(t => new { t.UserId, t.MemberId });
             modelBuilder.Entity<ClassOrder>().HasKey(t => new { t.ClassId, t.OrderId });
