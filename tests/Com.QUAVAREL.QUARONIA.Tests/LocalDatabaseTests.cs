@@ -45,8 +45,8 @@ namespace Com.QUAVAREL.QUARONIA.Tests
                         Read(connection, "SELECT name FROM sqlite_master WHERE type = 'table' AND name NOT LIKE '\\_\\_%' ESCAPE '\\' ORDER BY name"));
                     // 2017101301 dropped Captions and renamed three tables; 2017102201 renamed NoteVideos
                     // and added the discriminator and the two view-model columns.
-                    Assert.Subset(new HashSet<string>(Read(connection, "SELECT name FROM pragma_table_info('Video')")),
-                        new HashSet<string> { "Id", "QuizId", "UnitId", "Discriminator", "LevelName", "UnitName" });
+                    Assert.Superset(new HashSet<string> { "Id", "QuizId", "UnitId", "Discriminator", "LevelName", "UnitName" },
+                        new HashSet<string>(Read(connection, "SELECT name FROM pragma_table_info('Video')")));
                 }
                 Assert.True(File.Exists(Path.Combine(folder, "yseProdOct.db")));
             }
