@@ -46,6 +46,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP
 
         public static bool SelectedTutorial = false;
 
+        // Foreground sound player; QuestionSRIControl reaches it through Application.Current.
+        public Windows.Media.Playback.MediaPlayer foreGroundSound = new Windows.Media.Playback.MediaPlayer();
+
         public static List<KeyValuePair<Guid, bool>> OpenMasterExam = new List<KeyValuePair<Guid, bool>>();
         public static List<Lesson> LessonsData = new List<Lesson>();
 

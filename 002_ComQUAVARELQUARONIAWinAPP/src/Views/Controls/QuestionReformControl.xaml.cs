@@ -1,4 +1,3 @@
-using Com.QUAVAREL.QUARONIA.Model.Portable.Extensions;
 using Com.QUAVAREL.QUARONIA.Modal;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels;
 using System;

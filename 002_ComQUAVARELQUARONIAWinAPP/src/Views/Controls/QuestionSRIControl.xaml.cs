@@ -153,11 +153,14 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                     if (soundFile != null)
                     {
                         (Application.Current as App).foreGroundSound.Source = null;
-                        (Application.Current as App).foreGroundSound.SetSource(await soundFile.OpenAsync(Windows.Storage.FileAccessMode.Read), soundFile.FileType);
+                        (Application.Current as App).foreGroundSound.SetStreamSource(await soundFile.OpenAsync(Windows.Storage.FileAccessMode.Read));
                         (Application.Current as App).foreGroundSound.Play();
                         sr.Dispose();
 
                         //check match
+                        // The chosen option is the one the recognised text comes closest to; with
+                        // no option close enough, an empty answer matches none and counts as wrong.
+                        userAnswer = Helpers.Similiraty.CompareString(QuestionSource.Options.ToList(), strResult) ?? new Answer();
                         var finded = listSource.FirstOrDefault(o => o.Id == userAnswer.Id);
                         if (finded != null)
                         {

@@ -17,7 +17,7 @@ using Newtonsoft.Json;
 
 namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
 {
-    public sealed partial class QuestionBase
+    public sealed partial class QuestionBase : Page
     {
         public ExamViewModel ViewModel ;
         private int currentLevel = 1;
