@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Com.QUAVAREL.QUARONIA.Modal;
+using Com.QUAVAREL.QUARONIA.Model.Portable;
+using Com.QUAVAREL.QUARONIA.WinAPP.Helpers;
+using Com.QUAVAREL.QUARONIA.WinAPP.Models.DataModels;
+using Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories;
+using Com.QUAVAREL.QUARONIA.WinAPP.Views;
+using Xunit;
+
+namespace Com.QUAVAREL.QUARONIA.Tests
+{
+    public class ExamTests
+    {
+        // Each stored number with its real name first and then every other name the code uses
+        // for it (QuestionBase, the tutorial, TestResult, LearningRepository, TestViewModel).
+        [Theory]
+        [InlineData(typeof(QuestionTypes), 0, "Cloze ImageWordsOrdering VocabularyChoice ReadType1 stonceQuestion")]
+        [InlineData(typeof(QuestionTypes), 1, "PictureCloze PicCloze IntroductionOrdering ReadAndAnswer AnswerType2 judgeRightandWrongQuestion")]
+        [InlineData(typeof(QuestionTypes), 2, "SpeechRecognitionCloze SRCloze FillBlanksByChoices VocabularyImage Read professionalTermQuestion")]
+        [InlineData(typeof(QuestionTypes), 3, "Reform SentenceOrdering WordArrangement AnswerType3 hearingJudgeQuestion")]
+        [InlineData(typeof(QuestionTypes), 4, "SpeechRecognitionAnswering SRAnswer Question_Choices_with_Image SentenceImage ReadType6 makeSentenseQuestion")]
+        [InlineData(typeof(QuestionTypes), 5, "SpeechRecognitionInteractiveAnswer SRI Dialogue_Video SpeakingRecord ReadType3 listingQuestion")]
+        [InlineData(typeof(QuestionTypes), 6, "Choices Choice Listening MultipleChoice ReadType5 singleChooseQuestion")]
+        [InlineData(typeof(QuestionTypes), 7, "SpeechRecognitionChoices SRChoice SentenceResponse Phonic ReadType2 mutipileChooseQuestioan")]
+        [InlineData(typeof(QuestionTypes), 8, "SpeechRecognitionReadingSentence SRReading SentenceChoices PhonicSentence ReadType4 sequenceQuestion")]
+        [InlineData(typeof(QuestionTypes), 9, "PictureChoices PicChoice PictureAudioMatching ListeningSentence AnswerType5 vocabularyQuestion")]
+        [InlineData(typeof(ExamTypes), 0, "PlacementTest Placement")]
+        [InlineData(typeof(ExamTypes), 1, "MasteryExam Mastery")]
+        [InlineData(typeof(ExamTypes), 2, "UnitTest Unit")]
+        [InlineData(typeof(ExamTypes), 4, "Other Tutotial")]
+        [InlineData(typeof(TestRecordTypes), 0, "SpeakingCorrective ChooseMutiple")]
+        [InlineData(typeof(TestRecordTypes), 1, "ListeningCorrective Vocab")]
+        [InlineData(typeof(TestRecordTypes), 2, "ReadingCorrective ChooseSingle")]
+        public void EveryNameLandsOnTheStoredValueItMeans(Type enumType, int stored, string names)
+        {
+            Assert.All(names.Split(' '), name => Assert.Equal(stored, Convert.ToInt32(Enum.Parse(enumType, name))));
+        }
+
+        [Fact]
+        public void TutorialExamHasOneQuestionOfEachTypeWithWhatItsControlReads()
+        {
+            var result = new ExamRepository().GetTutorialTest();
+
+            Assert.True(result.IsSuccess);
+            var questions = result.Data.Questions.ToList();
+            Assert.Equal(10, questions.Select(q => q.Type).Distinct().Count());
+            foreach (var q in questions)
+            {
+                // Every control but the text-only ones plays the question's file.
+                if (q.Type != QuestionTypes.Cloze && q.Type != QuestionTypes.PictureCloze
+                    && q.Type != QuestionTypes.Reform && q.Type != QuestionTypes.Choices)
+                    Assert.False(string.IsNullOrEmpty(q.QuestionSupportFile), q.QuestionNo);
+                // The ordering controls place every option by its AnswerOrder.
+                if (q.Type == QuestionTypes.Cloze || q.Type == QuestionTypes.PictureCloze || q.Type == QuestionTypes.Reform)
+                    Assert.All(q.Options, o => Assert.NotNull(o.AnswerOrder));
+                // The spoken-choice controls replay the right option's audio.
+                if (q.Type == QuestionTypes.SpeechRecognitionAnswering || q.Type == QuestionTypes.SpeechRecognitionChoices)
+                    Assert.NotNull(q.Options.Single(o => o.IsAnswer).AnswerAudio);
+                if (q.Type == QuestionTypes.SpeechRecognitionInteractiveAnswer)
+                    Assert.True(q.SR_IA_StartTime.HasValue && q.SR_IA_PauseTime.HasValue && q.SR_IA_EndTime.HasValue);
+            }
+        }
+
+        // A spoken answer picks the option closest to the recognised text (case ignored); past an
+        // edit distance of 25 nothing is picked and the answer counts as wrong.
+        [Theory]
+        [InlineData("sorry i can't read chinese", 1)]
+        [InlineData("Yes I want coffee", 0)]
+        [InlineData("the weather in my hometown is always cold and windy", -1)]
+        public void SpokenAnswerIsScoredAgainstTheClosestOption(string recognised, int expected)
+        {
+            var options = new List<Answer>
+            {
+                new Answer { Id = Guid.NewGuid(), AnswerText = "Yes, I want coffee." },
+                new Answer { Id = Guid.NewGuid(), AnswerText = "Sorry, I can't read Chinese.", IsAnswer = true },
+                new Answer { Id = Guid.NewGuid(), AnswerText = "No, I don't like dogs." }
+            };
+
+            var picked = Similiraty.CompareString(options, recognised);
+
+            Assert.Same(expected < 0 ? null : options[expected], picked);
+        }
+
+        [Fact]
+        public void ExamRecordGroupTakesEachSkillResultAndLeavesAMissingOneEmpty()
+        {
+            var sitting = new ExamRecordGroup { ExamId = Guid.NewGuid(), CreateDateTime = new DateTime(2017, 9, 1, 10, 5, 0) };
+            var records = new[]
+            {
+                new ExamRecord { ExamSubType = ExamSubTypes.All, ExamResult = "5/8" },
+                new ExamRecord { ExamSubType = ExamSubTypes.Listening, ExamResult = "1 / 2" },
+                new ExamRecord { ExamSubType = ExamSubTypes.Reading, ExamResult = "4 / 6" }
+            };
+
+            var row = new ExamRecordViewModel(records.GroupBy(r => sitting).Single());
+
+            Assert.Equal(sitting.CreateDateTime, row.CreateDateTime);
+            Assert.Equal(new[] { "5/8", "1 / 2", "4 / 6", null }, new[] { row.ExamResult, row.ListenResult, row.ReadResult, row.SpeakResult });
+        }
+    }
+}
