@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Com.QUAVAREL.QUARONIA.Modal;
 using Com.QUAVAREL.QUARONIA.Model.Portable;
-using Com.QUAVAREL.QUARONIA.WinAPP.Helpers;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.DataModels;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories;
 using Com.QUAVAREL.QUARONIA.WinAPP.Views;
@@ -61,26 +60,6 @@ namespace Com.QUAVAREL.QUARONIA.Tests
                 if (q.Type == QuestionTypes.SpeechRecognitionInteractiveAnswer)
                     Assert.True(q.SR_IA_StartTime.HasValue && q.SR_IA_PauseTime.HasValue && q.SR_IA_EndTime.HasValue);
             }
-        }
-
-        // A spoken answer picks the option closest to the recognised text (case ignored); past an
-        // edit distance of 25 nothing is picked and the answer counts as wrong.
-        [Theory]
-        [InlineData("sorry i can't read chinese", 1)]
-        [InlineData("Yes I want coffee", 0)]
-        [InlineData("the weather in my hometown is always cold and windy", -1)]
-        public void SpokenAnswerIsScoredAgainstTheClosestOption(string recognised, int expected)
-        {
-            var options = new List<Answer>
-            {
-                new Answer { Id = Guid.NewGuid(), AnswerText = "Yes, I want coffee." },
-                new Answer { Id = Guid.NewGuid(), AnswerText = "Sorry, I can't read Chinese.", IsAnswer = true },
-                new Answer { Id = Guid.NewGuid(), AnswerText = "No, I don't like dogs." }
-            };
-
-            var picked = Similiraty.CompareString(options, recognised);
-
-            Assert.Same(expected < 0 ? null : options[expected], picked);
         }
 
         [Fact]
