@@ -61,7 +61,20 @@ namespace Com.QUAVAREL.QUARONIA.Modal
         Listening = 0,//听力练习
         Speaking = 1,//口语练习
         Repeat = 2,//跟读练习
-        Record=3//录音练习
+        Record=3,//录音练习
+        /// <summary>
+        /// Practised every sentence of the segment; the segment is open from then on.
+        /// </summary>
+        Cover = 4,
+        Read = 5,//reading practice
+        // Names the app writes and counts for the same learner actions (aliases, same numbers).
+        Watch = Listening,
+        View = Listening,
+        SegmentWatch = Listening,
+        Speak = Speaking,
+        MicQC = Record,
+        PracticeVideo = Record,
+        PracticeQuestion = Cover
     }
     public enum VocabularyType
     {

@@ -1,7 +1,7 @@
 using System;
 using Windows.UI.Xaml.Data;
 
-namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
+namespace Com.QUAVAREL.QUARONIA.WinAPP.Converters
 {
     /// <summary>
     /// Shortens a value's text for display by dropping its first three characters; one-way only.

@@ -14,6 +14,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.DataModels
         public string Email { get; set; }        
         public string Tel { get; set; }        
         public LearningRecord LearningRecord { get; set; }
+        public DateTime FinishPracticeDateTime { get; set; }
 
         public LRecord()
         {

@@ -9,7 +9,6 @@ using Windows.UI.Xaml.Input;
 using Windows.UI.Xaml.Media;
 using Com.QUAVAREL.QUARONIA.Modal;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels;
-using Microsoft.Toolkit.Uwp.UI.Controls;
 using Windows.UI.Xaml;
 using Windows.ApplicationModel.Calls;
 

@@ -44,6 +44,14 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
 			UpdatePositionAndVisibility();
 		}
 
+		private void CustomTitleBar_Unloaded(object sender, RoutedEventArgs e)
+		{
+			// Unhooks what CustomTitleBar_Loaded hooked.
+			coreTitleBar.LayoutMetricsChanged -= OnLayoutMetricsChanged;
+			coreTitleBar.IsVisibleChanged -= OnIsVisibleChanged;
+			Window.Current.SizeChanged -= OnWindowSizeChanged;
+		}
+
 		// INotifyPropertyChanged interface needed to implement OneWay DataBinding.
 		public event PropertyChangedEventHandler PropertyChanged;
 
@@ -113,7 +121,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
 				RootGrid.Children.Add(newContent);
 				// Row 1 is the star-sized row, so page content fills the space under the
 				// Auto-height title bar row.
-				Grid.SetRow(pageContent, 1);
+				pageContent.SetValue(Grid.RowProperty, 1);
 			}
 			return rv;
 		}

@@ -16,7 +16,6 @@ using Windows.UI.Xaml.Data;
 using Windows.UI.Xaml.Input;
 using Windows.UI.Xaml.Media;
 using Windows.UI.Xaml.Navigation;
-using static Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls.BasicRecordControl;
 
 namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
 {

@@ -16,29 +16,6 @@ using Windows.UI.Xaml.Navigation;
 
 namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
 {
-    public class TimeSpanConverter : IValueConverter
-    {
-        public object Convert(object value, Type targetType, object parameter, string language)
-        {
-            if (value == null)
-                return null;
-
-            // TimeSpan.ToString gives "hh:mm:ss", so characters 3–7 are "mm:ss", e.g. "00:01:23"
-            // becomes "01:23". Input must be at least 8 characters long or Substring throws.
-            string stringDate = value.ToString().Substring(3, 5);
-
-            // A longer string has a fractional part, so eight characters are kept, e.g.
-            // "00:01:23.5000000" becomes "01:23.50".
-            if (value.ToString().Length > 8)
-                stringDate = value.ToString().Substring(3, 8);
-            return stringDate;
-        }
-
-        public object ConvertBack(object value, Type targetType, object parameter, string language)
-        {
-            throw new NotSupportedException();
-        }
-    }
     public class AnswerToBorderConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, string language)
