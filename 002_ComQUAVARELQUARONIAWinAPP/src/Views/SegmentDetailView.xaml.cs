@@ -1,151 +1,392 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices.WindowsRuntime;
 using System.Threading.Tasks;
-using System.Collections.ObjectModel;
-using Windows.ApplicationModel.Core;
-using Windows.Foundation;
-using Windows.Graphics.Display;
-using Windows.Media.Capture;
+using Windows.ApplicationModel.Resources;
 using Windows.Storage;
+using Windows.UI;
 using Windows.UI.Core;
 using Windows.UI.Popups;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
-using Windows.UI.Xaml.Navigation;
-using Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels;
-using Com.QUAVAREL.QUARONIA.Model.Portable.Models.Enums;
-using Windows.UI.Xaml.Media;
-using System.Diagnostics.CodeAnalysis;
-using Com.QUAVAREL.QUARONIA.WinAPP.Extensions;
-using Com.QUAVAREL.QUARONIA.WinAPP.Helpers;
-using Microsoft.Toolkit.Uwp.UI.Animations;
-using Com.QUAVAREL.QUARONIA.WinAPP.Models.Enums;
-using Windows.Storage.AccessCache;
-using Com.QUAVAREL.QUARONIA.WinAPP.Views.Helpers;
-using Windows.UI;
-using Windows.UI.Xaml.Data;
+using Windows.UI.Xaml.Controls.Primitives;
 using Windows.UI.Xaml.Input;
-using Microsoft.HockeyApp;
-using Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls;
-using Windows.UI.Xaml.Media.Animation;
+using Windows.UI.Xaml.Media;
 using Windows.UI.Xaml.Media.Imaging;
-using Com.QUAVAREL.QUARONIA.Model.Portable.Models;
-using YSE.Model;
-using Com.QUAVAREL.QUARONIA.WinAPP.Services;
-using Com.QUAVAREL.QUARONIA.WinAPP.Extensions.EntityExtensions;
+using Windows.UI.Xaml.Navigation;
 using Newtonsoft.Json;
-using Windows.UI.Xaml.Shapes;
-using Com.QUAVAREL.QUARONIA.Model.Portable.ViewModel;
-using Windows.UI.Text;
-using Windows.Devices.Enumeration;
-using Syncfusion.UI.Xaml.Chat;
+using Com.QUAVAREL.QUARONIA.Modal;
+using Com.QUAVAREL.QUARONIA.WinAPP.Helpers;
+using Com.QUAVAREL.QUARONIA.WinAPP.Models;
+using Com.QUAVAREL.QUARONIA.WinAPP.Models.DataModels;
+using Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories;
+using Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels;
+using Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls;
 
 namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
 {
     public sealed partial class SegmentDetailView : Page
     {
-        private async Task loadScriptAsync()
+        public SegmentViewModel ViewModel { get; set; }
+        private VideoViewModel videoViewModel;
+        private NoteRepository noteRepo;
+        private MemberRepository memRepo = new MemberRepository();
+        private StudyRecord sr = new StudyRecord();
+        private Library recorder;
+        private DispatcherTimer timer;
+        private CoreDispatcher dispatcher;
+
+        private Grid oldGrid;
+        private TextBlock oldSelectedItem;
+        private int quizIndex;
+        private int rightCount;
+        private bool resetQuestion;
+
+        private bool hasShown;
+        private bool hasShownCCInd;
+        private bool hasTakenNote;
+        private bool isSlowed;
+        private bool isPracticing;
+        private bool isRecording;
+        private bool isFirstPlay;
+        private bool playerMediaOpened;
+        private bool hasTappedNextGrid;
+        private bool IsRepeat;
+        private bool IsRepeatTapped;
+        private bool hasRecord;
+        private bool hasNext;
+        private SegmentViewModes tempMode;
+        private SegmentViewModes originMode;
+
+        private List<SymbolIcon> disabledSymbols;
+        private List<FontIcon> disabledButtons;
+        private Dictionary<string, Brush> buttonColorList = new Dictionary<string, Brush>();
+
+        /// <summary>
+        /// The sentence being practised or repeated: playback starts at PlayerStartPosition, and
+        /// dispatcherTimer_Tick pauses at PlayerPausePosition and runs PlayerPauseAction once.
+        /// </summary>
+        private Action PlayerPauseAction;
+        private TimeSpan PlayerStartPosition;
+        private TimeSpan PlayerPausePosition;
+        private int currentPracticeIndex;
+        private TimeSpan endPraticeTime;
+        private Script currentCaption;
+
+        double step = 0.1;
+
+        public SegmentDetailView()
         {
-            var script = ViewModel.Segment.Script;
-            // Carriage returns become tabs so the split below breaks the script on either
-            // character. A "\r\n" pair leaves the "\n" at the start of the next piece.
-            var scriptText = script.ScriptText.Replace("\r", "\t");
-            ObservableCollection<MsgHolder> msglist = new ObservableCollection<MsgHolder>();
-            foreach (var scriptLine in scriptText.Split('\t'))
-            {
-                if (scriptLine != null)
-                {
-                    // Every piece must hold at least one colon, or index 1 does not exist and the
-                    // loop throws. Only the first two parts are kept, so "A: Hi: there" gives
-                    // Speaker "A" and Content " Hi".
-                    var scriptFullLine = scriptLine.Split(':');
-                    var msgHolder = new MsgHolder();
-                    msgHolder.Speaker = scriptFullLine[0];
-                    msgHolder.Content = scriptFullLine[1];
-                    if (script.ScriptType == ScriptType.Dialog)
-                    {
-                        // A speaker equal to Avatar1 is drawn on the right with AvatarImage1.
-                        // Every other speaker goes on the left with AvatarImage2. ViewModel.Avatar
-                        // is overwritten on each line, so it ends up as the image of the last
-                        // line's speaker.
-                        if (ViewModel.Segment.Script.Avatar1 == msgHolder.Speaker)
-                        {
-                            msgHolder.ContentAlignment = ChatContentAlignment.Right;
-                            msgHolder.IsRight = true;
-                            msgHolder.HeaderVisibility = Visibility.Visible;
-                            msgHolder.AvatarImage = ViewModel.Segment.Script.AvatarImage1;
-                            ViewModel.Avatar = ViewModel.Segment.Script.AvatarImage1;
-                        }
-                        else
-                        {
-                            msgHolder.ContentAlignment = ChatContentAlignment.Left;
-                            msgHolder.IsRight = false;
-                            msgHolder.HeaderVisibility = Visibility.Visible;
-                            msgHolder.AvatarImage = ViewModel.Segment.Script.AvatarImage2;
-                            ViewModel.Avatar = ViewModel.Segment.Script.AvatarImage2;
-                        }
+            this.InitializeComponent();
 
-                    }
-                    else if (script.ScriptType == ScriptType.Narration)
-                    {
-                        // Narration lines hide the speaker header. Script types other than Dialog
-                        // and Narration keep MsgHolder's default values.
-                        msgHolder.ContentAlignment = ChatContentAlignment.Left;
-                        msgHolder.IsRight = false;
-                        msgHolder.HeaderVisibility = Visibility.Collapsed;
-                    }
-                    msglist.Add(msgHolder);
-                }
+            this.noteRepo = new NoteRepository();
 
-            }
-            // The list is assigned once, after it is built, so bindings see a single replacement
-            // rather than one change per line.
-            ViewModel.DataSource = msglist;
+
+        }
+
+        private void startTimer()
+        {
+            timer.Start();
         }
 
         /// <summary>
-        /// This is async void, so callers cannot wait for the script to load. Only landscape
-        /// resizes the player here; in portrait it keeps its current size.
+        /// Runs while the video plays: moves the progress bar and the time, shows the caption of
+        /// the current position, and at PlayerPausePosition pauses and runs PlayerPauseAction once.
         /// </summary>
-        async void setPlayerPosition()
+        private void dispatcherTimer_Tick(object sender, object e)
         {
-            // The lock only excludes other code that locks on the same Player object.
-            lock (Player)
+            TimerProgressBar.Value = Player.Position.TotalMilliseconds;
+            txtSeconds.Text = Player.Position.ToString(@"mm\:ss\:fff");
+
+            txtCaption.Text = "";
+            if (ViewModel.Captions != null)
             {
-                Player.SetValue(Canvas.ZIndexProperty, 0);
-                if (UISettings.GetInstance().CurrentPageOrientation == DisplayOrientations.Landscape)
+                var caption = ViewModel.Captions.FirstOrDefault(c => c.StartTime <= Player.Position && c.EndTime >= Player.Position);
+                if (caption != null)
                 {
-                    Player.Width = 860;
-                    Player.Height = 480;
+                    txtCaption.Text = caption.CaptionText;
                 }
             }
-            await loadScriptAsync();
+
+            if (PlayerPauseAction != null && Player.Position >= PlayerPausePosition)
+            {
+                Player.Pause();
+                // While practising, the end of a sentence hands the buttons back (record, repeat)
+                // before the sentence's own action marks the next step.
+                if (isPracticing)
+                    resetButtonsForeground();
+                var action = PlayerPauseAction;
+                PlayerPauseAction = null;
+                action();
+            }
         }
 
         /// <summary>
-        /// Awaitable form of setPlayerPosition that also sizes the player for portrait (320x240).
-        /// Callers can wait for the script to load before playing.
+        /// The dialogs' Close command; closing the dialog is all it does.
         /// </summary>
-        async Task setPlayerPositionAsync()
+        private void CommandInvokedHandler(IUICommand command)
         {
-            lock (Player)
+        }
+
+        protected override async void OnNavigatedTo(NavigationEventArgs e)
+        {
+            base.OnNavigatedTo(e);
+            timer = new DispatcherTimer();
+            timer.Tick += dispatcherTimer_Tick;
+            // An interval of 1 ms makes the timer tick as often as the UI dispatcher allows, not
+            // literally every millisecond.
+            timer.Interval = new TimeSpan(0, 0, 0, 0, 1);
+
+            var frame = MainPage.ContentFrame;
+            // The dispatcher is captured here because OnNavigatedTo runs on the UI thread.
+            dispatcher = CoreWindow.GetForCurrentThread().Dispatcher;
+
+            var sss = "";
+            foreach (var item in frame.BackStack)
             {
-                Player.SetValue(Canvas.ZIndexProperty, 0);
-                if (UISettings.GetInstance().CurrentPageOrientation == DisplayOrientations.Landscape)
+                sss += item.SourcePageType.ToString() + "\n";
+            }
+            if (frame.CanGoBack)
+            {
+                MainPage.NavBackButton.Visibility = Visibility.Visible;
+            }
+            else
+            {
+                MainPage.NavBackButton.Visibility = Visibility.Collapsed;
+            }
+
+            // A Video parameter is turned into a VideoViewModel by a JSON round trip, so only
+            // properties whose names match on both types carry over. Any other parameter is cast
+            // with as, which yields null when the type does not fit.
+            if (e.Parameter.GetType() == typeof(Video))
+            {
+                var paameStr = JsonConvert.SerializeObject(e.Parameter as Video);
+                videoViewModel = JsonConvert.DeserializeObject<VideoViewModel>(paameStr);
+            }
+            else
+            {
+                videoViewModel = e.Parameter as VideoViewModel;
+            }
+
+            ViewModel = new SegmentViewModel(videoViewModel);
+            // The study record is filled in before the first await. If the learner leaves while
+            // the awaits below are still pending, OnNavigatedFrom still posts a record with ids
+            // and a start time.
+            sr.ClassId = App.SelectedClass.Id;
+            sr.LevelId = App.SelectedLevel.Id;
+            sr.UnitId = App.SelectedUnit.Id;
+            sr.VideoId = ViewModel.DataContext.Id;
+            sr.MemberId = App.Member.Id;
+            sr.StartTime = DateTime.Now;
+            await ViewModel.CheckNeedWatchTimesAsync();
+            await ViewModel.CheckMode();
+
+            displayInfoContent(ViewModel.Mode);
+
+            Player.PosterSource = new BitmapImage(new Uri(ViewModel.DataContext.CoverImageURL, UriKind.Absolute));
+
+            txtWatchTimes.Text = ViewModel.NeedWatchTimes.ToString();
+
+            txtExamTitle.Text = ViewModel.SegName;
+            txtDesc.Text = ViewModel.SegDesc;
+            try
+            {
+                await ViewModel.LoadQuizAsync();
+            }
+            catch (Exception)
+            {
+
+            }
+            // The quiz pivot stays visible only when at least one question loaded. A failed or
+            // empty load collapses it.
+            if (ViewModel.ExamViewModel != null && ViewModel.ExamViewModel.Questions != null && ViewModel.ExamViewModel.Questions.Count > 0)
+            {
+                ChoiceControl.QuestionContext = ViewModel.ExamViewModel.Questions[0].DataContext;
+                ChoiceControl.OnAnswerSelected += (Guid questionId, Guid AnswerID) =>
                 {
-                    Player.Width = 860;
-                    Player.Height = 480;
-                }
-                if (UISettings.GetInstance().CurrentPageOrientation == DisplayOrientations.Portrait)
+                    ChoiceControl.DisplayAnswer();
+                    NextQuizButton.IsEnabled = true;
+                };
+                ChoiceControl.OnCorrect += (Guid questionId, Guid AnswerID) =>
                 {
-                    Player.Width = 320;
-                    Player.Height = 240;
+                    rightCount++;
+                };
+                // quizIndex now points past the first question, which is already on screen, so the
+                // counter starts at "Question 1 / n".
+                quizIndex++;
+                txtTotalQuestion.Text = "Question 1 / " + ViewModel.Exam.Questions.Count;
+            }
+            else
+            {
+                pivItemQuiz.Visibility = Visibility.Collapsed;
+            }
+
+            var classroomName = await ViewModel.GetClassNameAsync();
+            txtClassName.Text = classroomName;
+            if (App.SelectedLevel != null)
+            {
+                txtLevelName.Text = App.SelectedLevel.Name;
+                LevelNameGrid.Visibility = Visibility.Visible;
+            }
+            if (App.SelectedUnit != null)
+            {
+                txtUnitName.Text = App.SelectedUnit.Name;
+                UnitNameGrid.Visibility = Visibility.Visible;
+            }
+            resetButtonsForeground();
+
+            MainPage.DeselectMenu();
+
+            //處理知識點筆記
+            var result = await noteRepo.GetNoteVideoAsync(videoViewModel.Id);
+            if (result.IsSuccess && result.Data != null)
+            {
+                displayNoteTaken();
+            }
+
+            if (ViewModel.Mode == SegmentViewModes.Practice)
+            {
+                beginPlayindicator();
+                beginSlowIndicator();
+            }
+
+            //處理口說秀的進度條
+            if (ViewModel.Mode == SegmentViewModes.Speaking)
+            {
+                SpeakStep1.Visibility = Visibility.Visible;
+                SpeakStep2.Visibility = Visibility.Collapsed;
+                SpeakStep3.Visibility = Visibility.Collapsed;
+                beginNextIndicator();
+            }
+
+            // Open and UnitTest modes keep the info content but hide its pane and reset the info
+            // symbol to black.
+            if (ViewModel.Mode == SegmentViewModes.Open || ViewModel.Mode == SegmentViewModes.UnitTest)
+            {
+                displayInfoContent(ViewModel.Mode);
+                InfoPaneGrid.Visibility = Visibility.Collapsed;
+                InfoSymbol.Foreground = new SolidColorBrush(Colors.Black);
+            }
+
+            // In Practice mode the info pane opens on its own only when NeedWatchTimes is exactly
+            // 2.
+            if (ViewModel.Mode == SegmentViewModes.Practice && ViewModel.NeedWatchTimes == 2)
+            {
+                InfoPaneGrid.Visibility = Visibility.Visible;
+            }
+
+            // This keeps the mode the page was entered with. displayCanUnitTestAsync checks
+            // it, so the unlock dialog is not shown during a unit test even if ViewModel.Mode
+            // changes later.
+            originMode = ViewModel.Mode;
+        }
+
+        protected override async void OnNavigatedFrom(NavigationEventArgs e)
+        {
+            base.OnNavigatedFrom(e);
+            // Playback is stopped and the source cleared before the page goes away, so audio does
+            // not keep playing behind the next page.
+            Player.Stop();
+            Player.Source = null;
+
+            //stop recorder
+            if (recorder != null && Library.Recording)
+            {
+                await recorder.Stop();
+            }
+
+            if (timer != null && timer.IsEnabled)
+                timer.Stop();
+
+            //commit study record
+            var memberId = sr.MemberId;
+            var videoId = sr.VideoId;
+            // EndTime is stamped when the learner leaves. Together with StartTime from
+            // OnNavigatedTo, it bounds the study time that is posted.
+            sr.EndTime = DateTime.Now;
+
+            // The continuation runs on the UI synchronization context, so any UI work added there
+            // is on the right thread.
+            await memRepo.PostStudyRecordAsync(sr.MemberId, sr).ContinueWith(async task =>
+            {
+                
+            },
+            TaskScheduler.FromCurrentSynchronizationContext());
+        }
+
+        private async Task displayCanUnitTestAsync(bool forceShow = false)
+        {
+            // forceShow skips the unit and mode checks and always shows the unlock dialog.
+            if (forceShow)
+            {
+                var dialog = new MessageDialog("You have unlocked unit test! Please check unit list and select unit test!", "Congratulations!");
+
+                dialog.Commands.Add(new UICommand("Close", new UICommandInvokedHandler(CommandInvokedHandler)));
+                dialog.DefaultCommandIndex = 0;
+
+                await dialog.ShowAsync();
+            }
+            else
+            {
+                //如果該單元是在測驗中不做該段
+                if (App.CurrentUnitViewModel == null || originMode == SegmentViewModes.UnitTest)
+                    return;
+                App.CurrentUnitViewModel.CheckUnitTestAsync();
+                if (App.CurrentUnitViewModel.CanUnitTest)
+                {
+                    var dialog = new MessageDialog("You have unlocked unit test! Please check unit list and select unit test!", "Congratulations!");
+
+                    dialog.Commands.Add(new UICommand("Close", new UICommandInvokedHandler(CommandInvokedHandler)));
+                    dialog.DefaultCommandIndex = 0;
+
+                    await dialog.ShowAsync();
                 }
             }
-            await loadScriptAsync();
         }
+
+        private async void player_MediaOpened(object sender, RoutedEventArgs e)
+        {
+            // This is set before anything else so other handlers can tell that the media is ready.
+            playerMediaOpened = true;
+            //讓影片自動播放
+            if (isFirstPlay)
+            {
+                // Only the first open starts playback automatically. Later opens keep whatever
+                // state the learner left.
+                Player.Play();
+                if (isSlowed)
+                {
+                    // The slow setting is applied right after Play, at 0.7× speed.
+                    Player.PlaybackRate = 0.7;
+                }
+                isFirstPlay = false;
+            }
+            //初始化進度條
+            if (PlayerStartPosition.Ticks != 0)
+            {
+                Player.Position = PlayerStartPosition;
+            }
+            TimerProgressBar.Minimum = 0;
+            // The progress bar works in milliseconds. For example, a 90-second video gives a
+            // Maximum of 90000.
+            TimerProgressBar.Maximum = Player.NaturalDuration.TimeSpan.TotalMilliseconds;
+            // Repositioning happens only when the learner is practicing and has already tapped the
+            // next grid.
+            if (hasTappedNextGrid && isPracticing)
+                await setPlayerPositionAsync();
+        }
+
+        private async void player_MediaFailed(object sender, ExceptionRoutedEventArgs e)
+        {
+            var dialog = new MessageDialog("影片播放失敗，請檢查網路或通知相關人員處理!");
+            await dialog.ShowAsync();
+            // The timer is stopped after a failure so the progress bar stops advancing for media
+            // that cannot play.
+            if (timer != null && timer.IsEnabled)
+                timer.Stop();
+        }
+
         private void FontIcon_Tapped(object sender, TappedRoutedEventArgs e)
         {
             toggleInfoGrid();
@@ -347,23 +588,6 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             }
         }
 
-        private async void PlayGrid_Tapped(object sender, TappedRoutedEventArgs e)
-        {
-            stopAllIndicator();
-            PlaySymbol.Foreground = new SolidColorBrush(Colors.DarkGray);
-            Player.PlaybackRate = 1;
-            // setPlayerPosition is not awaited. The loop below polls every 200 ms until the
-            // position reads zero, and only then sets the rate and plays.
-            setPlayerPosition();
-            while (Player.Position.TotalSeconds != 0)
-            {
-                await Task.Delay(200);
-            }
-            // Playback resumes at 0.7 when slow mode is on, otherwise at normal speed.
-            Player.PlaybackRate = isSlowed == true ? Player.PlaybackRate = 0.7 : Player.PlaybackRate = 1;
-            Player.Play();
-        }
-
         private void InfoGrid_Tapped(object sender, TappedRoutedEventArgs e)
         {
             toggleInfoGrid();
@@ -417,172 +641,6 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             }
         }
 
-        /// <summary>
-        /// The recording is played through a new local MediaPlayer with autoplay, and then
-        /// SaveRecord is called.
-        /// </summary>
-        private async void RecordGrid_Tapped(object sender, TappedRoutedEventArgs e)
-        {
-            var player = new Windows.Media.Playback.MediaPlayer();
-            var stream = await ViewModel.LoadRecordStreamAsync();
-            player.Source = Windows.Media.Core.MediaSource.CreateFromStream(stream, "audio/wav");
-            player.Autoplay = true;
-            ViewModel.SaveRecord();
-        }
-
-        private async void NextGrid_Tapped(object sender, TappedRoutedEventArgs e)
-        {
-            // The handler can still fire while tapping is disabled, so the flag is checked here as
-            // well.
-            if (NextGrid.IsTapEnabled == false)
-            {
-                return;
-            }
-
-            // Four paths share one pattern. When doPost is set, a dialog asks first: Agree runs
-            // the action and Close only stops indicators and timers. Without doPost, the action
-            // runs directly. AutoAnswer decides between notifying HomeView and showing the
-            // question.
-            var videoEntry = timeStampEntryResult.videoEntry;
-            if (!videoEntry.IsCaptionSegmentApi)
-            {
-                //Check to Post Timestamp
-                if (videoEntry.Caption.Elements.Count > 0)
-                {
-                    if (timeStampEntryResult.doPost)
-                    {
-                        var dialogView = new GenericAskView();
-                        var dialog = new ContentDialog
-                        {
-                            Content = dialogView,
-                        };
-                        dialogView.AgreeEvent += async (s, arg) =>
-                        {
-                            if (ViewModel.Option.AutoAnswer)
-                            {
-                                await HomeView.NotifyMethod(ViewModel.Option.AutoAnswer, timeStampEntryResult);
-                            }
-                            else
-                            {
-                                displayQuestionAndGetAnswer(timeStampEntryResult);
-                            }
-                            stopAllIndicator();
-                            stopAllTimer();
-                            dialog.Hide();
-                        };
-
-                        dialogView.CloseEvent += async (s, arg) =>
-                        {
-                            stopAllIndicator();
-                            stopAllTimer();
-                            dialog.Hide();
-                        };
-                        await dialog.ShowAsync();
-                        return;
-                    }
-                    if (ViewModel.Option.AutoAnswer)
-                    {
-                        await HomeView.NotifyMethod(ViewModel.Option.AutoAnswer, timeStampEntryResult);
-                    }
-                    else
-                    {
-                        displayQuestionAndGetAnswer(timeStampEntryResult);
-                    }
-                    stopAllIndicator();
-                    stopAllTimer();
-                }
-                else
-                {
-                    if (timeStampEntryResult.doPost)
-                    {
-                        var dialogView = new GenericAskView();
-                        var dialog = new ContentDialog
-                        {
-                            Content = dialogView,
-                        };
-                        dialogView.AgreeEvent += async (s, arg) =>
-                        {
-                            if (ViewModel.Option.AutoAnswer)
-                            {
-                                await HomeView.NotifyMethod(ViewModel.Option.AutoAnswer, timeStampEntryResult);
-                            }
-                            else
-                            {
-                                displayQuestionAndGetAnswer(timeStampEntryResult);
-                            }
-                            stopAllIndicator();
-                            stopAllTimer();
-                            dialog.Hide();
-                        };
-
-                        dialogView.CloseEvent += async (s, arg) =>
-                        {
-                            stopAllIndicator();
-                            stopAllTimer();
-                            dialog.Hide();
-                        };
-                        await dialog.ShowAsync();
-                        return;
-                    }
-                    if (ViewModel.Option.AutoAnswer)
-                    {
-                        await HomeView.NotifyMethod(ViewModel.Option.AutoAnswer, timeStampEntryResult);
-                    }
-                    else
-                    {
-                        displayQuestionAndGetAnswer(timeStampEntryResult);
-                    }
-                    stopAllIndicator();
-                    stopAllTimer();
-                }
-            }
-            else
-            {
-                //caption segment api logic
-                if (timeStampEntryResult.doPost)
-                {
-                    var dialogView = new GenericAskView();
-                    var dialog = new ContentDialog
-                    {
-                        Content = dialogView,
-                    };
-                    // On this path Agree leaves stopping indicators and timers to
-                    // doCaptionSegmentAction.
-                    dialogView.AgreeEvent += async (s, arg) =>
-                    {
-                        await doCaptionSegmentAction();
-                        dialog.Hide();
-                    };
-
-                    dialogView.CloseEvent += async (s, arg) =>
-                    {
-                        stopAllIndicator();
-                        stopAllTimer();
-                        dialog.Hide();
-                    };
-                    await dialog.ShowAsync();
-                    return;
-                }
-                await doCaptionSegmentAction();
-            }
-        }
-
-        private async void ReplaydGrid_Tapped(object sender, TappedRoutedEventArgs e)
-        {
-            stopAllIndicator();
-            NextSymbol.Foreground = new SolidColorBrush(Colors.Black);
-            ReplayRSymbol.Foreground = new SolidColorBrush(Colors.DarkGray);
-            await setPlayerPositionAsync();
-            Player.Play();
-        }
-
-        private async void ReplayGrid_Tapped(object sender, TappedRoutedEventArgs e)
-        {
-            stopAllIndicator();
-            ((ContentControl)gvSentence.FindName("replayStackPanel_red")).Visibility = Visibility.Visible;
-            ((ContentControl)gvSentence.FindName("replayStackPanel_yellow")).Visibility = Visibility.Collapsed;
-            beginGiveUpIndicator();
-        }
         private void CCGrid_Tapped(object sender, TappedRoutedEventArgs e)
         {
             // A DarkGray foreground marks the caption button as disabled. The colour is compared,
@@ -655,6 +713,1106 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             MicSymbol.Foreground = new SolidColorBrush(Colors.Black);
             ReplaySymbol.Foreground = new SolidColorBrush(Colors.Black);
             enableButtonByMode(ViewModel.Mode);
+        }
+
+        /// <summary>
+        /// Sets the mode label, panel visibility, and each control's colour and tap state for the
+        /// given mode. Black means the control is usable and DarkGray means it is disabled. Call
+        /// this again after every mode change.
+        /// </summary>
+        private void enableButtonByMode(SegmentViewModes mode)
+        {
+            switch (mode)
+            {
+                case SegmentViewModes.Listening:
+                    txtMode.Text = "Watch Mode";
+                    gvSentence.Visibility = Visibility.Collapsed;
+                    pivItemQuiz.Visibility = Visibility.Collapsed;
+
+                    txtSubtitleHint.Visibility = Visibility.Visible;
+                    txtQuizHint.Visibility = Visibility.Visible;
+
+                    PlaySymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    PlayGrid.IsTapEnabled = true;
+
+                    SlowSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    SlowGrid.IsTapEnabled = true;
+
+                    NextSymbol.Foreground = new SolidColorBrush(Colors.DarkGray);
+                    NextGrid.IsTapEnabled = false;
+
+                    ReplayRSymbol.Foreground = new SolidColorBrush(Colors.DarkGray);
+                    ReplaydGrid.IsTapEnabled = false;
+
+                    MicSymbol.Foreground = new SolidColorBrush(Colors.DarkGray);
+                    RecordGrid.IsTapEnabled = false;
+
+                    ReplaySymbol.Foreground = new SolidColorBrush(Colors.DarkGray);
+                    ReplaydGrid.IsTapEnabled = false;
+
+                    CCSymbol.Foreground = new SolidColorBrush(Colors.DarkGray);
+                    CCGrid.IsTapEnabled = false;
+                    break;
+                case SegmentViewModes.Speaking:
+                    txtMode.Text = "Speaking Mode";
+                    gvSentence.Visibility = Visibility.Collapsed;
+                    pivItemQuiz.Visibility = Visibility.Collapsed;
+
+                    txtSubtitleHint.Visibility = Visibility.Visible;
+                    txtQuizHint.Visibility = Visibility.Visible;
+
+                    PlaySymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    PlayGrid.IsTapEnabled = true;
+
+                    SlowSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    SlowGrid.IsTapEnabled = true;
+
+                    NextSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    NextGrid.IsTapEnabled = true;
+
+                    ReplayRSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    ReplaydGrid.IsTapEnabled = true;
+
+                    MicSymbol.Foreground = new SolidColorBrush(Colors.DarkGray);
+                    RecordGrid.IsTapEnabled = false;
+
+                    ReplaySymbol.Foreground = new SolidColorBrush(Colors.DarkGray);
+                    ReplayGrid.IsTapEnabled = false;
+                    // Recording and playing back a recording are offered in Speaking mode only
+                    // while repeating or practising. Otherwise they stay grey and untappable.
+                    if (IsRepeat||isPracticing)
+                    {
+                        MicSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                        RecordGrid.IsTapEnabled = true;
+
+                        ReplaySymbol.Foreground = new SolidColorBrush(Colors.Black);
+                        ReplayGrid.IsTapEnabled = true;
+                    }                    
+
+                    CCSymbol.Foreground = new SolidColorBrush(Colors.DarkGray);
+                    break;
+                case SegmentViewModes.Open:
+                    txtMode.Text = "Open Mode";
+
+                    // Captions load lazily on the first switch into this mode. The call is not
+                    // awaited, so the buttons below update before the script arrives.
+                    if (ViewModel.Captions == null)
+                    {
+                        loadScriptAsync();
+                    }
+                    
+                    txtQuizHint.Visibility = Visibility.Collapsed;
+                    pivItemQuiz.Visibility = Visibility.Visible;
+
+                    PlaySymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    SlowSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    NextSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    NextGrid.Visibility = Visibility.Collapsed;
+                    ReplayRSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    MicSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    ReplaySymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    CCSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    piScript.Visibility = Visibility.Visible;
+                    gvSentence.Visibility = Visibility.Visible;
+                    piQuiz.Visibility = Visibility.Visible;
+                    txtSubtitleHint.Visibility = Visibility.Collapsed;
+
+                    break;
+                case SegmentViewModes.UnitTest:
+                     txtMode.Text = "Open Mode";
+
+                    if (ViewModel.Captions == null)
+                    {
+                        loadScriptAsync();
+                    }
+
+                    PlaySymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    SlowSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    NextSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    NextGrid.Visibility = Visibility.Collapsed;
+                    ReplayRSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    MicSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    ReplaySymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    CCSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    piScript.Visibility = Visibility.Visible;
+                    gvSentence.Visibility = Visibility.Visible;
+                    piQuiz.Visibility = Visibility.Visible;
+                    txtSubtitleHint.Visibility = Visibility.Collapsed;
+                    txtQuizHint.Visibility = Visibility.Collapsed;
+                    pivItemQuiz.Visibility = Visibility.Visible;
+                    break;
+            }
+
+            // The info pane is shown on the first mode change only. Later calls leave its
+            // visibility alone, even if the user has hidden it.
+            if (!hasShown)
+            {
+                InfoPaneGrid.Visibility = Visibility.Visible;
+                hasShown = true;
+            }
+        }
+        
+        /// <summary>
+        /// Marks the note icon as taken. NoteGrid_Tapped reads hasTakenNote to open the existing
+        /// note instead of a new one.
+        /// </summary>
+        private void displayNoteTaken()
+        {
+            NoteSymbol.Foreground = new SolidColorBrush(Colors.OrangeRed);
+            txtNoteIcon.Text = "Note Taken";
+            hasTakenNote = true;
+        }
+
+        private void gvVocabulary_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            var item = (Vocabulary)e.ClickedItem;
+            MainPage.ContentFrame.Navigate(typeof(VocabularyView), item);
+        }
+
+        private void TutorGrid_Tapped(object sender, TappedRoutedEventArgs e)
+        {
+            // The tutor panel and pvSupport are shown one at a time; each tap swaps them.
+            if (TutorPanel.Visibility == Visibility.Collapsed)
+            {
+                TutorSymbol.Foreground = new SolidColorBrush(Colors.OrangeRed);
+                TutorPanel.Visibility = Visibility.Visible;
+                pvSupport.Visibility = Visibility.Collapsed;
+            }
+            else
+            {
+                TutorSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                TutorPanel.Visibility = Visibility.Collapsed;
+                pvSupport.Visibility = Visibility.Visible;
+            }
+        }
+
+        private void CheatGrid_Tapped(object sender, TappedRoutedEventArgs e)
+        {
+            // Switches straight to Open mode and shows the script and quiz, whatever mode was
+            // active.
+            enableCheat = true;
+            ViewModel.Mode = SegmentViewModes.Open;
+            enableButtonByMode(ViewModel.Mode);
+            WatchGrid.Visibility = Visibility.Collapsed;
+            SpeakGrid.Visibility = Visibility.Collapsed;
+            OpenGrid.Visibility = Visibility.Visible;
+            NextGrid.Visibility = Visibility.Collapsed;
+            piScript.Visibility = Visibility.Visible;
+            piQuiz.Visibility = Visibility.Visible;
+        }
+        
+        /// <summary>
+        /// Stops every button indicator. Callers do this before starting another one or leaving the
+        /// player.
+        /// </summary>
+        private void stopAllIndicator()
+        {
+            playPauseIndicator.Stop();
+            slowIndicator.Stop();
+            nextIndicator.Stop();
+            repeatIndicator.Stop();
+            MicIndicator.Stop();
+            PlayRecordIndicator.Stop();
+            CCIndicator.Stop();
+        }
+
+        private void beginPlayindicator()
+        {   
+            playPauseIndicator.Begin();
+        }
+
+        private void beginSlowIndicator()
+        {
+            slowIndicator.Begin();
+        }
+
+        private void beginNextIndicator()
+        {
+            nextIndicator.Begin();
+        }
+
+        private void beginRepeatIndicator()
+        {
+            repeatIndicator.Begin();
+        }
+
+        private void beginRecordIndicator()
+        {
+            MicIndicator.Begin();
+        }
+
+        private void beginPlayRecordIndicator()
+        {
+            PlayRecordIndicator.Begin();
+        }
+
+        private void beginCCIndicator()
+        {
+            CCIndicator.Begin();
+        }
+
+        private void ReportGrid_Tapped(object sender, TappedRoutedEventArgs e)
+        {
+            txtReportResult.Text = string.Empty;
+            FlyoutBase.ShowAttachedFlyout((FrameworkElement)sender);
+        }
+
+        /// <summary>
+        /// Clears the scheduled pause and both positions, so the next play is not limited to an
+        /// earlier caption's range.
+        /// </summary>
+        private void resetPlayer()
+        {
+            PlayerPauseAction = null;
+            PlayerStartPosition = new TimeSpan(0);
+            PlayerPausePosition = new TimeSpan(0);
+        }
+
+        private async void Player_StatusChanged(object sender, RoutedEventArgs e)
+        {
+            Symbol newSymbol;
+
+            // Only Playing and Paused change the symbol; in any other state the handler returns
+            // without touching the icon or the timer.
+            switch (this.Player.CurrentState)
+            {
+                case MediaElementState.Playing:
+                    newSymbol = Symbol.Pause;
+                    startTimer();
+                    break;
+
+                case MediaElementState.Paused:
+                    newSymbol = Symbol.Play;
+                    if (timer != null)
+                    {
+                        timer.Stop();
+                    }
+                    // Step 2 of the speaking flow is shown only when the pause follows a next or
+                    // repeat tap; the flag is cleared so a later plain pause does not show it
+                    // again.
+                    if (ViewModel.Mode == SegmentViewModes.Speaking && (hasTappedNextGrid || IsRepeatTapped))
+                    {
+                        SpeakStep1.Visibility = Visibility.Collapsed;
+                        SpeakStep2.Visibility = Visibility.Visible;
+                        SpeakStep3.Visibility = Visibility.Collapsed;
+                        hasTappedNextGrid = false;
+                    }
+                    break;
+
+                default:
+                    return;
+            }
+            await Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () =>
+            {
+                PlaySymbol.Symbol = newSymbol;
+            });
+        }
+        private async void Player_MediaEnded(object sender, RoutedEventArgs e)
+        {
+            resetButtonsForeground();
+            tempMode = ViewModel.Mode;
+            var newMode = await ViewModel.AddLearningRecordAsync(LearningTypes.View, 
+                (int)this.Player.NaturalDuration.TimeSpan.TotalMilliseconds);
+            // The cheat switch opens the segment even when the watch count is not used up, but it
+            // never overrides UnitTest mode.
+            if (enableCheat == true && ViewModel.Mode != SegmentViewModes.UnitTest)
+            {
+                ViewModel.Mode = SegmentViewModes.Open;
+
+            }
+            // Negative counts are clamped to 0 first, so the decrement below never takes the count
+            // under 0; a count of 3 shows 2 after this open, and 0 stays 0.
+            ViewModel.NeedWatchTimes = (ViewModel.NeedWatchTimes <= 0) ? 0 : ViewModel.NeedWatchTimes;
+            if (ViewModel.NeedWatchTimes >= 1)
+            {
+                ViewModel.NeedWatchTimes--;
+            }
+            else
+            {
+                ViewModel.NeedWatchTimes = 0;
+            }
+
+            // Runs only once the required watch count is used up, so the info content and next
+            // indicator appear on the last required viewing only.
+            if (ViewModel.NeedWatchTimes == 0)
+            {
+                displayInfoContent(ViewModel.Mode);
+                resetButtonsForeground(); // in case player end with last playtime
+                beginNextIndicator();
+            }
+
+            txtWatchTimes.Text = ViewModel.NeedWatchTimes.ToString();
+            // The player is rewound and paused here so the clip waits at its start after each
+            // viewing.
+            this.Player.Position = TimeSpan.MinValue;
+            if (this.Player.CurrentState == MediaElementState.Playing || this.Player.CurrentState == MediaElementState.Opening)
+            {
+                this.Player.Pause();
+            }
+            txtSeconds.Text = this.Player.Position.ToString(@"mm\:ss\:fff");
+
+            // tempMode was captured before the learning record was added, so this compares the
+            // mode before and after this viewing was counted.
+            if (newMode != tempMode)
+            {
+                if (InfoPaneGrid.Visibility == Visibility.Collapsed)
+                {
+                    toggleInfoGrid();
+                }
+            }
+            // The unit test prompt appears only on the open where the mode changes to UnitTest,
+            // not on later opens that are already in that mode.
+            if (newMode != tempMode && newMode == SegmentViewModes.UnitTest)
+            {
+                await this.displayCanUnitTestAsync(true);
+            }
+
+        }
+        private async Task loadScriptAsync()
+        {
+            var folder = ApplicationData.Current.LocalFolder;
+            string fileName = "";
+            // Only the part after the last slash is used as the local cache name, so "a/b/c.srt"
+            // is cached as "c.srt".
+            if (ViewModel.DataContext.ScriptFileName.Contains("/"))
+            {
+                var index = ViewModel.DataContext.ScriptFileName.LastIndexOf("/");
+                fileName = ViewModel.DataContext.ScriptFileName.Substring(index+1, ViewModel.DataContext.ScriptFileName.Length - (index + 1));
+            }
+            else
+            {
+                fileName = ViewModel.DataContext.ScriptFileName;
+            }
+            var item = await folder.TryGetItemAsync(fileName);
+            StorageFile captionFile=null;
+            DownloadManager downloadManager = new DownloadManager();
+            if (item == null)
+            {
+                captionFile = (StorageFile)await downloadManager.DownloadFromURLAsync(ViewModel.DataContext.ScriptFileName, folder);
+               
+            }
+            else
+            {
+                captionFile = (StorageFile)item;
+                // A cached file that fails the size check is deleted and downloaded again; one
+                // that passes is used from the cache.
+                var sizeFlag=await DownloadManager.CheckSize(captionFile);
+                if (sizeFlag == false)
+                {
+                    await captionFile.DeleteAsync(StorageDeleteOption.PermanentDelete);
+                    captionFile = await downloadManager.DownloadFromURLAsync(ViewModel.DataContext.SupportFileName, folder);
+                }
+                else
+                {
+                    captionFile = (StorageFile)item;
+                }
+            }
+                
+            var fileStream = await captionFile.OpenAsync(FileAccessMode.Read);
+
+            var items = new SubtitleParser().Parse(fileStream.AsStreamForRead());
+
+            // Captions are appended, not replaced, so this should run only while the list is null
+            // or empty, as both sentence handlers check.
+            if (this.ViewModel.Captions == null)
+            {
+                this.ViewModel.Captions = new List<Script>();
+            }
+            foreach (var item1 in items)
+            {
+                Script script1 = new Script()
+                {
+                    StartTime = item1.StartOffset,
+                    EndTime = item1.EndOffset,
+                    CaptionText = item1.Text
+                };
+                // Subtitle entries with empty text are dropped, so caption indexes count only
+                // sentences with text.
+                if (!string.IsNullOrEmpty(script1.CaptionText))
+                {
+                    this.ViewModel.Captions.Add(script1);
+                }
+              }
+                this.gvSentence.ItemsSource = this.ViewModel.Captions;
+        }
+        private async void btnPreSentence_Tapped(object sender, TappedRoutedEventArgs e)
+        {
+            {
+                // A negative index is treated as the first sentence.
+                if (currentPracticeIndex < 0)
+                {
+                    currentPracticeIndex = 0;
+                }
+
+                int tempPracticeIndex = currentPracticeIndex;
+
+                if(ViewModel.Captions==null || ViewModel.Captions.Count()==0)
+                {
+                    await this.loadScriptAsync();
+                }
+                    var preViewCaption = ViewModel.Captions.Skip(tempPracticeIndex).FirstOrDefault();
+                // Past the end of the list, this handler returns to the first sentence instead of
+                // failing.
+                if (preViewCaption == null)
+                {
+                    currentPracticeIndex = 0;
+                    preViewCaption = ViewModel.Captions.Skip(currentPracticeIndex).FirstOrDefault();
+                }
+
+                this.Player.Position = preViewCaption.StartTime;
+                endPraticeTime = preViewCaption.EndTime;
+             
+
+            }
+        }
+
+        private async Task setPlayerPositionAsync()
+        {
+            if (currentPracticeIndex < 0)
+            {
+                currentPracticeIndex = 0;
+            }
+
+            if (ViewModel.Captions == null || ViewModel.Captions.Count() == 0)
+            {
+                await this.loadScriptAsync();
+            }
+            
+             var _currentCaption = ViewModel.Captions.Skip(currentPracticeIndex ).FirstOrDefault();
+
+            
+            // Past the last sentence with a non-zero index, practice ends: the player is reset and
+            // plays on normally.
+            if (_currentCaption==null&&currentPracticeIndex!=0)
+            {
+                this.resetPlayer();
+
+                this.Player.Play();
+                // The playback rate is set after Play, so each step that starts play sets it again
+                // to keep slowed playback at 0.7.
+                if (this.isSlowed)
+                {
+                    this.Player.PlaybackRate = 0.7d;
+                }
+
+                return;
+            }
+            else if(_currentCaption == null)
+            {
+                currentPracticeIndex = 0;
+                _currentCaption = ViewModel.Captions.Skip(currentPracticeIndex).FirstOrDefault();
+            }
+           
+            
+                this.Player.Play();
+
+
+                if (this.isSlowed)
+                {
+                    this.Player.PlaybackRate = 0.7d;
+                }
+               
+                this.Player.Position = _currentCaption.StartTime;
+                endPraticeTime = _currentCaption.EndTime;
+
+                PlayerStartPosition = _currentCaption.StartTime;
+                PlayerPausePosition = _currentCaption.EndTime;
+                currentCaption = _currentCaption;
+               // The pause point is held 400 ms before the end of the media so that playback
+               // pauses before it ends.
+               if(PlayerPausePosition.TotalMilliseconds >= Player.NaturalDuration.TimeSpan.TotalMilliseconds)
+                {
+                    PlayerPausePosition = Player.NaturalDuration.TimeSpan.Subtract(new TimeSpan(0, 0, 0, 0, 400));
+                }
+
+                PlayerPauseAction = () =>
+                {
+                    // The position is set 200 ms before the caption end so that the frame shown at
+                    // the pause still belongs to this sentence.
+                    this.Player.Position = _currentCaption.EndTime.Subtract(new TimeSpan(0, 0, 0, 0, 200));
+
+                    NextSymbol.Foreground = new SolidColorBrush(Colors.DarkGray);
+                    ReplayRSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    this.beginRecordIndicator();
+
+                };
+
+                // The index moves on only after the current caption is set up, so the next tap
+                // plays the following sentence.
+                this.currentPracticeIndex = this.currentPracticeIndex + 1;
+                            
+        }
+        private async void PlayGrid_Tapped(object sender, TappedRoutedEventArgs e)
+        {
+           
+            
+            // A dark gray play symbol means recording is not available, and the tap is ignored.
+            if(((SolidColorBrush)PlaySymbol.Foreground).Color != Colors.DarkGray)
+            {
+                this.resetPlayer();
+                this.stopAllIndicator();
+                this.isPracticing = false;
+
+                if (this.Player.CurrentState==MediaElementState.Playing)
+                {
+                    PlaySymbol.Foreground=new SolidColorBrush(Colors.Black);
+                    
+                    this.Player.Pause();
+
+                }
+                // After the pause above, the state may not have changed yet, so this second check
+                // can still see Playing and skip the restart.
+                if (this.Player.CurrentState != MediaElementState.Playing)
+                {
+
+                    isFirstPlay = true;
+                    if (this.Player.Source == null)
+                    {
+                        // The call is not awaited, so Play below can run before the source is set.
+                        this.prepareVideoAsync();
+                    }
+                    PlaySymbol.Foreground = new SolidColorBrush(Colors.OrangeRed);
+                    hasTappedNextGrid =  false;
+                    isPracticing = false;
+                    PlaySymbol.Foreground = new SolidColorBrush(Colors.OrangeRed);
+
+                    await Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () =>
+                    {
+                        this.Player.Play();
+                        if (this.isSlowed)
+                        {
+                            this.Player.PlaybackRate = 0.7d;
+                        }
+                    });
+                }
+                
+                
+            }
+    
+              
+        }
+
+        /// <summary>
+        /// Advances to the next practice step. Recording and replay stay disabled until playback of
+        /// the next line re-enables them.
+        /// </summary>
+        private async void NextGrid_Tapped(object sender, Windows.UI.Xaml.Input.TappedRoutedEventArgs e)
+        {
+            if (((SolidColorBrush)NextSymbol.Foreground).Color == Windows.UI.Colors.DarkGray ||
+                           ((SolidColorBrush)NextSymbol.Foreground).Color == Windows.UI.Colors.OrangeRed)
+                return;
+            resetPlayer();
+            hasRecord = false;
+            hasNext = true;
+            stopAllIndicator();
+            MicSymbol.Foreground = new SolidColorBrush(Windows.UI.Colors.DarkGray);
+            ReplaySymbol.Foreground = new SolidColorBrush(Windows.UI.Colors.DarkGray);
+            ReplayRSymbol.Foreground = new SolidColorBrush(Windows.UI.Colors.DarkGray);
+            ReplaydGrid.IsTapEnabled = false;
+            RecordGrid.IsTapEnabled = false;
+            if (Player.Source == null)
+                await prepareVideoAsync();
+
+            // Practice only starts when a mode other than the default is set; otherwise only the
+            // player is prepared.
+            if (ViewModel.Mode != default(SegmentViewModes)) {
+                hasTappedNextGrid = true;
+                NextSymbol.Foreground = new SolidColorBrush(Windows.UI.Colors.OrangeRed);
+                isPracticing = true;
+                // Seeking before the media has opened would have no target, so it waits for
+                // playerMediaOpened.
+                if (playerMediaOpened)
+                    await setPlayerPositionAsync();
+            }
+
+
+        }
+
+        /// <summary>
+        /// Replays the current caption line so the learner can repeat it; logs a Repeat record
+        /// before any playback starts.
+        /// </summary>
+        private async void ReplaydGrid_Tapped(object sender, Windows.UI.Xaml.Input.TappedRoutedEventArgs e)
+        {
+            // The symbol colour doubles as button state: dark gray means disabled and orange-red
+            // means this action is already running, so either one ignores the tap.
+            if (((SolidColorBrush)ReplayRSymbol.Foreground).Color == Windows.UI.Colors.DarkGray ||
+               ((SolidColorBrush)ReplayRSymbol.Foreground).Color == Windows.UI.Colors.OrangeRed)
+                return;
+            await ViewModel.AddLearningRecordAsync( LearningTypes.Repeat);
+            IsRepeatTapped = true;
+            stopAllIndicator();
+            ReplayRSymbol.Foreground = new SolidColorBrush(Windows.UI.Colors.OrangeRed);
+            ReplaySymbol.Foreground = new SolidColorBrush(Windows.UI.Colors.DarkGray);
+            MicSymbol.Foreground = new SolidColorBrush(Windows.UI.Colors.DarkGray);
+            PlaySymbol.Foreground = new SolidColorBrush(Windows.UI.Colors.DarkGray);
+
+            if (Player.Source == null)
+                await prepareVideoAsync();
+            // When no caption is selected yet, the first caption is used, and the script is loaded
+            // first if the list is empty. First() throws if loading still yields no captions.
+            if (currentCaption == null) {
+                if (ViewModel.Captions == null || ViewModel.Captions.Count() == 0)
+                    await loadScriptAsync();
+                currentCaption = ViewModel.Captions.First();
+            }
+
+            if (currentCaption != null)
+            {
+                PlayerStartPosition = currentCaption.StartTime;
+                PlayerPausePosition = currentCaption.EndTime;
+                // Runs when playback reaches the caption's end. It steps back 200 ms from the end
+                // time so the player stays inside the line, then re-enables the other controls.
+                PlayerPauseAction = () =>
+                {
+                    Player.Position = PlayerPausePosition.Subtract(TimeSpan.FromMilliseconds(200));
+                    ReplayRSymbol.Foreground = new SolidColorBrush(Windows.UI.Colors.Black);
+                    MicSymbol.Foreground = new SolidColorBrush(Windows.UI.Colors.Black);
+                    PlaySymbol.Foreground = new SolidColorBrush(Windows.UI.Colors.Black);
+                    ReplaySymbol.Foreground = new SolidColorBrush(Windows.UI.Colors.Black);
+                    // Only Speaking mode prompts the learner to record right after the line
+                    // finishes.
+                    if (ViewModel.Mode == SegmentViewModes.Speaking)
+                        beginRecordIndicator();
+                    return;
+                };
+            }
+            Player.Play();
+            // With slow playback on, the rate is 0.7, so a 3-second line takes about 4.3 seconds.
+            if(isSlowed)
+                Player.PlaybackRate= 0.7;
+            // The position is set after Play() so playback starts from the caption start time.
+            Player.Position = PlayerStartPosition;
+        }
+
+        /// <summary>
+        /// Toggles recording. The first tap starts the recorder and the second stops it, logs the
+        /// attempt and plays the recording back.
+        /// </summary>
+        private async void RecordGrid_Tapped(object sender, Windows.UI.Xaml.Input.TappedRoutedEventArgs e)
+        {
+            if (((SolidColorBrush)MicSymbol.Foreground).Color == Windows.UI.Colors.DarkGray)
+                return;
+
+            stopAllIndicator();
+            // enableCheat allows recording even in the default mode.
+            if (ViewModel.Mode != default(SegmentViewModes) || enableCheat)
+            {
+
+                if (isRecording)
+                {
+                    MicSymbol.Foreground = new SolidColorBrush(Windows.UI.Colors.DarkGray);
+                    await recorder.Stop();
+                    await ViewModel.AddLearningRecordAsync(LearningTypes.PracticeVideo, 0);
+                    isRecording = false;
+                    hasRecord = true;
+                    hasNext = false;
+                    await Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () =>
+                    MicSymbol.Glyph = "\uE7C8");
+
+
+                    // The recorder output is read back from the fixed file name audio.m4a in local
+                    // app data; if the file is absent, playback is skipped.
+                    var result = await ApplicationData.Current.LocalFolder.TryGetItemAsync("audio.m4a");
+                    if (result != null)
+                    {
+
+                        StorageFile file = result as StorageFile;
+                        var stream = await file.OpenAsync(Windows.Storage.FileAccessMode.Read);
+                        Resultlayer.SetSource(stream, file.FileType);
+                        Resultlayer.Play();
+                        file = null;
+                    }
+
+                    // Once the practice index has passed every caption, the quiz loads and a
+                    // PracticeQuestion record is logged. That call returns the possibly advanced
+                    // mode, which then unlocks buttons or the unit test.
+                    if (currentPracticeIndex >= ViewModel.Captions.Count())
+                    {
+                        await ViewModel.LoadQuizAsync();
+                        tempMode = ViewModel.Mode;
+                        var newMode = await ViewModel.AddLearningRecordAsync(LearningTypes.PracticeQuestion);
+                        if (newMode != tempMode)
+                        {
+                            // The info pane is shown only if it is collapsed, so that an open pane
+                            // is not toggled shut.
+                            if (InfoPaneGrid.Visibility == Visibility.Collapsed)
+                            {
+                                toggleInfoGrid();
+                                enableButtonByMode(newMode);
+                            }
+                            if (newMode == SegmentViewModes.UnitTest)
+                                await displayCanUnitTestAsync(true);
+                        }
+                    }
+                }
+                else
+                {
+                    disableAllButtonsExceptRecord();
+                    if (Player.CurrentState == MediaElementState.Playing)
+                        Player.Pause();
+                    gvSentence.IsEnabled = false;
+                    MicSymbol.Foreground = new SolidColorBrush(Windows.UI.Colors.OrangeRed);
+
+                    // A new recorder is created for every take, and Stop() is called on this same
+                    // instance on the next tap.
+                    recorder = new Library();
+                    disableAllButtonsExceptRecord();
+                    txtSpeed.Text = "Cheking microphone, please wait...";
+
+                    await recorder.Record();
+
+                    isRecording = true;
+                    // The UI update goes through the dispatcher because it follows the awaited
+                    // recorder start.
+                    await Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () =>
+                    {
+                        MicSymbol.Glyph = "\uE009";
+                        restoreButtons();
+                        txtSpeed.Text = string.Empty;
+                        MicSymbol.Visibility = Visibility.Visible;
+
+                    });
+                }
+            }
+
+
+        }
+
+        bool enableCheat = false;
+        public async void ReplayGrid_Tapped(object sender, TappedRoutedEventArgs e)
+        {
+            // A DarkGray replay icon marks a replay already in progress, so further taps are
+            // ignored until it is recoloured.
+            if (((SolidColorBrush)ReplaySymbol.Foreground).Color == Colors.DarkGray)
+            {
+                return;
+            }
+            // Greys out the other controls so play, next, record and replay cannot start while the
+            // recording plays back.
+            this.PlaySymbol.Foreground = new SolidColorBrush(Colors.DarkGray);
+            this.NextSymbol.Foreground = new SolidColorBrush(Colors.DarkGray);
+            this.ReplayRSymbol.Foreground = new SolidColorBrush(Colors.DarkGray);
+            this.MicSymbol.Foreground = new SolidColorBrush(Colors.DarkGray);
+            stopAllIndicator();
+            // The default mode cannot hear its own recording, unless enableCheat is set.
+            if (ViewModel.Mode != default(SegmentViewModes) || enableCheat == true)
+            {
+                ReplaySymbol.Foreground = new SolidColorBrush(Colors.OrangeRed);
+                // The recording is read from the fixed name "audio.m4a" in the local folder, so
+                // each new recording replaces the one replayed here.
+                var file = await ApplicationData.Current.LocalFolder.TryGetItemAsync("audio.m4a");
+                if (file != null)
+                {
+                    try
+                    {
+                        var _file = file as StorageFile;
+                        var stream = await _file.OpenAsync(FileAccessMode.Read);
+                        Resultlayer.SetSource(stream, _file.FileType);
+                        Resultlayer.Play();
+                        _file = null;
+                    }
+                    catch (Exception)
+                    {
+                        await PopMessage.ShowAsync("Replay recorded audio fail, please try record and replay again!", "Warning!");
+                    }
+                }
+                else
+                {
+                    // With no recording, every icon returns to Black, which also clears the busy
+                    // mark checked above.
+                    this.ReplaySymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    this.PlaySymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    this.NextSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    this.ReplayRSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    this.MicSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                }
+            }
+
+        }
+
+        public async void NoteGrid_Tapped(object sender, TappedRoutedEventArgs e)
+        {
+            if (!hasTakenNote)
+            {
+                if (ViewModel.Exam == null)
+                {
+                    await ViewModel.LoadQuizAsync();
+                }
+                // The shared App selections lose their parent links and child collections here, so
+                // only the selected class, level and unit go into the note. They stay cleared
+                // after this method returns.
+                App.SelectedClass.Levels = null;
+                videoViewModel.ClassData = App.SelectedClass;
+                App.SelectedLevel.CurriculumClass = null;
+                App.SelectedLevel.Units = null;
+                videoViewModel.LevelData = App.SelectedLevel;
+                App.SelectedUnit.Level = null;
+                App.SelectedUnit.Videos = null;
+                videoViewModel.UnitData = App.SelectedUnit;
+                var res = await noteRepo.AddVideotNote(videoViewModel);
+                // A call that reports success but returns an id of zero or less still counts as a
+                // failure.
+                if (!res.IsSuccess || res.Data <= 0)
+                {
+                    await PopMessage.ShowAsync("Add To Note Error!" + res.ErrorMessage, "Error");
+                    return;
+                }
+                await PopMessage.ShowAsync("Note Taken!", "Important!");
+                displayNoteTaken();
+            }
+
+        }
+
+
+
+        public async void ClearGrid_Tapped(object sender, TappedRoutedEventArgs e)
+        {
+            var newFileName = "";
+            var localFolder = ApplicationData.Current.LocalFolder;
+            DownloadManager _downloader = new DownloadManager();
+            // For a name with a path, only the last part is kept. For example, "docs/a/guide.pdf"
+            // gives "guide.pdf". Nothing is deleted in this branch.
+            if (ViewModel.DataContext.SupportFileName.Contains("/"))
+            {
+                var start = ViewModel.DataContext.SupportFileName.LastIndexOf("/");
+                newFileName = ViewModel.DataContext.SupportFileName.Substring(start + 1, ViewModel.DataContext.SupportFileName.Length - (start + 1));
+            }
+            else
+            {
+                newFileName = ViewModel.DataContext.SupportFileName;
+                // The stored name gets App.VideoHost put in front of it, so later reads of
+                // SupportFileName see the full host path. The local cache is still looked up under
+                // the bare name.
+                var orignfileName = App.VideoHost + ViewModel.DataContext.SupportFileName;
+                ViewModel.DataContext.SupportFileName = orignfileName;
+                var file = await localFolder.TryGetItemAsync(newFileName);
+                if (file != null)
+                {
+                    // PermanentDelete skips the recycle bin, so the file has to be downloaded
+                    // again.
+                    await file.DeleteAsync(StorageDeleteOption.PermanentDelete);
+                    await PopMessage.ShowAsync("Cache deleted!", "Important!");
+                    return;
+                }
+                else
+                {
+                    await PopMessage.ShowAsync("No cache File!", "Important!");
+                }
+
+            }
+
+        }
+        // Click to play this content
+        private async void gvSentence_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            var clickedObject = (Com.QUAVAREL.QUARONIA.WinAPP.Models.Script)e.ClickedItem;
+            // The player starts at the caption's StartTime and uses EndTime as the pause point
+            // that PlayerPauseAction seeks to.
+            Player.Position = clickedObject.StartTime;
+            PlayerPausePosition = clickedObject.EndTime;
+            Player.Play();
+            if (isSlowed)
+            {
+                // The slow rate is set after Play, so slow mode stays at 0.7 for every caption
+                // tap.
+                Player.PlaybackRate = 0.7;
+            }
+            this.PlayerPauseAction += () =>
+            {
+                Player.Position = PlayerPausePosition;
+                currentCaption = clickedObject;
+            };
+        }
+
+   
+
+        private void Tapped_TextBlock(object sender, TappedRoutedEventArgs e)
+        {
+            // The sender must be a Grid whose DataContext is a Script. Any other sender throws
+            // here.
+            var clickedObject = (Com.QUAVAREL.QUARONIA.WinAPP.Models.Script)(sender as Grid).DataContext;
+            Player.Position = clickedObject.StartTime;
+            PlayerPausePosition = clickedObject.EndTime;
+            Player.Play();
+            if (isSlowed)
+            {
+                Player.PlaybackRate = 0.7;
+            }
+            this.PlayerPauseAction += () =>
+            {
+                Player.Position = PlayerPausePosition;
+                currentCaption = clickedObject;
+            };
+        }
+
+        public async void btnSubmit_Click(object sender, RoutedEventArgs e)
+        {
+
+            var httpClient = new Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories.ReportRepository();
+            // The video id goes after the developer marker so each report can be traced to this
+            // segment.
+            string body = this.txtMsg.Text + Environment.NewLine +
+            "******Developer Note*******" + Environment.NewLine +
+                         "VideoId: " + this.ViewModel.DataContext.Id.ToString();
+
+            await httpClient.ReportIssueAsync(body, this.txtSubjet.Text, "");
+            // The inputs are cleared only after the send completes, so the learner's text stays in
+            // place while the report is being sent.
+            this.txtMsg.Text = this.txtSubjet.Text = string.Empty;
+            this.txtReportResult.Text = "您的意見已送出，謝謝!";
+        }
+
+        #region 播放
+
+        private async Task LoadDevPlayerSourceAsync()
+        {
+            var RL = new ResourceLoader();
+            string DevHost = RL.GetString("FileDevHost");
+            string DevSource = RL.GetString("VideoDevSource");
+            StorageFolder storageFolder = ApplicationData.Current.LocalFolder;
+            string bashPath = "";
+            string originalFileName = "";
+            StorageFile _cacheFile;
+            // A value containing "/" is taken as a full URL and left as is, and only its last
+            // segment names the local copy: "a/b/c.mp4" caches as "c.mp4". A bare name is prefixed
+            // with the dev source and written back, so a second call takes this branch.
+            if (ViewModel.DataContext.SupportFileName.Contains("/"))
+            {
+                int lastIndexOf = ViewModel.DataContext.SupportFileName.LastIndexOf("/");
+                originalFileName =
+                    ViewModel.DataContext.SupportFileName.Substring(
+                        lastIndexOf + 1,
+                        ViewModel.DataContext.SupportFileName.Length - (lastIndexOf + 1));
+            }
+            else
+            {
+                originalFileName = ViewModel.DataContext.SupportFileName;
+                bashPath = DevSource + ViewModel.DataContext.SupportFileName;
+                ViewModel.DataContext.SupportFileName = bashPath;
+            }
+
+            // TryGetItemAsync returns null for a missing item instead of throwing, and null
+            // selects the download path.
+            var file = await storageFolder.TryGetItemAsync(originalFileName);
+            var _downloader = new Com.QUAVAREL.QUARONIA.WinAPP.Helpers.DownloadManager();
+            if (file == null)
+            {
+                // The download is started without awaiting so the player can begin streaming from
+                // the server at once. The local copy only serves later visits.
+                Task.Run(async () =>
+                {
+                    StorageFile storageFile =
+                        await _downloader.DownloadFromURLAsync(ViewModel.DataContext.SupportFileName, storageFolder);
+                    _cacheFile = storageFile;
+
+                });
+                // While no valid local copy exists, the player always streams from the remote URL.
+                Player.Source = new Uri(ViewModel.DataContext.SupportFileName);
+            }
+            else
+            {
+                _cacheFile = file as StorageFile;
+                // When CheckSize returns false, the cached copy counts as incomplete and is not
+                // played.
+                var boolSizeTo48 = await Com.QUAVAREL.QUARONIA.WinAPP.Helpers.DownloadManager.CheckSize(_cacheFile);
+                if (!boolSizeTo48)
+                {
+                    // The incomplete file is removed before the new download starts, so the
+                    // download writes a fresh file in its place.
+                    await _cacheFile.DeleteAsync(StorageDeleteOption.PermanentDelete);
+                    Task.Run(async () =>
+                    {
+                        StorageFile storageFile =
+                            await _downloader.DownloadFromURLAsync(ViewModel.DataContext.SupportFileName, storageFolder);
+                        _cacheFile = storageFile;
+
+                    });
+                    Player.Source = new Uri(ViewModel.DataContext.SupportFileName);
+                }
+                else
+                {
+                    _cacheFile = file as StorageFile;
+                    Player.Source = new Uri("ms-appdata:///local/" + originalFileName);
+                }
+            }
+        }
+
+        private async Task prepareVideoAsync()
+        {
+            StorageFolder storageFolder = ApplicationData.Current.LocalFolder;
+            string bashPath = "";
+            string originalFileName = "";
+            StorageFile _cacheFile;
+            if (ViewModel.DataContext.SupportFileName.Contains("/"))
+            {
+                int lastIndexOf = ViewModel.DataContext.SupportFileName.LastIndexOf("/");
+                originalFileName =
+                    ViewModel.DataContext.SupportFileName.Substring(
+                        lastIndexOf + 1,
+                        ViewModel.DataContext.SupportFileName.Length - (lastIndexOf + 1));
+            }
+            else
+            {
+                // The bare name becomes the local file name, and SupportFileName is rewritten to
+                // App.FileHost plus that name. Later calls then see a "/" and keep the rewritten
+                // URL.
+                originalFileName = ViewModel.DataContext.SupportFileName;
+                bashPath = App.FileHost + ViewModel.DataContext.SupportFileName;
+                ViewModel.DataContext.SupportFileName = bashPath;
+            }
+
+            var file = await storageFolder.TryGetItemAsync(originalFileName);
+            var _downloader = new Com.QUAVAREL.QUARONIA.WinAPP.Helpers.DownloadManager();
+            if (file == null)
+            {
+                Task.Run(async () =>
+                {
+                    StorageFile storageFile =
+                        await _downloader.DownloadFromURLAsync(ViewModel.DataContext.SupportFileName, storageFolder);
+                    _cacheFile = storageFile;
+
+                });
+                Player.Source = new Uri(ViewModel.DataContext.SupportFileName);
+            }
+            else
+            {
+                _cacheFile = file as StorageFile;
+                // Same size check as in LoadDevPlayerSourceAsync. In this path the existing file
+                // is not deleted before the download is started.
+                var boolSizeTo48 = await Com.QUAVAREL.QUARONIA.WinAPP.Helpers.DownloadManager.CheckSize(_cacheFile);
+                if (!boolSizeTo48)
+                {
+                    Task.Run(async () =>
+                    {
+                        StorageFile storageFile =
+                            await _downloader.DownloadFromURLAsync(ViewModel.DataContext.SupportFileName, storageFolder);
+                        _cacheFile = storageFile;
+
+                    });
+                    Player.Source = new Uri(ViewModel.DataContext.SupportFileName);
+                }
+                else
+                {
+                    _cacheFile = file as StorageFile;
+                    // The cached copy passed the size check, so it is played from the device and
+                    // the server is not contacted.
+                    Player.Source = new Uri("ms-appdata:///local/" + originalFileName);
+                }
+            }
+
+
+
+        }
+        #endregion
+
+
+        /// <summary>
+        /// Passes false to displayCanUnitTestAsync on every refresh.
+        /// </summary>
+        private async Task RefreshUnitTestDisplayAsync()
+        {
+            await displayCanUnitTestAsync(false);
         }
     }
 }

@@ -1,4 +1,5 @@
 using Com.QUAVAREL.QUARONIA.Modal;
+using Com.QUAVAREL.QUARONIA.WinAPP.Helpers;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels;

@@ -43,17 +43,18 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             try
             {
                 //是否已經有影片紀錄,有紀錄只須區分觀看型別(LearningTypes)
+                // A missing backup file (no record written yet) reads back as null: no records.
+                var localRecords = await DataFiles.GetLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile) ?? new List<LearningRecord>();
                 //是否聽講紀錄
-                var watchVideoRecord = DataFiles.GetLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile).Result.Where(l => l.VideoID == videoId && l.Type == LearningTypes.Watch); //影片學習紀錄
+                var watchVideoRecord = localRecords.Where(l => l.VideoID == videoId && l.Type == LearningTypes.Watch); //影片學習紀錄
                 //是否口語
-                var speakExerciseRecord = DataFiles.GetLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile).Result.Where(l => l.VideoID == videoId && l.Type == LearningTypes.Speak); //口說練習紀錄
+                var speakExerciseRecord = localRecords.Where(l => l.VideoID == videoId && l.Type == LearningTypes.Speak); //口說練習紀錄
                 //是否閱讀
-                var readExeciseRecord = DataFiles.GetLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile).Result.Where(l => l.VideoID == videoId && l.Type == LearningTypes.Read); //閱讀練習紀錄
+                var readExeciseRecord = localRecords.Where(l => l.VideoID == videoId && l.Type == LearningTypes.Read); //閱讀練習紀錄
 
                 // Where never returns null, so this test passes only when the backup file holds no
                 // Watch, Speak or Read record for this video. Records of any other type do not
-                // count. If the file reads back as null, Where throws and the outer catch reports
-                // IsSuccess = false.
+                // count.
                 if ((watchVideoRecord != null && watchVideoRecord.Count() <= 0 || watchVideoRecord == null) &&
                     (speakExerciseRecord != null && speakExerciseRecord.Count() <= 0 || speakExerciseRecord == null) && //沒有紀錄
                     (readExeciseRecord != null && readExeciseRecord.Count() <= 0 || readExeciseRecord == null))
@@ -125,24 +126,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                     // still been updated.
                     rtn.IsSuccess = true;
                     // The mode is chosen from the local file after the new record has been
-                    // appended, so the record just added is counted. The checks run in order: one
-                    // Watch record gives Open ahead of any Speak count, and Speaking needs at
-                    // least two Speak records. For example, a first call with Speak leaves one
-                    // Speak record, so the result is Listening.
+                    // appended, so the record just added is counted.
                     var libraries = await GetLearningRecordByVideoId(videoId);
-                    if (libraries.Data.Count(l => l.Type == LearningTypes.Watch) >= 1)
-                    {
-                        rtn.Data = SegmentViewModes.Open;
-                    }
-                    else
-                    if (libraries.Data.Count(l => l.Type == LearningTypes.Speak) >= 2)
-                    {
-                        rtn.Data = SegmentViewModes.Speaking;
-                    }
-                    else
-                    {
-                        rtn.Data = SegmentViewModes.Listening;
-                    }
+                    rtn.Data = GetModeFromRecords(libraries.Data);
                 }
                 else
                 {
@@ -192,17 +178,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                         }
                         //重新取出資料
                         var resLib = await GetLearningRecordByVideoId(videoId);
-                        // On this path a single Speak record for the video is enough for Speaking,
-                        // unlike the first-record path, which needs two. Watch records do not lead
-                        // to Open here.
-                        if (resLib.Data.Count(l => l.Type == LearningTypes.Speak) >= 1)
-                        {
-                            rtn.Data = SegmentViewModes.Speaking;
-                        }
-                        else
-                        {
-                            rtn.Data = SegmentViewModes.Listening;
-                        }
+                        rtn.Data = GetModeFromRecords(resLib.Data);
                     }
                 }
             }
@@ -213,6 +189,20 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                 rtn.IsSuccess = false;
             }
             return rtn;
+        }
+
+        /// <summary>
+        /// The segment's mode from its learning records: a Cover record (every sentence practised)
+        /// opens it; two viewings (Watch) or two recordings (MicQC) move it on to Speaking; anything
+        /// else is Listening. The unit test is decided by the callers.
+        /// </summary>
+        public static SegmentViewModes GetModeFromRecords(IEnumerable<LearningRecord> records)
+        {
+            if (records.Any(l => l.Type == LearningTypes.Cover))
+                return SegmentViewModes.Open;
+            if (records.Count(l => l.Type == LearningTypes.Watch) >= 2 || records.Count(l => l.Type == LearningTypes.MicQC) >= 2)
+                return SegmentViewModes.Speaking;
+            return SegmentViewModes.Listening;
         }
 
         private static HttpClient stClient = new HttpClient();

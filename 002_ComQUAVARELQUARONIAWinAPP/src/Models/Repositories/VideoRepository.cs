@@ -126,7 +126,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                         // SupportFileName is left as the service sent it.
                         if (string.IsNullOrEmpty(item.CoverImageURL))
                         {
-                            item.CoverImageURL = "/Assets/defaultVideoItem.jpg";
+                            item.CoverImageURL = "ms-appx:///Assets/defaultVideoItem.jpg";
                         }
                         else
                         {
@@ -149,8 +149,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
        
         /// <summary>
         /// Picks the practice mode from the learner's records for this video. A Cover record wins
-        /// first, giving Open, or UnitTest when the current unit allows it. Two or more MicQC
-        /// records give Speaking. Anything else, or a failed lookup, gives Listening.
+        /// first, giving Open, or UnitTest when the current unit allows it. Two or more viewings or
+        /// MicQC records give Speaking. Anything else, or a failed lookup, gives Listening.
         /// </summary>
         public async Task<Response<SegmentViewModes>> GetVideoModeAsync(Guid videoID, UserLevels level)
         {            
@@ -168,7 +168,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                 if (learningRecord.Data.Any(r => r.Type == LearningTypes.Cover))
                 {
                     res.Data = SegmentViewModes.Open;
-                    if (App.CurrentUnitViewModel.CanUnitTest)
+                    if (App.CurrentUnitViewModel != null && App.CurrentUnitViewModel.CanUnitTest)
                     {
                         res.Data = SegmentViewModes.UnitTest;
                     }
@@ -177,7 +177,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                     return res;
                 }
                 //Have Mic                
-                if (learningRecord.Data.Count(r => r.Type == LearningTypes.MicQC) >= 2)
+                if (LearningRepository.GetModeFromRecords(learningRecord.Data) == SegmentViewModes.Speaking)
                 {
                     res.Data = SegmentViewModes.Speaking;
                     return res;

@@ -11,6 +11,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels
         public Level LevelData { get; set; }
         public Unit UnitData { get; set; }
 
+        public string ClassName { get; set; }
         public string LevelName { get; set; }
         public string UnitName { get; set; }
     }
