@@ -853,8 +853,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
         }
         
         /// <summary>
-        /// Marks the note icon as taken. NoteGrid_Tapped reads hasTakenNote to open the existing
-        /// note instead of a new one.
+        /// Marks the note icon as taken. NoteGrid_Tapped reads hasTakenNote so the segment is not
+        /// added to the notes twice.
         /// </summary>
         private void displayNoteTaken()
         {
@@ -1021,7 +1021,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
 
             }
             // Negative counts are clamped to 0 first, so the decrement below never takes the count
-            // under 0; a count of 3 shows 2 after this open, and 0 stays 0.
+            // under 0; a count of 3 shows 2 after this viewing, and 0 stays 0.
             ViewModel.NeedWatchTimes = (ViewModel.NeedWatchTimes <= 0) ? 0 : ViewModel.NeedWatchTimes;
             if (ViewModel.NeedWatchTimes >= 1)
             {
@@ -1060,8 +1060,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                     toggleInfoGrid();
                 }
             }
-            // The unit test prompt appears only on the open where the mode changes to UnitTest,
-            // not on later opens that are already in that mode.
+            // The unit test prompt appears only on the viewing where the mode changes to UnitTest,
+            // not on later viewings that are already in that mode.
             if (newMode != tempMode && newMode == SegmentViewModes.UnitTest)
             {
                 await this.displayCanUnitTestAsync(true);
@@ -1572,7 +1572,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             var localFolder = ApplicationData.Current.LocalFolder;
             DownloadManager _downloader = new DownloadManager();
             // For a name with a path, only the last part is kept. For example, "docs/a/guide.pdf"
-            // gives "guide.pdf". Nothing is deleted in this branch.
+            // gives "guide.pdf".
             if (ViewModel.DataContext.SupportFileName.Contains("/"))
             {
                 var start = ViewModel.DataContext.SupportFileName.LastIndexOf("/");
@@ -1586,20 +1586,19 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 // the bare name.
                 var orignfileName = App.VideoHost + ViewModel.DataContext.SupportFileName;
                 ViewModel.DataContext.SupportFileName = orignfileName;
-                var file = await localFolder.TryGetItemAsync(newFileName);
-                if (file != null)
-                {
-                    // PermanentDelete skips the recycle bin, so the file has to be downloaded
-                    // again.
-                    await file.DeleteAsync(StorageDeleteOption.PermanentDelete);
-                    await PopMessage.ShowAsync("Cache deleted!", "Important!");
-                    return;
-                }
-                else
-                {
-                    await PopMessage.ShowAsync("No cache File!", "Important!");
-                }
-
+            }
+            var file = await localFolder.TryGetItemAsync(newFileName);
+            if (file != null)
+            {
+                // PermanentDelete skips the recycle bin, so the file has to be downloaded
+                // again.
+                await file.DeleteAsync(StorageDeleteOption.PermanentDelete);
+                await PopMessage.ShowAsync("Cache deleted!", "Important!");
+                return;
+            }
+            else
+            {
+                await PopMessage.ShowAsync("No cache File!", "Important!");
             }
 
         }
