@@ -52,7 +52,6 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
         private bool isFirstPlay;
         private bool playerMediaOpened;
         private bool hasTappedNextGrid;
-        private bool IsRepeat;
         private bool IsRepeatTapped;
         private bool hasRecord;
         private bool hasNext;
@@ -112,9 +111,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             if (PlayerPauseAction != null && Player.Position >= PlayerPausePosition)
             {
                 Player.Pause();
-                // While practising, the end of a sentence hands the buttons back (record, repeat)
-                // before the sentence's own action marks the next step.
-                if (isPracticing)
+                // While practising or repeating, the end of a sentence hands the buttons back
+                // (record, repeat) before the sentence's own action marks the next step.
+                if (isPracticing || IsRepeatTapped)
                     resetButtonsForeground();
                 var action = PlayerPauseAction;
                 PlayerPauseAction = null;
@@ -780,7 +779,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                     ReplayGrid.IsTapEnabled = false;
                     // Recording and playing back a recording are offered in Speaking mode only
                     // while repeating or practising. Otherwise they stay grey and untappable.
-                    if (IsRepeat||isPracticing)
+                    if (IsRepeatTapped||isPracticing)
                     {
                         MicSymbol.Foreground = new SolidColorBrush(Colors.Black);
                         RecordGrid.IsTapEnabled = true;
