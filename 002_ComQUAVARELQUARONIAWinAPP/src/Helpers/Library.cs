@@ -27,17 +27,18 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
 
         public async Task Record()
         {
-            var file = await ApplicationData.Current.LocalFolder.CreateFileAsync(AudioFileName, CreationCollisionOption.ReplaceExisting);
             capture = new MediaCapture();
             try
             {
+                var file = await ApplicationData.Current.LocalFolder.CreateFileAsync(AudioFileName, CreationCollisionOption.ReplaceExisting);
                 await capture.InitializeAsync(new MediaCaptureInitializationSettings { StreamingCaptureMode = StreamingCaptureMode.Audio });
                 await capture.StartRecordToStorageFileAsync(MediaEncodingProfile.CreateM4a(AudioEncodingQuality.Auto), file);
                 Recording = true;
             }
             catch (Exception)
             {
-                // No microphone or no permission: nothing is recorded and Stop does nothing.
+                // No microphone, no permission, or the last take still open: nothing is recorded
+                // and Stop does nothing.
                 capture.Dispose();
                 capture = null;
             }
