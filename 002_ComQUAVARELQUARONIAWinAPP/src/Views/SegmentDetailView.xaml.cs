@@ -172,9 +172,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             // The study record is filled in before the first await. If the learner leaves while
             // the awaits below are still pending, OnNavigatedFrom still posts a record with ids
             // and a start time.
-            sr.ClassId = App.SelectedClass.Id;
-            sr.LevelId = App.SelectedLevel.Id;
-            sr.UnitId = App.SelectedUnit.Id;
+            // Opened from the index pages, no level or unit is selected (they clear both), and a
+            // class may not be either: those ids stay empty.
+            sr.ClassId = App.SelectedClass?.Id ?? Guid.Empty;
+            sr.LevelId = App.SelectedLevel?.Id ?? Guid.Empty;
+            sr.UnitId = App.SelectedUnit?.Id ?? Guid.Empty;
             sr.VideoId = ViewModel.DataContext.Id;
             sr.MemberId = App.Member.Id;
             sr.StartTime = DateTime.Now;
@@ -1099,7 +1101,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 if (sizeFlag == false)
                 {
                     await captionFile.DeleteAsync(StorageDeleteOption.PermanentDelete);
-                    captionFile = await downloadManager.DownloadFromURLAsync(ViewModel.DataContext.SupportFileName, folder);
+                    captionFile = await downloadManager.DownloadFromURLAsync(ViewModel.DataContext.ScriptFileName, folder);
                 }
                 else
                 {
@@ -1541,13 +1543,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 // The shared App selections lose their parent links and child collections here, so
                 // only the selected class, level and unit go into the note. They stay cleared
                 // after this method returns.
-                App.SelectedClass.Levels = null;
+                App.SelectedClass?.Levels = null;
                 videoViewModel.ClassData = App.SelectedClass;
-                App.SelectedLevel.CurriculumClass = null;
-                App.SelectedLevel.Units = null;
+                App.SelectedLevel?.CurriculumClass = null;
+                App.SelectedLevel?.Units = null;
                 videoViewModel.LevelData = App.SelectedLevel;
-                App.SelectedUnit.Level = null;
-                App.SelectedUnit.Videos = null;
+                App.SelectedUnit?.Level = null;
+                App.SelectedUnit?.Videos = null;
                 videoViewModel.UnitData = App.SelectedUnit;
                 var res = await noteRepo.AddVideotNote(videoViewModel);
                 // A call that reports success but returns an id of zero or less still counts as a

@@ -78,7 +78,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                         UserID = App.Member.Id,
                         FinishPracticeDateTime = DateTime.Now,
                         MemberId = App.Member.Id,
-                        ClassId = App.SelectedClass.Id
+                        ClassId = App.SelectedClass?.Id ?? Guid.Empty
                     };
 
                     using (HttpClient client = new HttpClient())
@@ -145,7 +145,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                         UserID = App.Member.Id,
                         FinishPracticeDateTime = DateTime.Now,
                         MemberId = App.Member.Id,
-                        ClassId = App.SelectedClass.Id
+                        ClassId = App.SelectedClass?.Id ?? Guid.Empty
                     };
 
                     //可以線上更動時則連線API與伺服器資料庫做同步
@@ -184,7 +184,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             }
             catch (Exception ex)
             {
-                // Any exception, including a null App.Member or App.SelectedClass, ends here with
+                // Any exception, including a null App.Member, ends here with
                 // Data left at its default.
                 rtn.IsSuccess = false;
             }
