@@ -3,6 +3,7 @@
 // only the members the app's code and XAML use are here.
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Collections.ObjectModel;
 using LiveCharts.Events;
 using Windows.UI.Xaml;
@@ -12,9 +13,26 @@ namespace LiveCharts.Uwp.Charts.Base
 {
     public abstract class Chart : UserControl
     {
-        public SeriesCollection Series { get; set; }
+        private SeriesCollection series;
 
-        /// <summary>Raised by the real chart each time it redraws; nothing redraws here.</summary>
+        /// <summary>
+        /// The real chart redraws, and raises UpdaterTick, when the values of its series change;
+        /// this one draws nothing but still raises the tick then.
+        /// </summary>
+        public SeriesCollection Series
+        {
+            get { return series; }
+            set
+            {
+                series = value;
+                foreach (var item in value ?? new SeriesCollection())
+                {
+                    if (item.Values is INotifyCollectionChanged values)
+                        values.CollectionChanged += (sender, e) => UpdaterTick?.Invoke(this);
+                }
+            }
+        }
+
         public event UpdaterTickHandler UpdaterTick;
     }
 

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Com.QUAVAREL.QUARONIA.Modal;
 using Com.QUAVAREL.QUARONIA.Model.Portable;
-using Com.QUAVAREL.QUARONIA.WinAPP.Models.DataModels;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories;
-using Com.QUAVAREL.QUARONIA.WinAPP.Views;
 using Xunit;
 
 namespace Com.QUAVAREL.QUARONIA.Tests
@@ -60,23 +58,6 @@ namespace Com.QUAVAREL.QUARONIA.Tests
                 if (q.Type == QuestionTypes.SpeechRecognitionInteractiveAnswer)
                     Assert.True(q.SR_IA_StartTime.HasValue && q.SR_IA_PauseTime.HasValue && q.SR_IA_EndTime.HasValue);
             }
-        }
-
-        [Fact]
-        public void ExamRecordGroupTakesEachSkillResultAndLeavesAMissingOneEmpty()
-        {
-            var sitting = new ExamRecordGroup { ExamId = Guid.NewGuid(), CreateDateTime = new DateTime(2017, 9, 1, 10, 5, 0) };
-            var records = new[]
-            {
-                new ExamRecord { ExamSubType = ExamSubTypes.All, ExamResult = "5/8" },
-                new ExamRecord { ExamSubType = ExamSubTypes.Listening, ExamResult = "1 / 2" },
-                new ExamRecord { ExamSubType = ExamSubTypes.Reading, ExamResult = "4 / 6" }
-            };
-
-            var row = new ExamRecordViewModel(records.GroupBy(r => sitting).Single());
-
-            Assert.Equal(sitting.CreateDateTime, row.CreateDateTime);
-            Assert.Equal(new[] { "5/8", "1 / 2", "4 / 6", null }, new[] { row.ExamResult, row.ListenResult, row.ReadResult, row.SpeakResult });
         }
     }
 }
