@@ -1,5 +1,5 @@
 using System;
-using Windows.Media.Capture;
+using Com.QUAVAREL.QUARONIA.WinAPP.Helpers;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 
@@ -25,21 +25,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Settings
                 return;
             }
             // Opening an audio capture makes Windows ask for (or refuse) the microphone.
-            try
-            {
-                using (var capture = new MediaCapture())
-                {
-                    await capture.InitializeAsync(new MediaCaptureInitializationSettings
-                    {
-                        StreamingCaptureMode = StreamingCaptureMode.Audio
-                    });
-                }
+            if (await AudioCapturePermissions.RequestMicrophonePermission())
                 txtMicResult.Text = "The microphone is ready.";
-            }
-            catch (UnauthorizedAccessException)
-            {
+            else
                 txtMicResult.Text = "This app may not use the microphone. Allow it in the microphone privacy settings.";
-            }
         }
 
         private async void btnOpenSettings_Click(object sender, RoutedEventArgs e)
