@@ -1,6 +1,6 @@
 // Stand-in for LiveCharts (the core data types of the LiveCharts charting library), which no registry here
 // serves. The data types hold their values for real: SeriesCollection keeps its series, ChartValues<T> its
-// values, ChartPoint a point's coordinates and share. Only the members the app uses are here.
+// values, ChartPoint a point's value and share. Only the members the app uses are here.
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
@@ -26,10 +26,9 @@ namespace LiveCharts
     {
     }
 
-    /// <summary>One drawn point: its coordinates and its share of the series total (pie charts).</summary>
+    /// <summary>One drawn point: its value and its share of the series total (pie charts).</summary>
     public class ChartPoint
     {
-        public double X { get; set; }
         public double Y { get; set; }
         public double Participation { get; set; }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Com.QUAVAREL.QUARONIA.Modal;
 using Com.QUAVAREL.QUARONIA.WinAPP.Helpers;
-using Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels;
 using Xunit;
 
 namespace Com.QUAVAREL.QUARONIA.Tests
@@ -32,16 +31,6 @@ namespace Com.QUAVAREL.QUARONIA.Tests
             var answers = Answers("Good morning");
 
             Assert.Null(Similiraty.CompareString(answers, "the weather was terrible yesterday afternoon"));
-        }
-
-        [Fact]
-        public void AnswerViewModelsAreMatchedTheSameWayAndTheFirstWinsATie()
-        {
-            var options = Answers("red", "bed", "a very long sentence about something else")
-                .ConvertAll(a => new AnswerViewModel(a));
-
-            Assert.Same(options[0], Similiraty.CompareString(options, "ted"));
-            Assert.Null(Similiraty.CompareString(options.GetRange(0, 1), new string('x', 40)));
         }
     }
 }

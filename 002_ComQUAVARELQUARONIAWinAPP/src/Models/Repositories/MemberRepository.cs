@@ -99,6 +99,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                     response.Data.Password = await ProtectPasswordAsync(registeredPassword);
                     await DataFiles.SaveLocalDataAsync(DataFiles.MemberFile, response.Data);
                     response.Data.Password = registeredPassword;
+
+                    // As after a sign-in, the registered member becomes App.Member, keeping the
+                    // session's placement-test flag.
+                    bool isOpenPlacementTest = App.Member.IsOpenPlacementTest;
+                    App.Member = response.Data;
+                    App.Member.IsOpenPlacementTest = isOpenPlacementTest;
                 }
             }
 
