@@ -62,12 +62,24 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
 
         /// <summary>
         /// Records to recordFile (replacing an older one) and recognizes one utterance; the
-        /// recognized text, empty when nothing was understood, goes to OnCompleted.
+        /// recognized text, empty when nothing was understood, goes to OnCompleted. The task ends
+        /// once recording and recognition have started (after OnStart), or failed to.
         /// </summary>
-        public async Task StartAsync(string recordFile = "audio.m4a")
+        public Task StartAsync(string recordFile = "audio.m4a")
+        {
+            var started = new TaskCompletionSource<bool>();
+            // Not awaited: the recognition goes on after the start is reported.
+            ListenAsync(recordFile, started);
+            return started.Task;
+        }
+
+        private async Task ListenAsync(string recordFile, TaskCompletionSource<bool> started)
         {
             if (isDisposed || isListening || recognizer == null || mediaCapture == null)
+            {
+                started.TrySetResult(false);
                 return;
+            }
             isListening = true;
             recordFileName = recordFile;
             bool isRecording = false;
@@ -77,6 +89,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
                 await mediaCapture.StartRecordToStorageFileAsync(MediaEncodingProfile.CreateM4a(AudioEncodingQuality.Auto), file);
                 isRecording = true;
                 await RunOnDispatcherAsync(() => OnStart?.Invoke());
+                started.TrySetResult(true);
 
                 SpeechRecognitionResult result = await recognizer.RecognizeAsync();
 
@@ -94,6 +107,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
                 }
                 isListening = false;
                 await RunOnDispatcherAsync(() => OnError?.Invoke(ex));
+                started.TrySetResult(false);
             }
         }
 

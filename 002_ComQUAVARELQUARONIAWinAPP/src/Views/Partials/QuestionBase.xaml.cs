@@ -914,15 +914,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
                 MicIndicator.Stop();
                 MicTxtIndicator.Stop();
             };
-            // For SRCloze, the right-answer audio and recording happen only in Unit and Tutorial
-            // exams.
+            // For SRCloze the on-screen mark for Unit and Tutorial exams comes with OnAnswerSelected;
+            // the right answer is recorded and the exam moves on in every exam type.
             SRClozeControl.OnCorrect += delegate (Guid questionId, Guid answerId)
             {
                 timer.Stop();
-                if (ViewModel.Exam.Type == ExamTypes.Unit || ViewModel.Exam.Type == ExamTypes.Tutotial)
-                {
-                    playCorrectAudio();
-                }
+                playCorrectAudio();
             };
             SRClozeControl.OnInCorrect += delegate (Guid questionId, Guid answerId)
             {
