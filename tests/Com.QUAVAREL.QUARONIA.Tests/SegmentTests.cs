@@ -38,9 +38,10 @@ namespace Com.QUAVAREL.QUARONIA.Tests
         }
 
         // The records the segment page writes (View, SegmentWatch, PracticeVideo, PracticeQuestion)
-        // are the ones the mode rule counts, so the mode moves on.
+        // are the ones the mode rule counts, so the mode moves on. An unwatched segment is in the
+        // stage the page checks as Practice.
         [Theory]
-        [InlineData(new LearningTypes[0], SegmentViewModes.Listening)]
+        [InlineData(new LearningTypes[0], SegmentViewModes.Practice)]
         [InlineData(new[] { LearningTypes.View, LearningTypes.Repeat }, SegmentViewModes.Listening)]
         [InlineData(new[] { LearningTypes.View, LearningTypes.SegmentWatch }, SegmentViewModes.Speaking)]
         [InlineData(new[] { LearningTypes.PracticeVideo, LearningTypes.PracticeVideo }, SegmentViewModes.Speaking)]

@@ -45,10 +45,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
         {
             base.OnNavigatedTo(e);
             MainPage.NavBackButton.Visibility = Visibility.Collapsed;
-            // Returning to the start page drops any level and unit chosen earlier, so the next
-            // page opens without them.
+            // Returning to the start page drops any level and unit chosen earlier, and the unit's
+            // view model, so the next page opens without them.
             App.SelectedLevel = null;
             App.SelectedUnit = null;
+            App.CurrentUnitViewModel = null;
         }
 
         /// <summary>

@@ -44,6 +44,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             MainPage.NavBackButton.Visibility = Visibility.Collapsed;
             App.SelectedLevel = null;
             App.SelectedUnit = null;
+            App.CurrentUnitViewModel = null;
         }
 
         /// <summary>

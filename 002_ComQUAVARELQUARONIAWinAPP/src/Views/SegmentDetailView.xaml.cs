@@ -1542,14 +1542,23 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 }
                 // The shared App selections lose their parent links and child collections here, so
                 // only the selected class, level and unit go into the note. They stay cleared
-                // after this method returns.
-                App.SelectedClass?.Levels = null;
+                // after this method returns. Opened from the index pages, none may be selected;
+                // the class name, which My Note groups by, comes from the page's own lookup.
+                if (App.SelectedClass != null)
+                    App.SelectedClass.Levels = null;
                 videoViewModel.ClassData = App.SelectedClass;
-                App.SelectedLevel?.CurriculumClass = null;
-                App.SelectedLevel?.Units = null;
+                videoViewModel.ClassName = ViewModel.ClassName;
+                if (App.SelectedLevel != null)
+                {
+                    App.SelectedLevel.CurriculumClass = null;
+                    App.SelectedLevel.Units = null;
+                }
                 videoViewModel.LevelData = App.SelectedLevel;
-                App.SelectedUnit?.Level = null;
-                App.SelectedUnit?.Videos = null;
+                if (App.SelectedUnit != null)
+                {
+                    App.SelectedUnit.Level = null;
+                    App.SelectedUnit.Videos = null;
+                }
                 videoViewModel.UnitData = App.SelectedUnit;
                 var res = await noteRepo.AddVideotNote(videoViewModel);
                 // A call that reports success but returns an id of zero or less still counts as a

@@ -22,7 +22,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels
         Speaking,
         Open,
         UnitTest,
-        Practice
+        // Second name of Listening, the unwatched stage, as the segment page calls it.
+        Practice = Listening
     }
     public class SegmentViewModel : BindableBase
     {

@@ -118,11 +118,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                         }
                         var data = item.DataSource;
                         // The App-wide class, level, unit and unit view model are set before
-                        // OnSegmentTapped runs, so the handler can rely on them.
+                        // OnSegmentTapped runs, so the handler can rely on them. A note taken
+                        // without a unit opens the segment without a unit view model.
                         App.SelectedClass = data.ClassData;
                         App.SelectedLevel = data.LevelData;
                         App.SelectedUnit = data.UnitData;
-                        App.CurrentUnitViewModel = new UnitViewModel(App.SelectedUnit);
+                        App.CurrentUnitViewModel = App.SelectedUnit == null ? null : new UnitViewModel(App.SelectedUnit);
 
 
                         if (group.FirstOrDefault(g => g.DataSource.Id == _segID) != null)
