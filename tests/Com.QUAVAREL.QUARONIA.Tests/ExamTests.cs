@@ -1,8 +1,14 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using Com.QUAVAREL.QUARONIA.Modal;
 using Com.QUAVAREL.QUARONIA.Model.Portable;
+using Com.QUAVAREL.QUARONIA.WinAPP;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories;
 using Xunit;
 
@@ -58,6 +64,71 @@ namespace Com.QUAVAREL.QUARONIA.Tests
                 if (q.Type == QuestionTypes.SpeechRecognitionInteractiveAnswer)
                     Assert.True(q.SR_IA_StartTime.HasValue && q.SR_IA_PauseTime.HasValue && q.SR_IA_EndTime.HasValue);
             }
+        }
+
+        // An exam whose own request fails while its questions load, or a video without a quiz,
+        // comes back as a failed result.
+        [Fact]
+        public async Task ExamLoaders_ReturnAFailedResult_WhenTheExamOrTheQuizIsMissing()
+        {
+            Guid examId = Guid.NewGuid(), noQuizVideo = Guid.NewGuid(), quizVideo = Guid.NewGuid();
+            FakeApi.Reply("Question/GetQuestionByExamId?Id=" + examId, "{\"IsSuccess\":true,\"Data\":[]}");
+            FakeApi.Reply("Question/GetQuestionByExamId?Id=0884b08e-565a-402b-5c1d-08d4c323f960", "{\"IsSuccess\":true,\"Data\":[]}");
+            FakeApi.Reply("Video/GetById?id=" + noQuizVideo, "{\"IsSuccess\":true,\"Data\":{}}");
+            FakeApi.Reply("Video/GetById?id=" + quizVideo, "{\"IsSuccess\":true,\"Data\":{\"Quiz\":{\"Id\":\"" + examId + "\"}}}");
+            var repo = new ExamRepository();
+
+            Assert.False(repo.GetExamById(examId).IsSuccess);
+            Assert.False(repo.GetPlacementTest().IsSuccess);
+            foreach (var videoId in new[] { noQuizVideo, quizVideo, Guid.NewGuid() })
+            {
+                Assert.False(repo.GetQuiz(videoId).IsSuccess);
+                Assert.False((await repo.GetQuizAsync(videoId)).IsSuccess);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The school's API for the repository tests: one listener on loopback that answers each path
+    /// and query with the JSON a test set for it, and 404 for any other. App.APIHost points at it.
+    /// </summary>
+    internal static class FakeApi
+    {
+        static readonly ConcurrentDictionary<string, string> replies = new ConcurrentDictionary<string, string>();
+        static readonly Lazy<string> host = new Lazy<string>(Start);
+
+        public static void Reply(string pathAndQuery, string json)
+        {
+            App.APIHost = host.Value;
+            replies["/" + pathAndQuery] = json;
+        }
+
+        static string Start()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var prefix = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(prefix);
+            listener.Start();
+            Task.Run(async () =>
+            {
+                while (true)
+                {
+                    var context = await listener.GetContextAsync();
+                    if (replies.TryGetValue(context.Request.Url.PathAndQuery, out var json))
+                    {
+                        var body = Encoding.UTF8.GetBytes(json);
+                        context.Response.ContentType = "application/json";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                    }
+                    else
+                        context.Response.StatusCode = 404;
+                    context.Response.Close();
+                }
+            });
+            return prefix;
         }
     }
 }

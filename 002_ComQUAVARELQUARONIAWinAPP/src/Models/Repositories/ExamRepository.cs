@@ -62,16 +62,14 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                 httpClient2.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 response = httpClient2.GetAsync("Question/GetQuestionByExamId?Id=" + id.ToString()).Result;
 
-                if (response.IsSuccessStatusCode)
+                // The questions are added only to an exam that loaded; if the exam request failed,
+                // result stays the failed response.
+                if (response.IsSuccessStatusCode && result.Data != null)
                 {
                     string content = response.Content.ReadAsStringAsync().Result;
-                    // This line runs only after the exam request. If that request failed,
-                    // result.Data is still unset and this line throws, so the question list cannot
-                    // be added to an exam that never loaded.
                     result.Data.Questions = JsonConvert.DeserializeObject<Response<List<Question>>>(content).Data;
-                    // IsSuccess is set to true again here. A success from either request marks the
-                    // whole result as successful, so true does not mean both the exam and its
-                    // questions were loaded.
+                    // IsSuccess is already true from the exam request, so true does not mean the
+                    // questions were loaded too.
                     result.IsSuccess = true;
                 }
                 #endregion
@@ -276,11 +274,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             httpClient2.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             response = httpClient2.GetAsync("Question/GetQuestionByExamId?Id=0884b08e-565a-402b-5c1d-08d4c323f960").Result;
 
-            if (response.IsSuccessStatusCode)
+            // As in GetExamById, the questions are added only to an exam that loaded.
+            if (response.IsSuccessStatusCode && result.Data != null)
             {
                 string content = response.Content.ReadAsStringAsync().Result;
-                // As in GetExamById, this throws if the exam request failed and result.Data was
-                // never set.
                 result.Data.Questions = JsonConvert.DeserializeObject<Response<List<Question>>>(content).Data;
                 result.IsSuccess = true;
             }
@@ -320,7 +317,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             httpClient1.DefaultRequestHeaders.Clear();
             httpClient1.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             // video.Data is set only when the video request succeeds. On failure, or if the video
-            // has no Quiz, this line throws before any exam request is sent.
+            // has no Quiz, the failed result is returned before any exam request is sent.
+            if (video.Data?.Quiz == null)
+                return result;
             response = await httpClient1.GetAsync("Exam/GetById?id=" + video.Data.Quiz.Id.ToString());
             if (response.IsSuccessStatusCode)
             {
@@ -336,10 +335,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             httpClient2.DefaultRequestHeaders.Clear();
             httpClient2.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             response = await httpClient2.GetAsync("Question/GetQuestionByExamId?Id=" + video.Data.Quiz.Id.ToString());
-            if (response.IsSuccessStatusCode)
+            // The questions are added only to an exam that loaded.
+            if (response.IsSuccessStatusCode && result.Data != null)
             {
                 string content = await response.Content.ReadAsStringAsync();
-                // This throws if the exam request failed and result.Data is still unset.
                 result.Data.Questions = JsonConvert.DeserializeObject<Response<List<Question>>>(content).Data;
 
                 result.IsSuccess = true;
@@ -377,7 +376,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             httpClient1.DefaultRequestHeaders.Clear();
             httpClient1.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             // This has the same dependency as the async version. Reading Quiz.Id needs a
-            // successful video response that has a quiz attached.
+            // successful video response that has a quiz attached; without one the failed result
+            // is returned.
+            if (video.Data?.Quiz == null)
+                return result;
             response = httpClient1.GetAsync("Exam/GetById?id=" + video.Data.Quiz.Id.ToString()).Result;
             if (response.IsSuccessStatusCode)
             {
@@ -393,10 +395,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             httpClient2.DefaultRequestHeaders.Clear();
             httpClient2.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             response = httpClient2.GetAsync("Question/GetQuestionByExamId?Id=" + video.Data.Quiz.Id.ToString()).Result;
-            if (response.IsSuccessStatusCode)
+            // The questions are added only to an exam that loaded.
+            if (response.IsSuccessStatusCode && result.Data != null)
             {
                 string content = response.Content.ReadAsStringAsync().Result;
-                // This throws if the exam request failed, because result.Data is still unset.
                 result.Data.Questions = JsonConvert.DeserializeObject<Response<List<Question>>>(content).Data;
 
                 result.IsSuccess = true;
