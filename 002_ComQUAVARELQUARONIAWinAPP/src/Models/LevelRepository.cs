@@ -24,9 +24,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             HttpResponseMessage responseMessage = client.GetAsync("Level/GetLevelsByClassId?Id=" + classID.ToString()).Result;
             if (responseMessage.IsSuccessStatusCode)
             {
-                // A null Data in the payload makes the loop below throw, since only the status
-                // code is checked.
+                // A null Data in the payload becomes an empty list, so the loop below and callers
+                // can enumerate it.
                 var result = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<IEnumerable<Level>>>(responseMessage.Content.ReadAsStringAsync().Result, new Newtonsoft.Json.JsonSerializerSettings() { PreserveReferencesHandling = Newtonsoft.Json.PreserveReferencesHandling.None });
+                if (result.Data == null) { result.Data = new List<Level>(); }
 
                 foreach (Level item in result.Data)
                 {
@@ -66,7 +67,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             {
                 var resultJSON = responseMessage.Content.ReadAsStringAsync().Result;
                 response = Newtonsoft.Json.JsonConvert.DeserializeObject<Response<Level>>(resultJSON);
-                // Assumes Data is present whenever the status is successful.
+                // A success status without a level (an unknown id) is a failed lookup.
+                if (response.Data == null)
+                    return new Response<Level>();
                 if (string.IsNullOrEmpty(response.Data.CoverImageURL))
                 {
                     response.Data.CoverImageURL = "/Assets/defaultVideoItem.jpg";

@@ -38,10 +38,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             if (response.IsSuccessStatusCode)
             {
                 var message = response.Content.ReadAsStringAsync().Result;
+                // The payload's own IsSuccess flag is kept, so a failure the server reports stays
+                // a failure.
                 data = JsonConvert.DeserializeObject<Response<List<GradeClass>>>(message);
-                // This overwrites whatever IsSuccess value the payload carried, so any 2xx reply
-                // counts as success.
-                data.IsSuccess = true;
                 data.Data = data.Data;
             }
             return data;
@@ -58,7 +57,6 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             {
                 var message = response.Content.ReadAsStringAsync().Result;
                 data = JsonConvert.DeserializeObject<Response<List<Lesson>>>(message);
-                data.IsSuccess = true;
                 data.Data = data.Data;
             }
             return data;

@@ -28,9 +28,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             if (res.IsSuccessStatusCode)
             {
                 // On a success status the deserialized body replaces the default response
-                // entirely, so Data is whatever the server sent; a null Data would make the loop
-                // below throw.
+                // entirely; a null Data becomes an empty list, as for a level without units.
                 response = JsonConvert.DeserializeObject<Response<IEnumerable<Unit>>>(res.Content.ReadAsStringAsync().Result);
+                if (response.Data == null) { response.Data = new List<Unit>(); }
                 foreach(Unit item in response.Data)
                 {
                     item.CoverImageURL = App.FileHost + item.CoverImageURL;
@@ -57,6 +57,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             {
                 var content = await res.Content.ReadAsStringAsync();
                 response = JsonConvert.DeserializeObject<Response<IEnumerable<Unit>>>(content);
+                if (response.Data == null) { response.Data = new List<Unit>(); }
                 foreach (Unit item in response.Data)
                 {
                     item.CoverImageURL = App.FileHost + item.CoverImageURL;
