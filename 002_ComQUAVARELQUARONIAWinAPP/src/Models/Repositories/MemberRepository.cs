@@ -164,10 +164,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                     if (!resLogin.IsSuccess)
                     {
                         response.Data = null;
+                        response.IsSuccess = false;
+                        return response;
                     }
-                    // This overwrites the null set just above, so a failed login leaves Data as
-                    // whatever AuthenticateAsync returned. If that is null, the Id read below
-                    // throws, and the catch turns it into an ErrorMessage with null Data.
                     response.Data = resLogin.Data;
 
                     var learningRecordResposne = await GetMemberLearningRecords(response.Data.Id);
@@ -183,9 +182,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             }
             catch (Exception ex)
             {
-                // Any failure reading the file or logging in ends here. IsSuccess may already be
-                // true from the local read, so callers should also check Data for null.
+                // Any failure reading the file or logging in ends here as a failed response.
                 response.Data = null;
+                response.IsSuccess = false;
                 response.ErrorMessage = ex.Message;
             }
 
@@ -254,11 +253,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             if (responseMessage.IsSuccessStatusCode)
             {
                 string jsonstring = await responseMessage.Content.ReadAsStringAsync();
+                // The server's own IsSuccess flag is kept, so a reported failure is not cached.
                 response = JsonConvert.DeserializeObject<Response<List<ExamRecord>>>(jsonstring);
-                // IsSuccess is forced to true on any 2xx status, whatever the body says. A success
-                // status with an empty or null body makes the deserialize return null, and this
-                // line then throws.
-                response.IsSuccess = true;
             }
             return response;
         }
@@ -277,11 +273,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             {
                 string jsonstring = await responseMessage.Content.ReadAsStringAsync();
                 response = JsonConvert.DeserializeObject<Response<string>>(jsonstring);
+                if (!response.IsSuccess)
+                    return response;
 
-                // The new record is added to the local exam cache on any 2xx status, even if the
-                // server reply reports a failure. This needs the exam file to already hold a list,
-                // which sign-in creates.
-                var examrecord = await DataFiles.GetLocalDataAsync<List<ExamRecord>>(DataFiles.ExamFile);
+                // A record the server took is added to the local exam cache; a missing exam file
+                // starts a new list.
+                var examrecord = await DataFiles.GetLocalDataAsync<List<ExamRecord>>(DataFiles.ExamFile) ?? new List<ExamRecord>();
                 examrecord.Add(data);
                 await DataFiles.SaveLocalDataAsync(DataFiles.ExamFile, examrecord);
             }
@@ -302,10 +299,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             if (responseMessage.IsSuccessStatusCode)
             {
                 string jsonstring = await responseMessage.Content.ReadAsStringAsync();
+                // Here too the server's own IsSuccess flag is kept.
                 response = JsonConvert.DeserializeObject<Response<List<LearningRecord>>>(jsonstring);
-                // Here too IsSuccess is set from the HTTP status alone, so the caller's check
-                // saves whatever Data came back, including null.
-                response.IsSuccess = true;
             }
 
             return response;
@@ -323,7 +318,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             if (responseMessage.IsSuccessStatusCode)
             {
                 string jsonstring = await responseMessage.Content.ReadAsStringAsync();
-                // Unlike the record fetches, this keeps the server's own IsSuccess flag. A non-2xx
+                // Like the record fetches, this keeps the server's own IsSuccess flag. A non-2xx
                 // status returns the default response with no error message.
                 response = JsonConvert.DeserializeObject<Response<IEnumerable<Evaluation>>>(jsonstring);
             }
