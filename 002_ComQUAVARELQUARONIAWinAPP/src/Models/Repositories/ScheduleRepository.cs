@@ -2,6 +2,7 @@ using Com.QUAVAREL.QUARONIA.Modal;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -41,9 +42,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             var httpClient = new HttpClient { BaseAddress = new Uri(apiHost) };
             httpClient.DefaultRequestHeaders.Clear();
             httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            // Dates go out as yyyy/MM/dd in the current culture's date separator position, e.g.
-            // 2024/03/05 for 5 March.
-            var response = await httpClient.GetAsync("Meeting/GetMeetings?start=" + startDate.ToString("yyyy/MM/dd") + "&end=" + endDate.ToString("yyyy/MM/dd") + "&OfficeId=" + OfficeId);
+            // Dates go out as yyyy/MM/dd with slashes whatever the culture, e.g. 2024/03/05 for 5
+            // March.
+            var response = await httpClient.GetAsync("Meeting/GetMeetings?start=" + startDate.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + "&end=" + endDate.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + "&OfficeId=" + OfficeId);
 
 
             if (response.IsSuccessStatusCode)
@@ -67,7 +68,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             var httpClient = new HttpClient { BaseAddress = new Uri(apiHost) };
             httpClient.DefaultRequestHeaders.Clear();
             httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            var response = await httpClient.GetAsync("Meeting/GetMeetingsByOfficeAndLevel?date=" + date.ToString("yyyy/MM/dd") + "&OfficeId=" + officeId.ToString() + "&LevelId=" + levelId.ToString());
+            var response = await httpClient.GetAsync("Meeting/GetMeetingsByOfficeAndLevel?date=" + date.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + "&OfficeId=" + officeId.ToString() + "&LevelId=" + levelId.ToString());
             if (response.IsSuccessStatusCode)
             {
                 var responseContent = await response.Content.ReadAsStringAsync();
