@@ -250,13 +250,14 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             var rtn = new Response<IEnumerable<LRecord>>();
 
             //取得本機端學習記錄
-            var localRecordRes = DataFiles.GetLocalDataAsync<List<LRecord>>(DataFiles.LearningFile).Result;
+            // The backup file holds LearningRecord items; each match is returned in an LRecord.
+            var localRecordRes = DataFiles.GetLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile).Result;
             try
             {
                 rtn.Data = new List<LRecord>();
                 if (localRecordRes != null)
                 {
-                    rtn.Data = localRecordRes.Where(l => l.LearningRecord.VideoID == videoId);
+                    rtn.Data = localRecordRes.Where(l => l.VideoID == videoId).Select(l => new LRecord { LearningRecord = l });
                 }
                 rtn.IsSuccess = true;
             }
