@@ -86,6 +86,20 @@ namespace Com.QUAVAREL.QUARONIA.Tests
                 Assert.False((await repo.GetQuizAsync(videoId)).IsSuccess);
             }
         }
+
+        // A failure the server reports with a success status stays a failure, so sign-in does not
+        // cache it over the member's records.
+        [Fact]
+        public async Task MemberRecordFetches_KeepTheFailureTheServerReports()
+        {
+            var id = Guid.NewGuid();
+            FakeApi.Reply("Member/GetExamRecordByMemberId?Id=" + id, "{\"IsSuccess\":false,\"Data\":null}");
+            FakeApi.Reply("Member/GetLearningRecordByMemberId?Id=" + id, "{\"IsSuccess\":false,\"Data\":null}");
+            var repo = new MemberRepository();
+
+            Assert.False((await repo.GetMemberExamRecords(id)).IsSuccess);
+            Assert.False((await repo.GetMemberLearningRecords(id)).IsSuccess);
+        }
     }
 
     /// <summary>
