@@ -69,9 +69,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
 
                     Uri source = new Uri(this.fileHost + fileUrl);
                     FileName = Path.GetFileName(fileUrl);
-                    // GetResults is called without awaiting, so it only yields the file if the
-                    // create operation has already completed.
-                    file = saveFolder.CreateFileAsync(FileName, CreationCollisionOption.ReplaceExisting).GetResults() as StorageFile;
+                    file = await saveFolder.CreateFileAsync(FileName, CreationCollisionOption.ReplaceExisting);
                     downloadOperation = backgroundDownloader.CreateDownload(source, file);
                     Progress<DownloadOperation> progressCallback = new Progress<DownloadOperation>(progressChanged);
                     cancellationToken = new CancellationTokenSource();
@@ -79,9 +77,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
                     try
                     {
                         DownloadStatus = "Initializing...";
-                        // .Result blocks the calling thread until the transfer ends; cancellation
-                        // surfaces as a TaskCanceledException.
-                        var result = downloadOperation.StartAsync().AsTask(cancellationToken.Token, progressCallback).Result;
+                        // Awaited until the transfer ends; cancellation surfaces as a
+                        // TaskCanceledException.
+                        var result = await downloadOperation.StartAsync().AsTask(cancellationToken.Token, progressCallback);
                         IsDownloadCompleted = true;
                     }
                     catch (TaskCanceledException ex)
@@ -163,13 +161,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
                 //Attach progress for checking download again if work
                 var groups = await BackgroundDownloader.GetCurrentDownloadsAsync();
 
-                // Every download already known to the background service is reattached and awaited
-                // in turn, so this call waits for all of them before starting its own.
+                // Every download already known to the background service is reattached without
+                // waiting for it, so a paused or slow one does not hold up this download.
                 foreach (DownloadOperation dr in groups)
                 {
                     var cancelAttachGroup = new CancellationTokenSource();
 
-                    await dr.AttachAsync().AsTask(cancelAttachGroup.Token);
+                    _ = dr.AttachAsync();
                     cancelAttachGroup.Cancel();
                     cancelAttachGroup = null;
                 }
@@ -187,11 +185,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
             }
             catch (Exception ex)
             {
+                // A failed download is passed on to the caller rather than returning the empty or
+                // partial file.
+                throw;
             }
-
-
-            // Reached only after an exception; temp_file may be null or a partial file.
-            return temp_file;
         }
         public static async Task<StorageFile> CheckLocalAndDownloadAsync(string filename, StorageFolder storageFolder)
         {
@@ -215,8 +212,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
                         }
                         catch (Exception ex)
                         {
-                            // Returns null on failure of the re-download, though
-                            // DownloadFromURLAsync already catches its own exceptions.
+                            // Returns null on failure of the re-download.
                             return null;
                         }
                     }
@@ -288,9 +284,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
             string message = "Pause";
             try
             {
-                // Throws NullReferenceException when no download has started or it has already
-                // completed, because downloadOperation is null then; only
-                // InvalidOperationException is caught.
+                // downloadOperation is null when no download has started or it has already
+                // completed.
+                if (this.downloadOperation == null)
+                {
+                    return "Error pause";
+                }
                 this.downloadOperation.Pause();
                 message = "Pause";
             }
@@ -306,6 +305,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
             string message = "Resume";
             try
             {
+                if (this.downloadOperation == null)
+                {
+                    return "Error Resume";
+                }
                 this.downloadOperation.Resume();
                 message = "Resume";
             }
@@ -360,7 +363,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
             }
 
             // Reaching 100 percent marks completion here and clears downloadOperation, so later
-            // Pause or Resume calls hit a null reference.
+            // Pause or Resume calls report an error.
             if (precentaged >= 100)
             {
                 this.downloadOperation = null;
@@ -490,8 +493,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
                 else
                 {
                     await currentFile.DeleteAsync();
-                    // Until the local copy exists, the element is pointed at the file server root.
-                    mediaElement.Source = new Uri(App.FileHost);
+                    // Until the local copy exists, the element streams the file from the server.
+                    mediaElement.Source = new Uri(App.FileHost + fileName);
                     DownloadManager downloadManagerObj = new DownloadManager();
                     await downloadManagerObj.DownloadBackgroundUrlFileAsync(fileName, folder);
 
@@ -501,7 +504,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
             else
             {
                 //Download file form server to media
-                mediaElement.Source = new Uri(App.FileHost);
+                mediaElement.Source = new Uri(App.FileHost + fileName);
             }
             return mediaElement;
         }
@@ -534,22 +537,29 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
             // With a HTTP HEAD command, the server only returns the size of the file, and not the contents itself
             webRequest.Method = "HEAD";
 
-            // Network or HTTP errors from the HEAD request propagate to the caller; they are not
-            // caught here.
-            using (var webResponse = await webRequest.GetResponseAsync())
+            try
             {
-                // Set our length variable as long as we can convert a string into a ulong
-                // If conversion fails, we'll exit out of this runthrough
-                if (ulong.TryParse
-                (webResponse.Headers["Content-Length"], out ulong length))
+                using (var webResponse = await webRequest.GetResponseAsync())
                 {
-                    Console.WriteLine(length);
-                    return cacheFileSize == length;
-                }
+                    // Set our length variable as long as we can convert a string into a ulong
+                    // If conversion fails, we'll exit out of this runthrough
+                    if (ulong.TryParse
+                    (webResponse.Headers["Content-Length"], out ulong length))
+                    {
+                        Console.WriteLine(length);
+                        return cacheFileSize == length;
+                    }
 
-                // A missing or non-numeric Content-Length counts as a mismatch, which makes
-                // callers download again.
-                return false;
+                    // A missing or non-numeric Content-Length counts as a mismatch, which makes
+                    // callers download again.
+                    return false;
+                }
+            }
+            catch (WebException)
+            {
+                // Offline or the server unreachable: the cached copy cannot be checked, so it is
+                // kept and used.
+                return true;
             }
         }
     }
