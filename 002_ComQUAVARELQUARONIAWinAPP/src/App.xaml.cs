@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Windows.ApplicationModel;
 using Windows.ApplicationModel.Activation;
+using Windows.ApplicationModel.Core;
 using Windows.UI.Core;
 using Windows.UI.Popups;
 using Windows.UI.ViewManagement;
@@ -172,10 +173,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP
         private async static void OnUnobservedException(object sender, UnobservedTaskExceptionEventArgs e)
         {
             // Observing the faulted task stops its exception from being raised again on
-            // finalization; the learner sees a generic dialog instead.
+            // finalization; the learner sees a generic dialog instead. The event comes on the
+            // finalizer thread, so the dialog is shown through the UI thread's dispatcher.
             e.SetObserved();
 
-            await new MessageDialog("Unknow Error! Please try again later!", "Error!").ShowAsync();
+            await CoreApplication.MainView.CoreWindow.Dispatcher.RunAsync(CoreDispatcherPriority.Normal, async () =>
+                await new MessageDialog("Unknow Error! Please try again later!", "Error!").ShowAsync());
         }
 
         private void App_BackRequested(object sender, BackRequestedEventArgs e)
