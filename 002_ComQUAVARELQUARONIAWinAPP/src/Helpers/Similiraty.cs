@@ -73,12 +73,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
                 {
                     r.Foreground = new SolidColorBrush(Colors.Green);
                 }
-                answerTextBlock.Inlines.Add(r);
+                answerTextBlock?.Inlines.Add(r);
 
                 Run space = new Run();
                 space.FontSize = 30;
                 space.Text = " ";
-                answerTextBlock.Inlines.Add(space);
+                answerTextBlock?.Inlines.Add(space);
             }
             if (answerTextBlock is null)
             {
@@ -162,12 +162,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
                 {
                     r.Foreground = new SolidColorBrush(Colors.Green);
                 }
-                answerTextBlock.Inlines.Add(r);
+                answerTextBlock?.Inlines.Add(r);
 
                 Run space = new Run();
                 space.FontSize = fontsize;
                 space.Text = " ";
-                answerTextBlock.Inlines.Add(space);
+                answerTextBlock?.Inlines.Add(space);
             }
             if (answerTextBlock is null)
             {
