@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Com.QUAVAREL.QUARONIA.Modal;
+using Com.QUAVAREL.QUARONIA.WinAPP.Converters;
 using Com.QUAVAREL.QUARONIA.WinAPP.Helpers;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models;
 using Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories;
@@ -35,6 +36,15 @@ namespace Com.QUAVAREL.QUARONIA.Tests
             Assert.Equal(new TimeSpan(0, 0, 15, 23, 3), script.EndTime);
             Assert.Equal("Hi", script.CaptionText);
             Assert.Throws<FormatException>(() => new Script(new[] { "1:x:0", "0:2:0", "Hi" }));
+        }
+
+        [Fact]
+        public void TimeSpanConverter_DropsTheFirstThreeCharacters_OfASpanOverOneDay()
+        {
+            var converter = new TimeSpanConverter();
+
+            Assert.Equal("01:23", converter.Convert(new TimeSpan(0, 0, 1, 23), typeof(string), null, ""));
+            Assert.Equal("0:01:23", converter.Convert(new TimeSpan(1, 0, 1, 23), typeof(string), null, ""));
         }
 
         // The records the segment page writes (View, SegmentWatch, PracticeVideo, PracticeQuestion)

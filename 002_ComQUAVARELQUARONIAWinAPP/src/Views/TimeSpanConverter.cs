@@ -18,8 +18,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Converters
             var result = value.ToString().Substring(3, 5);
             if (value.ToString().Length > 8)
             {
-                // Longer text keeps eight characters from index 3, so it must be at least 11 long.
-                result = value.ToString().Substring(3, 8);
+                // Longer text keeps up to eight characters from index 3.
+                result = value.ToString().Substring(3, Math.Min(8, value.ToString().Length - 3));
 
             }
             return result;
