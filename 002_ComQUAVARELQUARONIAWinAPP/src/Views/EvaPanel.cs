@@ -60,8 +60,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             }
 
             // With height 500 and a tallest child of 120, this gives 4 rows; 10 children then need
-            // Ceiling(10 / 4) = 3 columns, so the desired size is 3 cell widths by 480.
-            double _rows = Math.Floor(availableSize.Height / _maxHeight);
+            // Ceiling(10 / 4) = 3 columns, so the desired size is 3 cell widths by 480. A column
+            // holds at least one cell, and all children share one column when the height is
+            // unbounded or the cells have no height.
+            double _rows = Math.Max(1, double.IsInfinity(availableSize.Height) || _maxHeight == 0 ? Children.Count : Math.Floor(availableSize.Height / _maxHeight));
             double _columns = Math.Ceiling(Children.Count / _rows);
 
             return new Size(_maxWidth * _columns, _rows * _maxHeight);

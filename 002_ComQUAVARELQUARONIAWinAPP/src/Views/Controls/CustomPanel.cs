@@ -53,8 +53,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                 }
             }
             // Example: width 500 with 120-wide cells gives 4 per row; 10 children then need 3
-            // rows, so the panel asks for 480 by 3 cell heights.
-            double countPerRow = System.Math.Floor(availableSize.Width / this._maxWidth);
+            // rows, so the panel asks for 480 by 3 cell heights. A row holds at least one cell, and
+            // all children share one row when the width is unbounded or the cells have no width.
+            double countPerRow = System.Math.Max(1, double.IsInfinity(availableSize.Width) || this._maxWidth == 0 ? this.Children.Count : System.Math.Floor(availableSize.Width / this._maxWidth));
             double rows = System.Math.Ceiling(this.Children.Count / countPerRow);
             return new Size(countPerRow * this._maxWidth, this._maxHeight * rows);
         }
