@@ -32,8 +32,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             // type.
             var myWindowPart = d as PieChartControl;
             // Replaces the x:Bind source, so after ChartSource is set the series shows its data
-            // instead of ViewModel's.
-            myWindowPart.DataSeries.ItemsSource = myWindowPart.ChartSource.PieDataSource;
+            // instead of ViewModel's, or none when it is null.
+            myWindowPart.DataSeries.ItemsSource = myWindowPart.ChartSource?.PieDataSource;
         }
 
 
