@@ -16,7 +16,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
     public sealed partial class QuestionClozeControl : UserControl, IQuestion
     {
         // Using a DependencyProperty as the backing store for QuestionSource.  This enables animation, styling, binding, etc...
-        public static readonly DependencyProperty DataContextProperty = DependencyProperty.Register("QuestionSource", typeof(Question), typeof(QuestionClozeControl), new PropertyMetadata(0));
+        public static readonly DependencyProperty DataContextProperty = DependencyProperty.Register("QuestionSource", typeof(Question), typeof(QuestionClozeControl), new PropertyMetadata(null));
 
         public Question QuestionSource
         {

@@ -23,7 +23,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
         bool isAnswerCorrect;
 
         public static new readonly DependencyProperty DataContextProperty =
-            DependencyProperty.Register("QuestionSource", typeof(Question), typeof(QuestionPicClozeControl), new PropertyMetadata(0));
+            DependencyProperty.Register("QuestionSource", typeof(Question), typeof(QuestionPicClozeControl), new PropertyMetadata(null));
 
         public Question QuestionSource
         {

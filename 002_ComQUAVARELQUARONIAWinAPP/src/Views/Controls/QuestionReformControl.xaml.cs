@@ -13,7 +13,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
 {
    public sealed partial class QuestionReformControl : UserControl, IQuestion
     {
-        public static readonly DependencyProperty DataContextProperty = DependencyProperty.Register(nameof(QuestionSource), typeof(Question), typeof(QuestionReformControl), new PropertyMetadata(0));
+        public static readonly DependencyProperty DataContextProperty = DependencyProperty.Register(nameof(QuestionSource), typeof(Question), typeof(QuestionReformControl), new PropertyMetadata(null));
         public System.Collections.ObjectModel.ObservableCollection<OptionViewModel> listSource { get; set; }
 
         public Question QuestionSource

@@ -22,7 +22,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
     {
         public static readonly DependencyProperty DataContextProperty =
             DependencyProperty.Register("QuestionSource", typeof(Question),
-                typeof(QuestionSRChoiceControl), new PropertyMetadata(0));
+                typeof(QuestionSRChoiceControl), new PropertyMetadata(null));
 
         private CoreDispatcher dispatcher;
         private SRHelper sr;

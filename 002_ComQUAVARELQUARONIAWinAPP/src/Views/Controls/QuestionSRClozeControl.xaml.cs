@@ -31,7 +31,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
         /// Registered under the name "QuestionSource". Binding or SetValue writes the value without
         /// running the setter's option and image rebuild below.
         /// </summary>
-        public static readonly DependencyProperty DataContextProperty = DependencyProperty.Register("QuestionSource", typeof(Question), typeof(QuestionSRClozeControl), new PropertyMetadata(0));
+        public static readonly DependencyProperty DataContextProperty = DependencyProperty.Register("QuestionSource", typeof(Question), typeof(QuestionSRClozeControl), new PropertyMetadata(null));
         public Question QuestionSource
         {
             get { return (Question)GetValue(DataContextProperty); }

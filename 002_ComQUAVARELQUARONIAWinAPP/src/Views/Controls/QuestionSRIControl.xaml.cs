@@ -23,7 +23,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             dispatcher = CoreWindow.GetForCurrentThread().Dispatcher;
         }
 
-        public static readonly new DependencyProperty DataContextProperty = DependencyProperty.Register("QuestionSource", typeof(Question), typeof(QuestionSRIControl), new PropertyMetadata(0));
+        public static readonly new DependencyProperty DataContextProperty = DependencyProperty.Register("QuestionSource", typeof(Question), typeof(QuestionSRIControl), new PropertyMetadata(null));
 
         private Windows.UI.Core.CoreDispatcher dispatcher;
         private SRHelper sr;

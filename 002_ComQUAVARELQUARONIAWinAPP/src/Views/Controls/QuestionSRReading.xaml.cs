@@ -26,7 +26,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
         SRHelper sr = null;
         private bool isAnswering = false;
         public static readonly DependencyProperty DataContextProperty = DependencyProperty.Register(
-            "QuestionSource", typeof(Question), typeof(QuestionSRReading), new PropertyMetadata(0));
+            "QuestionSource", typeof(Question), typeof(QuestionSRReading), new PropertyMetadata(null));
 
         public Question QuestionSource
         {
