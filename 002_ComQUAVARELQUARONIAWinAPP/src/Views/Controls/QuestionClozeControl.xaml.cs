@@ -227,14 +227,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             if (OnStartAnswering != null)
                 OnStartAnswering();
 
-            // The slots are rebuilt from the options' AnswerOrder values, so there is one slot per
-            // option rather than per underscore word. If a question has more options than blanks,
-            // the extra slots can never be filled and processAnswer never runs.
+            // The slots are rebuilt empty, one per underscore word numbered as the blanks' Tags, so
+            // extra options or options without an order add no slot.
             questionTextBlocks.Clear();
-            foreach (Answer option in QuestionSource.Options)
+            foreach (int order in Enumerable.Range(0, QuestionSource.QuestionText.Split(' ').Count(q => q.Contains("_"))))
             {
-                // AnswerOrder.Value throws if an option has no order assigned.
-                questionTextBlocks.Add(new KeyValuePair<int, Guid>(option.AnswerOrder.Value, Guid.Empty));
+                questionTextBlocks.Add(new KeyValuePair<int, Guid>(order, Guid.Empty));
             }
         }
 

@@ -56,9 +56,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                             textBlock.Text = q;
                             textBlock.Margin = new Windows.UI.Xaml.Thickness(0, 0, 10, 0);
                             // Each blank gets a slot keyed by its position, and Guid.Empty marks
-                            // it as unfilled. StartAnswer rebuilds these slots from the options'
-                            // AnswerOrder values, so after that call there is one slot per option,
-                            // not per blank.
+                            // it as unfilled. StartAnswer rebuilds these slots the same way.
                             questionTextBlocks.Add(new KeyValuePair<int, Guid>(answerOrder, Guid.Empty));
                             answerOrder++;
                             InlineUIContainer container = new InlineUIContainer();
@@ -222,12 +220,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             dropTimes = 0;
             if (OnStartAnswering != null)
                 OnStartAnswering();
-            // The slots are rebuilt empty here, so a new attempt must fill every slot again before
-            // it is checked.
+            // The slots are rebuilt empty here, one per blank, so a new attempt must fill every
+            // slot again before it is checked.
             questionTextBlocks.Clear();
-            foreach (Answer o in QuestionSource.Options) {
+            foreach (int order in Enumerable.Range(0, QuestionSource.QuestionText.Split(' ').Count(q => q.Contains("_")))) {
 
-                questionTextBlocks.Add(new KeyValuePair<int, Guid>(o.AnswerOrder.Value, Guid.Empty));
+                questionTextBlocks.Add(new KeyValuePair<int, Guid>(order, Guid.Empty));
             }
         }
 
