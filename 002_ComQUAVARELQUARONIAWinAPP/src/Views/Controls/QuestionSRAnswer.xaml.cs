@@ -123,6 +123,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             // QVideoPLayer ends.
             this.isAnswering = false;
             IsPlayRecord = false;
+            // With no answer audio prepared, nothing plays and the exam moves on at once.
+            if (answerFile == null)
+            {
+                OnFinishedPlayCorrectAnswer?.Invoke();
+                return;
+            }
             isShowCorrectAnswer = true;
             IRandomAccessStream stream = await answerFile.OpenAsync(FileAccessMode.Read);
             QVideoPLayer.SetSource(stream, answerFile.FileType);
@@ -257,7 +263,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             else
             {
                 // With no question audio, nothing plays and the answer audio is not prepared
-                // either, so answerFile may stay unset for ShowCorrectAnswer.
+                // either, so answerFile may stay unset and ShowCorrectAnswer then plays nothing.
                 return;
             }
 

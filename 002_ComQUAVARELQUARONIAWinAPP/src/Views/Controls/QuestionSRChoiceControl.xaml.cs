@@ -125,6 +125,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
         {
             isAnswering = false;
             IsPlayRecord = false;
+            // With no answer audio prepared, nothing plays and the exam moves on at once.
+            if (answerFile == null)
+            {
+                OnFinishedPlayCorrectAnswer?.Invoke();
+                return;
+            }
             isShowCorrectAnswer = true;
             // Needs answerFile from StartAnswer. isShowCorrectAnswer lets the ended handler report
             // completion only once.
