@@ -278,7 +278,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
 
         public async void StopAnswer()
         {
-            await this.sr.StopAsync();
+            if (this.sr != null)
+                await this.sr.StopAsync();
         }
 
         public async void LeaveQuestion()

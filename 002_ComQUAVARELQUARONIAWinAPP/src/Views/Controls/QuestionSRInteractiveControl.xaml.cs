@@ -174,7 +174,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                      BackgroundMediaPlayer.Current.SetUriSource(new Uri("ms-appx:///Assets/censor-beep-01.mp3"));
                      BackgroundMediaPlayer.Current.Play();
 
-                     userAnswer = QuestionSource.Options.FirstOrDefault(o => o.Id == userAnswer.Id);
+                     // The option the recognised text comes closest to, or null when none is close enough.
+                     userAnswer = Helpers.Similiraty.CompareString(QuestionSource.Options.ToList(), strResult);
 
                      isAnswering = true;
                  }

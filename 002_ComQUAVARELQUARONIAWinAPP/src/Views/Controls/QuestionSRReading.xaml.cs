@@ -72,8 +72,68 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             // empty name.
             var filename = QuestionSource.QuestionSupportFile.Substring(QuestionSource.QuestionSupportFile.LastIndexOf('/')+1,
                  QuestionSource.QuestionSupportFile.Length-QuestionSource.QuestionSupportFile.LastIndexOf('/')-1);
+            // The recognizer is set up before the question audio plays, as in the other spoken
+            // controls, because QuestionPlayer_MediaEnded starts recognition once that audio ends.
+            sr = new SRHelper(dispatcher, Windows.Media.SpeechRecognition.SpeechRecognizer.SystemSpeechLanguage);
+            sr.OnStart = () =>
+            {
+                OnSrStart?.Invoke();
+                // A short beep tells the learner that listening has begun.
+                BackgroundMediaPlayer.Current.SetUriSource(new Uri("ms-appx:///Assets/censor-beep-01.mp3"));
+                BackgroundMediaPlayer.Current.Play();
+            };
+            sr.OnHearingSomething = async () =>
+            {
+                this.ScoreControl.StartAnimeAsync("Listening...");
+            };
+            sr.OnHearingNothing = async () =>
+            {
+                this.ScoreControl.PauseAnimeAsync("Waiting...");
+            };
+            sr.OnCompleted = async (strResult) =>
+            {
+                // Once LeaveQuestion has run, late recognition results are ignored, so nothing
+                // plays or reports after leaving.
+                if (isLeaving) return;
+                strRecogResult = strResult;
+                // The learner's recording is read back from "audio.m4a" in the local folder. If
+                // that file is absent, IsPlayRecord stays false and no pass or fail is ever
+                // reported.
+                var mp3file = await Windows.Storage.ApplicationData.Current.LocalFolder.TryGetItemAsync("audio.m4a");
+                if (mp3file != null) {
+                    IsPlayRecord = true;
+                    var storageFile = mp3file as Windows.Storage.StorageFile;
+
+                    var stream = await storageFile.OpenAsync(Windows.Storage.FileAccessMode.Read);
+                    QuestionPlayer.SetSource(stream, storageFile.FileType);
+                    QuestionPlayer.Play();
+                    storageFile = null;
+                }
+                OnSrStop?.Invoke();
+
+                var textBlock = ScoreControl.GetResultTextBlock();
+                textBlock.Text = "";
+
+                // The key is the score and the value is the text block of compared words. The pass
+                // check in QuestionPlayer_MediaEnded and DisplayWrong rely on both.
+                userAnswer = Helpers.Similiraty.CompareString(strResult, this.QuestionSource.QuestionText, textBlock);
+                if(userAnswer.Value!=null)
+                    this.ScoreControl.SetScoreTextBlock(userAnswer.Value.Inlines);
+
+
+                this.ScoreControl.SetScoreTextBlock(userAnswer.Key.ToString());
+
+                this.ScoreControl.StopAnimeAsync("Stopped.");
+                OnAnswerSelected?.Invoke(QuestionSource.Id, Guid.Empty);
+
+
+            };
+            sr.OnError = async (ex) =>
+            {
+            };
+            await sr.Init();
             Windows.Storage.StorageFile _cacheFile;
-            // An empty file name returns here, before the recognizer is created. The recognizer
+            // An empty file name returns here, before the question audio plays. The recognizer
             // therefore never starts for such a question.
             if (!string.IsNullOrEmpty(filename))
             {
@@ -135,71 +195,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             
            
 
-            // The recognizer is created only after playback has begun. Recognition itself starts
-            // from QuestionPlayer_MediaEnded once the question audio ends.
-            sr = new SRHelper(dispatcher, Windows.Media.SpeechRecognition.SpeechRecognizer.SystemSpeechLanguage);
-            sr.OnStart = () =>
-            {
-                OnSrStart?.Invoke();
-                // A short beep tells the learner that listening has begun.
-                BackgroundMediaPlayer.Current.SetUriSource(new Uri("ms-appx:///Assets/censor-beep-01.mp3"));
-                BackgroundMediaPlayer.Current.Play();
-            };
-            sr.OnHearingSomething = async () =>
-            {
-                this.ScoreControl.StartAnimeAsync("Listening...");
-            };
-            sr.OnHearingNothing = async () =>
-            {
-                this.ScoreControl.PauseAnimeAsync("Waiting...");
-            };
-            sr.OnCompleted = async (strResult) =>
-            {
-                // Once LeaveQuestion has run, late recognition results are ignored, so nothing
-                // plays or reports after leaving.
-                if (isLeaving) return;
-                strRecogResult = strResult;
-                // The learner's recording is read back from "audio.m4a" in the local folder. If
-                // that file is absent, IsPlayRecord stays false and no pass or fail is ever
-                // reported.
-                var mp3file = await Windows.Storage.ApplicationData.Current.LocalFolder.TryGetItemAsync("audio.m4a");
-                if (mp3file != null) {
-                    IsPlayRecord = true;
-                    var storageFile = mp3file as Windows.Storage.StorageFile;
-
-                    var stream = await storageFile.OpenAsync(Windows.Storage.FileAccessMode.Read);
-                    QuestionPlayer.SetSource(stream, storageFile.FileType);
-                    QuestionPlayer.Play();
-                    storageFile = null;
-                }
-                OnSrStop?.Invoke();
-
-                var textBlock = ScoreControl.GetResultTextBlock();
-                textBlock.Text = "";
-
-                // The key is the score and the value is the text block of compared words. The pass
-                // check in QuestionPlayer_MediaEnded and DisplayWrong rely on both.
-                userAnswer = Helpers.Similiraty.CompareString(strResult, this.QuestionSource.QuestionText, textBlock);
-                if(userAnswer.Value!=null)
-                    this.ScoreControl.SetScoreTextBlock(userAnswer.Value.Inlines);
-
-
-                this.ScoreControl.SetScoreTextBlock(userAnswer.Key.ToString());
-
-                this.ScoreControl.StopAnimeAsync("Stopped.");
-                OnAnswerSelected?.Invoke(QuestionSource.Id, Guid.Empty);
-
-
-            };
-            sr.OnError = async (ex) =>
-            {
-            };
-            await sr.Init();
         }
         public async void StopAnswer()
         {
-           
-            await sr.StopAsync();
+            if (sr != null)
+                await sr.StopAsync();
         }
         public async void ShowCorrectAnswer()
         {
@@ -215,6 +215,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             // does.
             var file = await Windows.Storage.ApplicationData.Current.LocalFolder.TryGetItemAsync(filename);
             var audioFile = file as Windows.Storage.StorageFile;
+            // With no local copy nothing plays and the exam moves on at once.
+            if (audioFile == null)
+            {
+                isShowCorrectAnswer = false;
+                OnFinishedPlayCorrectAnswer?.Invoke();
+                return;
+            }
             var stream = await audioFile.OpenAsync(Windows.Storage.FileAccessMode.Read);
             QuestionPlayer.SetSource(stream, audioFile.FileType);
             QuestionPlayer.Play();
