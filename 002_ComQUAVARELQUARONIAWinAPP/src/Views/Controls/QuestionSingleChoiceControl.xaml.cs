@@ -35,7 +35,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                 SetValue(DataContextProperty, value);
                 var count = 0;
                 // Options fill rows in enumeration order. Only the first four are shown, and with
-                // fewer options the unused rows keep their earlier text and Tag.
+                // fewer options the unused rows are left blank with no Tag.
+                txtOption1.Text = txtOption2.Text = txtOption3.Text = txtOption4.Text = string.Empty;
+                OptionButton1.Tag = OptionButton2.Tag = OptionButton3.Tag = OptionButton4.Tag = null;
                 foreach (var item in value.Options)
                 {
                     switch (count)
@@ -124,6 +126,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             var buttons = this.OptionsPanel.Children.Where(c => c.GetType() == typeof(Button));
             foreach (Button button in buttons)
             {
+                // A row with no option has no Tag and stays unmarked.
+                if (button.Tag == null)
+                    continue;
                 if (selectID == new Guid(button.Tag.ToString()))
                 {
                     button.Background = ColorHelpers.GetSolidColorBrush("#33F60000");
