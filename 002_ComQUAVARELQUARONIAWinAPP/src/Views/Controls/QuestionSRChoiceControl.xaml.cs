@@ -22,7 +22,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
     {
         public static readonly DependencyProperty DataContextProperty =
             DependencyProperty.Register("QuestionSource", typeof(Question),
-                typeof(QuestionSRChoiceControl), new PropertyMetadata(0));
+                typeof(QuestionSRChoiceControl), new PropertyMetadata(null));
 
         private CoreDispatcher dispatcher;
         private SRHelper sr;
@@ -125,6 +125,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
         {
             isAnswering = false;
             IsPlayRecord = false;
+            // With no answer audio prepared, nothing plays and the exam moves on at once.
+            if (answerFile == null)
+            {
+                OnFinishedPlayCorrectAnswer?.Invoke();
+                return;
+            }
             isShowCorrectAnswer = true;
             // Needs answerFile from StartAnswer. isShowCorrectAnswer lets the ended handler report
             // completion only once.
