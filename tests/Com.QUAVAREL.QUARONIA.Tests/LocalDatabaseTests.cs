@@ -58,6 +58,44 @@ namespace Com.QUAVAREL.QUARONIA.Tests
             }
         }
 
+        // A note video saved before 2017102201 reads back as the base Video type, and Down of the two
+        // later migrations brings back the 2017083102 tables with the row still in NoteVideos.
+        [Fact]
+        public void Migrations_KeepANoteVideoRowAsVideo_AndRevertToTheFirstMigration()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "LocalDatabaseTests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            AppContext.SetData("DataDirectory", folder);
+            try
+            {
+                using (var context = new LocalContext())
+                {
+                    var migrator = context.GetService<IMigrator>();
+                    migrator.Migrate("20171013074037_2017101301");
+                    context.Database.ExecuteSqlRaw("INSERT INTO NoteVideos (Id, Duration, LastModifiedDate, Name, No, Sort, Stat) " +
+                        "VALUES ('0f8fad5b-d9cb-469f-a165-70867728950e', 0, '2017-10-01', 'Note', 'N1', 0, 0)");
+
+                    migrator.Migrate("20171022015308_2017102201");
+                    var connection = context.Database.GetDbConnection();
+                    connection.Open();
+                    Assert.Equal(new[] { "Video" }, Read(connection, "SELECT Discriminator FROM Video"));
+
+                    migrator.Migrate("20170831095532_2017083102");
+                    Assert.Equal(new[] { "20170831095532_2017083102" }, context.Database.GetAppliedMigrations());
+                    Assert.Equal(new[] { "Captions", "Levels", "Meetings", "NoteExams", "NoteVideos" },
+                        Read(connection, "SELECT name FROM sqlite_master WHERE type = 'table' AND name IN " +
+                            "('Captions', 'Levels', 'Meetings', 'NoteExams', 'NoteVideos', 'Exam', 'Level', 'Meeting', 'Video') ORDER BY name"));
+                    Assert.Equal(new[] { "N1" }, Read(connection, "SELECT No FROM NoteVideos"));
+                }
+            }
+            finally
+            {
+                AppContext.SetData("DataDirectory", null);
+                SqliteConnection.ClearAllPools();
+                Directory.Delete(folder, true);
+            }
+        }
+
         private static List<string> Read(System.Data.Common.DbConnection connection, string sql)
         {
             var names = new List<string>();

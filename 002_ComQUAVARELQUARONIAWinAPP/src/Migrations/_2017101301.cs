@@ -13,8 +13,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Migrations
     {
         /// <summary>
         /// Up drops Captions outright, so any rows in it are lost and Down cannot bring them back.
-        /// Only the three table names change here. Their key, index and foreign key names come from
-        /// the model snapshot, which names them after the singular tables.
+        /// Only the three table names change here. Their keys, indexes and foreign keys keep the
+        /// plural names they were created with, though the model snapshot names them after the
+        /// singular tables.
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
@@ -39,9 +40,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Migrations
         }
         /// <summary>
         /// Down reverses Up in a fixed order. Foreign keys are dropped first, then primary keys.
-        /// The tables are renamed back, then their indexes. Primary keys are added back before any
-        /// foreign key that points at them. Changing this order leaves a constraint pointing at a
-        /// key or table that no longer exists under that name.
+        /// The tables are renamed back; their indexes kept the plural names. Primary keys are added
+        /// back before any foreign key that points at them. Changing this order leaves a constraint
+        /// pointing at a key or table that no longer exists under that name.
         /// </summary>
         protected override void Down(MigrationBuilder migrationBuilder)
         {
@@ -49,58 +50,57 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Migrations
             // those tables lose their primary keys. A primary key cannot be dropped while a
             // foreign key still refers to it.
             migrationBuilder.DropForeignKey(
-                name: "FK_Level_CurriculumClass_CurriculumClassId",
+                name: "FK_Levels_CurriculumClass_CurriculumClassId",
                 table: "Level");
 
             migrationBuilder.DropForeignKey(
-                name: "FK_Level_Exam_MasteryExamId",
+                name: "FK_Levels_NoteExams_MasteryExamId",
                 table: "Level");
 
             migrationBuilder.DropForeignKey(
-                name: "FK_Meeting_Office_HostedOfficeId",
+                name: "FK_Meetings_Office_HostedOfficeId",
                 table: "Meeting");
 
             migrationBuilder.DropForeignKey(
-                name: "FK_Meeting_MeetingType_TypeId",
+                name: "FK_Meetings_MeetingType_TypeId",
                 table: "Meeting");
 
             migrationBuilder.DropForeignKey(
-                name: "FK_MeetingStudents_Meeting_MeetingId",
+                name: "FK_MeetingStudents_Meetings_MeetingId",
                 table: "MeetingStudents");
 
             migrationBuilder.DropForeignKey(
-                name: "FK_Question_Exam_ExamId",
+                name: "FK_Question_NoteExams_ExamId",
                 table: "Question");
 
             migrationBuilder.DropForeignKey(
-                name: "FK_Unit_Level_LevelId",
+                name: "FK_Unit_Levels_LevelId",
                 table: "Unit");
 
             migrationBuilder.DropForeignKey(
-                name: "FK_Unit_Exam_UnitTestId",
+                name: "FK_Unit_NoteExams_UnitTestId",
                 table: "Unit");
 
             migrationBuilder.DropForeignKey(
-                name: "FK_NoteVideos_Exam_QuizId",
+                name: "FK_NoteVideos_NoteExams_QuizId",
                 table: "NoteVideos");
 
-            // The primary keys are dropped only after all nine foreign keys above are gone. Their
-            // names carry the singular table name, so they are rebuilt below under the plural
-            // name.
+            // The primary keys are dropped only after all nine foreign keys above are gone. Up left
+            // their plural names, which they get back below on the renamed tables.
             migrationBuilder.DropPrimaryKey(
-                name: "PK_Meeting",
+                name: "PK_Meetings",
                 table: "Meeting");
 
             migrationBuilder.DropPrimaryKey(
-                name: "PK_Level",
+                name: "PK_Levels",
                 table: "Level");
 
             migrationBuilder.DropPrimaryKey(
-                name: "PK_Exam",
+                name: "PK_NoteExams",
                 table: "Exam");
 
-            // The tables are renamed only once no constraint named after the singular table
-            // remains. The following index renames then use the plural table names.
+            // The tables are renamed only once their keys are dropped. Up left the index names
+            // plural, so the indexes need no rename.
             migrationBuilder.RenameTable(
                 name: "Meeting",
                 newName: "Meetings");
@@ -112,29 +112,6 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Migrations
             migrationBuilder.RenameTable(
                 name: "Exam",
                 newName: "NoteExams");
-
-            // RenameIndex takes the table's name after the rename above, so these calls must stay
-            // after the RenameTable calls. The index on the foreign key columns is kept, and only
-            // its name changes to the plural form.
-            migrationBuilder.RenameIndex(
-                name: "IX_Meeting_TypeId",
-                table: "Meetings",
-                newName: "IX_Meetings_TypeId");
-
-            migrationBuilder.RenameIndex(
-                name: "IX_Meeting_HostedOfficeId",
-                table: "Meetings",
-                newName: "IX_Meetings_HostedOfficeId");
-
-            migrationBuilder.RenameIndex(
-                name: "IX_Level_MasteryExamId",
-                table: "Levels",
-                newName: "IX_Levels_MasteryExamId");
-
-            migrationBuilder.RenameIndex(
-                name: "IX_Level_CurriculumClassId",
-                table: "Levels",
-                newName: "IX_Levels_CurriculumClassId");
 
             // The primary keys are restored on the renamed tables before the foreign keys below.
             // Each of those foreign keys needs its principal key to exist first.

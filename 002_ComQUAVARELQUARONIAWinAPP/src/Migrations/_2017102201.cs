@@ -27,13 +27,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Migrations
                 newName: "Video");
 
             // The column is non-null, so rows already in the table need a value when it is added.
-            // They get an empty string, while the target model maps only "Video" and
-            // "VideoViewModel" to entity types.
+            // They get "Video", the base type's value in the target model, since they carry no
+            // level or unit name.
             migrationBuilder.AddColumn<string>(
                 name: "Discriminator",
                 table: "Video",
                 nullable: false,
-                defaultValue: "");
+                defaultValue: "Video");
 
             // Nullable because only VideoViewModel rows carry a level name. Rows of the base Video
             // type leave it null in the shared table.
@@ -50,41 +50,40 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Migrations
         }
 
         /// <summary>
-        /// Reverses Up. Constraints that name the Video table are dropped first, the table is
-        /// renamed back, and then the constraints are recreated under the NoteVideos names. The
-        /// step order matters, because a key or index named after Video has to be removed before
-        /// the rename and rebuilt after it.
+        /// Reverses Up. Up renamed only the table, so its key, foreign keys and indexes still carry
+        /// the NoteVideos names. The constraints are dropped first, the table is renamed back, and
+        /// then they are recreated under the same names; the indexes need no rename.
         /// </summary>
         protected override void Down(MigrationBuilder migrationBuilder)
         {
             // Thread references Video, so this constraint is dropped before the primary key it
             // depends on.
             migrationBuilder.DropForeignKey(
-                name: "FK_Thread_Video_VideoId",
+                name: "FK_Thread_NoteVideos_VideoId",
                 table: "Thread");
 
             migrationBuilder.DropForeignKey(
-                name: "FK_Video_CurriculumClass_CurriculumClassId",
+                name: "FK_NoteVideos_CurriculumClass_CurriculumClassId",
                 table: "Video");
 
             migrationBuilder.DropForeignKey(
-                name: "FK_Video_Exam_QuizId",
+                name: "FK_NoteVideos_NoteExams_QuizId",
                 table: "Video");
 
             migrationBuilder.DropForeignKey(
-                name: "FK_Video_Unit_UnitId",
+                name: "FK_NoteVideos_Unit_UnitId",
                 table: "Video");
 
             // The vocabulary link table references Video's primary key, so this is dropped before
             // that key.
             migrationBuilder.DropForeignKey(
-                name: "FK_VocabularyVideos_Video_VideoId",
+                name: "FK_VocabularyVideos_NoteVideos_VideoId",
                 table: "VocabularyVideos");
 
             // The primary key is dropped here and added back after the rename with the
             // PK_NoteVideos name.
             migrationBuilder.DropPrimaryKey(
-                name: "PK_Video",
+                name: "PK_NoteVideos",
                 table: "Video");
 
             // Dropping the discriminator loses the type information for each row. After this step,
@@ -106,22 +105,6 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Migrations
             migrationBuilder.RenameTable(
                 name: "Video",
                 newName: "NoteVideos");
-
-            // Index names carry the table name, so each index is renamed to match NoteVideos.
-            migrationBuilder.RenameIndex(
-                name: "IX_Video_UnitId",
-                table: "NoteVideos",
-                newName: "IX_NoteVideos_UnitId");
-
-            migrationBuilder.RenameIndex(
-                name: "IX_Video_QuizId",
-                table: "NoteVideos",
-                newName: "IX_NoteVideos_QuizId");
-
-            migrationBuilder.RenameIndex(
-                name: "IX_Video_CurriculumClassId",
-                table: "NoteVideos",
-                newName: "IX_NoteVideos_CurriculumClassId");
 
             // Restores the single-column key on Id that the foreign keys below point at. It must
             // exist before they are added.
@@ -151,7 +134,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Migrations
 
             // Restrict, so an exam used as a quiz by a note video cannot be deleted first.
             migrationBuilder.AddForeignKey(
-                name: "FK_NoteVideos_Exam_QuizId",
+                name: "FK_NoteVideos_NoteExams_QuizId",
                 table: "NoteVideos",
                 column: "QuizId",
                 principalTable: "Exam",
