@@ -75,9 +75,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
             testViewModel.ExamId = examId;
             App.CurrentExamID = examId;
             loadExam(examId);
+            // loadExam sets ViewModel only on a successful load; without it Start stays disabled.
+            if (ViewModel == null)
+            {
+                return;
+            }
             var fileNameList = new List<string>();
             var fileList = new List<StorageFile>();
-            // This uses ViewModel, which loadExam only sets on a successful load.
             foreach (var q in ViewModel.Exam.Questions)
             {
                 foreach (var o in q.Options)
@@ -121,13 +125,14 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
                 {
                     try
                     {
-                        // A failed download is not added to fileList. The count below then never
-                        // reaches the total, and loading never shows finished.
                         StorageFile f = await DownloadManager.CheckLocalAndDownloadAsync(fileName, ApplicationData.Current.LocalFolder);
                         fileList.Add(f);
                     }
                     catch (Exception io)
                     {
+                        // A failed download still counts, as a null entry, so the count below
+                        // reaches the total and loading finishes.
+                        fileList.Add(null);
                     }
 
                     await Window.Current.Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () =>
@@ -136,7 +141,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
                             txtLoad.Text = "Please Wait Exam Loading... " + fileList.Count.ToString() + "/" + totalCount.ToString();
                             DownloadBar.Value = ((double)fileList.Count / (double)totalCount) * 100;
 
-                            // Loading is complete only when every listed file is present. Start is
+                            // Loading is complete once every listed file has been tried. Start is
                             // enabled here only if the intro has also ended.
                             if (fileList.Count == fileNameList.Count)
                             {
@@ -1384,16 +1389,17 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
                     {
                         userLevel = currentLevel + 0.3;
                     }
-                    // At level 1, fewer than 3 right of 5 fixes the result at level 1. Above level
-                    // 1 the right and wrong counts are cleared but placementAnswerCount is not, so
-                    // answering goes on to the check at 9.
+                    // Fewer than 3 right of 5 fixes the result at the current level, as the check
+                    // at 9 does for fewer than 60%. Above level 1 the right and wrong counts are
+                    // cleared but placementAnswerCount is not, so answering goes on to the check
+                    // at 9.
                     if (placementRight / 5.0 < 0.6)
                     {
                         if (currentLevel != 1)
                         {
                             placementRight = 0;
                             placementWrong = 0;
-                            userLevel = currentLevel + 0.7;
+                            userLevel = currentLevel;
                         }
                         else
                         {
