@@ -60,13 +60,18 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 var request = await gClassRepo.GetGradeClassAsync(App.Member.Id);
                 if (request.IsSuccess && request.Data != null )
                 {
-                    // First throws if the refreshed list no longer holds a class with this Id, so
-                    // the null check below never sees a missing match.
-                    clickedData.DataContext = request.Data.First((c) => c.Id == clickedData.DataContext.Id);
+                    // A class no longer in the refreshed list leaves DataContext null, so this tile
+                    // opens nothing, now or on a later click.
+                    clickedData.DataContext = request.Data.FirstOrDefault((c) => c.Id == clickedData.DataContext.Id);
 
                     if (clickedData.DataContext != null)
                     {
                         App.Member.IsOpenPlacementTest = clickedData.DataContext.CanPlacementTest;
+                    }
+                    else
+                    {
+                        await PopMessage.ShowAsync("This class is no longer available!", "Warning!");
+                        return;
                     }
                 }
 

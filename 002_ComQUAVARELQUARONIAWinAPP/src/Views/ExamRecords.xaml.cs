@@ -56,14 +56,14 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 }
 
                 // Records of this exam are grouped by local sitting time to the minute, so records
-                // made at 10:05:12 and 10:05:48 fall in one group. Each group must hold all four
-                // subtypes, since First throws when one is missing.
+                // made at 10:05:12 and 10:05:48 fall in one group. A subtype missing from a group
+                // leaves its score null.
                 var entity = result.Data.Where(c => c.ExamId == examId).GroupBy(p => p.CreateDateTime.ToLocalTime().ToString("yyyy-MM-dd HH:mm"), (tt, entity) => new
              {
-                 All = entity.First(p => p.ExamSubType == ExamSubTypes.All).ExamResult,
-                 Listen = entity.First(p => p.ExamSubType == ExamSubTypes.Listening).ExamResult,
-                 Read = entity.First(p => p.ExamSubType == ExamSubTypes.Reading).ExamResult,
-                 Speak = entity.First(p => p.ExamSubType == ExamSubTypes.Speaking).ExamResult,
+                 All = entity.FirstOrDefault(p => p.ExamSubType == ExamSubTypes.All)?.ExamResult,
+                 Listen = entity.FirstOrDefault(p => p.ExamSubType == ExamSubTypes.Listening)?.ExamResult,
+                 Read = entity.FirstOrDefault(p => p.ExamSubType == ExamSubTypes.Reading)?.ExamResult,
+                 Speak = entity.FirstOrDefault(p => p.ExamSubType == ExamSubTypes.Speaking)?.ExamResult,
                  CreateDateTime = tt
                  });
                 ExamRecordGrid.ItemsSource = entity;

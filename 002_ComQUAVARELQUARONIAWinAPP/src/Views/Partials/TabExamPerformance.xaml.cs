@@ -52,9 +52,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
 				await PopMessage.ShowAsync("", "請重新登入!");
 				return;
 			}
-			// Only the first curriculum of the member is listed; an empty result makes firstClass
-			// null.
-			var firstClass = classRepo.GetCurriculums(repo.Data.Id).Data.FirstOrDefault();
+			// Only the first curriculum of the member is listed. A failed query or an empty result
+			// ends here as above, with the loading ring shown.
+			var firstClass = classRepo.GetCurriculums(repo.Data.Id).Data?.FirstOrDefault();
+			if (firstClass == null)
+			{
+				return;
+			}
 
 			// Sorting by name is ordinal text order, so "10" comes before "2".
 			firstClass.Levels = firstClass.Levels
