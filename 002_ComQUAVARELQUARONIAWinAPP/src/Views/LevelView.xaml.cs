@@ -98,8 +98,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             App.SelectedLevel = levelList.FirstOrDefault(l => l.Id == _levelID);
             App.ExamClassId = _levelID;
             var res = await levelRepo.GetLevelDetail(_levelID);
-            // The response is read without a check, so a failed lookup or a missing mastery exam
-            // throws here.
+            // A failed lookup or a level without a mastery exam opens nothing.
+            if (res.Data?.MasteryExam == null)
+            {
+                return;
+            }
             MainPage.Current.FrameNavigate(typeof(Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials.QuestionBase), res.Data.MasteryExam.Id);
         }
 
@@ -112,6 +115,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             App.SelectedLevel = levelList.FirstOrDefault(l => l.Id == _levelID);
             App.ExamClassId = _levelID;
             var res = await levelRepo.GetLevelDetail(_levelID);
+            if (res.Data?.MasteryExam == null)
+            {
+                return;
+            }
             MainPage.Current.FrameNavigate(typeof(ExamRecords), res.Data.MasteryExam.Id);
 
         }

@@ -92,6 +92,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             App.ExamClassId = _unitID;
 
             var response = await unitRepo.GetUnitDetailAsync(_unitID);
+            // A failed request or a unit without a test opens nothing.
+            if (response.Data?.UnitTest == null)
+            {
+                return;
+            }
 
             //Forward to first question with unitTestId
             MainPage.Current.FrameNavigate(typeof(QuestionBase), response.Data.UnitTest.Id);
@@ -109,6 +114,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             App.ExamClassId = _unitID;
 
             var response = await unitRepo.GetUnitDetailAsync(_unitID);
+            if (response.Data?.UnitTest == null)
+            {
+                return;
+            }
 
             //Forward to exam records with unitTestId
             MainPage.Current.FrameNavigate(typeof(ExamRecords), response.Data.UnitTest.Id);
