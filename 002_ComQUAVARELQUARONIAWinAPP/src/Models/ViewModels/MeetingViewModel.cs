@@ -11,7 +11,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels
         public MeetingViewModel(Meeting data)
         {
             Data = data;
-            // True only when the meeting started before today's midnight.
+            // StartSchedule is when booking opens, not the meeting's start (StartTime); the flag is
+            // true only once booking opened before today's midnight.
             CanRegister = (DateTime.Today.Subtract(data.StartSchedule)).Ticks > 0;
             // Twelve-hour clock with an AM/PM marker, for example "Start Time: 02:30 PM".
             StrStartTime = "Start Time: " + data.StartSchedule.ToString("hh:mm tt");
