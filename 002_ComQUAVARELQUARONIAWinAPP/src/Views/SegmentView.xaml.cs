@@ -113,7 +113,6 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
         private void updateUIbyMode(SegmentViewModes mode)
         {
 
-            mode=SegmentViewModes.Open;
             this.ViewModel.LoadQuizAsync();
             switch (mode)
             {
@@ -176,6 +175,15 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
         /// <returns>Awaitable task.</returns>
         private async Task InitializeRecognizer(Language recognizerLanguage)
         {
+            // The recognizer is built and wired once, on the first recording.
+            if (speechRecognizer == null)
+            {
+                speechRecognizer = new SpeechRecognizer(recognizerLanguage);
+                speechRecognizer.StateChanged += SpeechRecognizer_StateChanged;
+                speechRecognizer.HypothesisGenerated += SpeechRecognizer_HypothesisGenerated;
+                speechRecognizer.ContinuousRecognitionSession.ResultGenerated += ContinuousRecognitionSession_ResultGenerated;
+                speechRecognizer.ContinuousRecognitionSession.Completed += ContinuousRecognitionSession_Completed;
+            }
             // Compile the constraint.
             var result = await speechRecognizer.CompileConstraintsAsync();
             // Check to make sure the constraints were in a proper format and the recognizer was able to compile it.
@@ -191,10 +199,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             if (args.State.ToString().ToLower() == "soundended")
             {
                 //只要收到聲音結束訊號，延遲五秒將聽寫檔交出來
-                this.stopTime = DateTime.Now.AddSeconds(3);
+                var soundEndedTime = this.stopTime = DateTime.Now.AddSeconds(3);
                 await Task.Delay(5000).ContinueWith(async (task) =>
                 {
-                    if (args.State.ToString().ToLower() == "soundended")
+                    // Only when no sound has started or ended again since this one ended.
+                    if (this.stopTime == soundEndedTime)
                     {
                         await this._library.Stop();
                         await dispatcher.RunAsync(CoreDispatcherPriority.Normal, async () => {
@@ -215,6 +224,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                         });
                     }
                 });
+            }
+            else if (args.State.ToString().ToLower() == "soundstarted")
+            {
+                this.stopTime = null;
             }
         }
 
@@ -509,6 +522,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 await this.InitializeRecognizer(SpeechRecognizer.SystemSpeechLanguage);
                 this.txtBnSpeak.Text = "Recording...";
                 this.txtRecordingStatus.Text = string.Empty;
+                this.dictatedTextBuilder.Clear();
 
                 if (Library.Recording && this._library != null)
                 {
