@@ -333,7 +333,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 //如果該單元是在測驗中不做該段
                 if (App.CurrentUnitViewModel == null || originMode == SegmentViewModes.UnitTest)
                     return;
-                App.CurrentUnitViewModel.CheckUnitTestAsync();
+                // The check is awaited here, so CanUnitTest holds its answer; a failed check keeps
+                // the previous value.
+                var unitTestResult = await new ExamRepository().CanUnitTestAsync(App.Member.Id, App.CurrentUnitViewModel.DataContext.Id, false);
+                if (unitTestResult.IsSuccess)
+                    App.CurrentUnitViewModel.CanUnitTest = unitTestResult.Data;
                 if (App.CurrentUnitViewModel.CanUnitTest)
                 {
                     var dialog = new MessageDialog("You have unlocked unit test! Please check unit list and select unit test!", "Congratulations!");
@@ -810,9 +814,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                     NextSymbol.Foreground = new SolidColorBrush(Colors.Black);
                     NextGrid.Visibility = Visibility.Collapsed;
                     ReplayRSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    ReplaydGrid.IsTapEnabled = true;
                     MicSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    RecordGrid.IsTapEnabled = true;
                     ReplaySymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    ReplayGrid.IsTapEnabled = true;
                     CCSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    CCGrid.IsTapEnabled = true;
                     piScript.Visibility = Visibility.Visible;
                     gvSentence.Visibility = Visibility.Visible;
                     piQuiz.Visibility = Visibility.Visible;
@@ -832,9 +840,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                     NextSymbol.Foreground = new SolidColorBrush(Colors.Black);
                     NextGrid.Visibility = Visibility.Collapsed;
                     ReplayRSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    ReplaydGrid.IsTapEnabled = true;
                     MicSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    RecordGrid.IsTapEnabled = true;
                     ReplaySymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    ReplayGrid.IsTapEnabled = true;
                     CCSymbol.Foreground = new SolidColorBrush(Colors.Black);
+                    CCGrid.IsTapEnabled = true;
                     piScript.Visibility = Visibility.Visible;
                     gvSentence.Visibility = Visibility.Visible;
                     piQuiz.Visibility = Visibility.Visible;
@@ -1202,6 +1214,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             {
                 currentPracticeIndex = 0;
                 _currentCaption = ViewModel.Captions.Skip(currentPracticeIndex).FirstOrDefault();
+                // A script without captions leaves no sentence to practise.
+                if (_currentCaption == null)
+                    return;
             }
            
             
@@ -1351,11 +1366,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             if (Player.Source == null)
                 await prepareVideoAsync();
             // When no caption is selected yet, the first caption is used, and the script is loaded
-            // first if the list is empty. First() throws if loading still yields no captions.
+            // first if the list is empty. If loading still yields no captions, none is set.
             if (currentCaption == null) {
                 if (ViewModel.Captions == null || ViewModel.Captions.Count() == 0)
                     await loadScriptAsync();
-                currentCaption = ViewModel.Captions.First();
+                currentCaption = ViewModel.Captions.FirstOrDefault();
             }
 
             if (currentCaption != null)
@@ -1528,6 +1543,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                     this.ReplayRSymbol.Foreground = new SolidColorBrush(Colors.Black);
                     this.MicSymbol.Foreground = new SolidColorBrush(Colors.Black);
                 }
+            }
+            else
+            {
+                // Nothing is played back, so the controls greyed above are handed back.
+                resetButtonsForeground();
             }
 
         }
