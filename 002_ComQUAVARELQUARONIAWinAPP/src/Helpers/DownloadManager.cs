@@ -185,10 +185,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
             }
             catch (Exception ex)
             {
-                // A failed download is passed on to the caller rather than returning the empty or
-                // partial file.
-                throw;
             }
+
+
+            // Reached only after an exception; temp_file may be null or a partial file.
+            return temp_file;
         }
         public static async Task<StorageFile> CheckLocalAndDownloadAsync(string filename, StorageFolder storageFolder)
         {
@@ -212,7 +213,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
                         }
                         catch (Exception ex)
                         {
-                            // Returns null on failure of the re-download.
+                            // Returns null on failure of the re-download, though
+                            // DownloadFromURLAsync already catches its own exceptions.
                             return null;
                         }
                     }

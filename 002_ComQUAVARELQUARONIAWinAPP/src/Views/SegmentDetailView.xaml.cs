@@ -333,11 +333,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 //如果該單元是在測驗中不做該段
                 if (App.CurrentUnitViewModel == null || originMode == SegmentViewModes.UnitTest)
                     return;
-                // The check is awaited here, so CanUnitTest holds its answer; a failed check keeps
-                // the previous value.
-                var unitTestResult = await new ExamRepository().CanUnitTestAsync(App.Member.Id, App.CurrentUnitViewModel.DataContext.Id, false);
-                if (unitTestResult.IsSuccess)
-                    App.CurrentUnitViewModel.CanUnitTest = unitTestResult.Data;
+                await App.CurrentUnitViewModel.CheckUnitTestAsync();
                 if (App.CurrentUnitViewModel.CanUnitTest)
                 {
                     var dialog = new MessageDialog("You have unlocked unit test! Please check unit list and select unit test!", "Congratulations!");

@@ -234,9 +234,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels
                 Mode = r.Data;
                 if (App.CurrentUnitViewModel != null)
                 {
-                    // This call is not awaited, so CanUnitTest on the next line may still hold the
-                    // value from before the new record was counted.
-                    App.CurrentUnitViewModel.CheckUnitTestAsync();
+                    // Awaited, so CanUnitTest on the next line counts the new record.
+                    await App.CurrentUnitViewModel.CheckUnitTestAsync();
                     if (App.CurrentUnitViewModel.CanUnitTest)
                     {
                         // The unit test takes precedence over the mode returned by the repository,

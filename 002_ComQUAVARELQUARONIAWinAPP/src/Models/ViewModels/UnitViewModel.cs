@@ -1,6 +1,7 @@
 namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels
 {
     using System;
+    using System.Threading.Tasks;
     using Com.QUAVAREL.QUARONIA.Modal;
     using Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories;
     using Windows.UI;
@@ -46,7 +47,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels
             CheckUnitTestAsync();
         }
 
-        public async void CheckUnitTestAsync()
+        public async Task CheckUnitTestAsync()
         {
             // Needs App.Member to be set before any unit view model is built.
             var result =

@@ -40,9 +40,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
         {
 
             var control = d as ChartControl;
-            // A null ChartSource throws here, since UnitsData is read without a check.
-            control.CurrentColumn.ItemsSource = control.ChartSource.UnitsData;
-            control.TotalColumn.ItemsSource = control.ChartSource.UnitsData;
+            // A null ChartSource clears both series.
+            control.CurrentColumn.ItemsSource = control.ChartSource?.UnitsData;
+            control.TotalColumn.ItemsSource = control.ChartSource?.UnitsData;
         }
     }
 }
