@@ -185,17 +185,17 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP
         {
             // Back navigation moves through MainPage's inner content frame, not the root frame, so
             // nothing happens before MainPage has set it.
-            Frame rootFrame = MainPage.ContentFrame;
-            if (rootFrame is null)
+            Frame contentFrame = MainPage.ContentFrame;
+            if (contentFrame is null)
             {
                 return;
             }
             // Requests already handled by another listener, or with no history to return to, are
             // left for the system.
-            if (rootFrame.CanGoBack && e.Handled == false)
+            if (contentFrame.CanGoBack && e.Handled == false)
             {
                 e.Handled = true;
-                rootFrame.GoBack();
+                contentFrame.GoBack();
             }
         }
     }

@@ -289,8 +289,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP
                 {
                     // Only the locally stored member is checked. Without one, the whole window
                     // frame (not ScenarioFrame) navigates to LoginView, replacing this page.
-                    Response<Member> st = await new MemberRepository().CheckHasMemberAsync(MemberCheckOptions.Local);
-                    if (!st.IsSuccess || st.Data == null)
+                    Response<Member> response = await new MemberRepository().CheckHasMemberAsync(MemberCheckOptions.Local);
+                    if (!response.IsSuccess || response.Data == null)
                     {
                         (Window.Current.Content as Frame).Navigate(typeof(LoginView));
                         // 640 is the same narrow-window threshold used in OnNavigatedTo. In narrow

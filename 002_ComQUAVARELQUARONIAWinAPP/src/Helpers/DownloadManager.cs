@@ -27,7 +27,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
         public string DownloadTransferStatus = "Initializing...";
 
         private DownloadOperation downloadOperation = null;
-        private CancellationTokenSource cancellationToken;
+        private CancellationTokenSource cancellationTokenSource;
         List<DownloadOperation> activeDownloads;
         BackgroundDownloader backgroundDownloader = new BackgroundDownloader();
         ResourceLoader loader = new ResourceLoader();
@@ -40,7 +40,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
             apiHost = App.APIHost;
             fileHost = App.FileHost;
             activeDownloads = new List<DownloadOperation>();
-            cancellationToken = new CancellationTokenSource();
+            cancellationTokenSource = new CancellationTokenSource();
         }
         public async Task<StorageFile> DownloadBackgroundUrlFileAsync(string fileUrl, StorageFolder saveFolder)
         {
@@ -72,14 +72,14 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
                     file = await saveFolder.CreateFileAsync(FileName, CreationCollisionOption.ReplaceExisting);
                     downloadOperation = backgroundDownloader.CreateDownload(source, file);
                     Progress<DownloadOperation> progressCallback = new Progress<DownloadOperation>(progressChanged);
-                    cancellationToken = new CancellationTokenSource();
+                    cancellationTokenSource = new CancellationTokenSource();
                     var checkCancel = 0;
                     try
                     {
                         DownloadStatus = "Initializing...";
                         // Awaited until the transfer ends; cancellation surfaces as a
                         // TaskCanceledException.
-                        var result = await downloadOperation.StartAsync().AsTask(cancellationToken.Token, progressCallback);
+                        var result = await downloadOperation.StartAsync().AsTask(cancellationTokenSource.Token, progressCallback);
                         IsDownloadCompleted = true;
                     }
                     catch (TaskCanceledException ex)
@@ -110,7 +110,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
         }
         public async Task<StorageFile> DownloadFromURLAsync(string fileUrl, StorageFolder saveFolder)
         {
-            StorageFile temp_file = null;
+            StorageFile file = null;
             string fileName = "";
 
             try
@@ -127,16 +127,16 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
                     fileName = fileUrl;
                 }
 
-                var removeFile = await saveFolder.TryGetItemAsync(fileName);
+                var cachedItem = await saveFolder.TryGetItemAsync(fileName);
                 // A cached file is reused only when its size equals the server's Content-Length;
                 // otherwise it is replaced below.
-                if (removeFile != null)
+                if (cachedItem != null)
                 {
-                    if (removeFile as StorageFile != null)
+                    if (cachedItem as StorageFile != null)
                     {
-                        if (await CheckSize(removeFile as StorageFile))
+                        if (await CheckSize(cachedItem as StorageFile))
                         {
-                            return removeFile as StorageFile;
+                            return cachedItem as StorageFile;
                         }
                     }
                 }
@@ -145,40 +145,40 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
                 Uri source = new Uri(this.fileHost + fileName);
                 // ReplaceExisting truncates any mismatched cached copy before the new download
                 // writes into it.
-                temp_file = await saveFolder.CreateFileAsync(
+                file = await saveFolder.CreateFileAsync(
                                                     fileName, CreationCollisionOption.ReplaceExisting);
 
 
 
                 //add for download background    //////
                 BackgroundDownloader backgroundDownloader = new BackgroundDownloader();
-                DownloadOperation download = backgroundDownloader.CreateDownload(source, temp_file);
+                DownloadOperation download = backgroundDownloader.CreateDownload(source, file);
 
                 // High priority asks the background transfer service to schedule this download
                 // ahead of others.
                 download.Priority = BackgroundTransferPriority.High;
 
                 //Attach progress for checking download again if work
-                var groups = await BackgroundDownloader.GetCurrentDownloadsAsync();
+                var currentDownloads = await BackgroundDownloader.GetCurrentDownloadsAsync();
 
                 // Every download already known to the background service is reattached without
                 // waiting for it, so a paused or slow one does not hold up this download.
-                foreach (DownloadOperation dr in groups)
+                foreach (DownloadOperation operation in currentDownloads)
                 {
                     var cancelAttachGroup = new CancellationTokenSource();
 
-                    _ = dr.AttachAsync();
+                    _ = operation.AttachAsync();
                     cancelAttachGroup.Cancel();
                     cancelAttachGroup = null;
                 }
 
                 // Start the download.
                 await download.StartAsync();
-                // Once the download finishes, temp_file holds the full content.
-                removeFile = null;
+                // Once the download finishes, file holds the full content.
+                cachedItem = null;
                 source = null;
                 download = null;
-                return temp_file;
+                return file;
 
 
 
@@ -188,8 +188,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
             }
 
 
-            // Reached only after an exception; temp_file may be null or a partial file.
-            return temp_file;
+            // Reached only after an exception; file may be null or a partial file.
+            return file;
         }
         public static async Task<StorageFile> CheckLocalAndDownloadAsync(string filename, StorageFolder storageFolder)
         {
@@ -250,7 +250,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
                 else
                 {
                     // The download was already running when the application started, re-attach the progress handler.
-                    await download.AttachAsync().AsTask(cancellationToken.Token, progressCallback);
+                    await download.AttachAsync().AsTask(cancellationTokenSource.Token, progressCallback);
                 }
 
                 ResponseInformation response = download.GetResponseInformation();
@@ -278,8 +278,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
         /// </summary>
         public void CancelDownload()
         {
-            this.cancellationToken.Cancel();
-            this.cancellationToken.Dispose();
+            this.cancellationTokenSource.Cancel();
+            this.cancellationTokenSource.Dispose();
         }
         public string PauseDownload()
         {
@@ -394,8 +394,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
         public async Task<string> GetLocalFileSizeString(StorageFile file)
         {
             var basicProperties = await file.GetBasicPropertiesAsync();
-            var size = basicProperties.Size;
-            return Calculatesize(size);
+            return Calculatesize(basicProperties.Size);
         }
         public async Task<double> GetLocalFileSize(StorageFile file)
         {
@@ -445,11 +444,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
             {
                 // Scaled units use two decimals, e.g. 1536 bytes gives "1.50  KB"; the suffix
                 // already starts with a space, so two spaces appear.
-                result = ((double)numSize).ToString("0.00") + " " + suffix;
+                result = numSize.ToString("0.00") + " " + suffix;
             }
             else
             {
-                result = ((double)numSize).ToString("0.0") + " " + suffix;
+                result = numSize.ToString("0.0") + " " + suffix;
             }
             return result;
         }
@@ -480,11 +479,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
             {
                 //check file isn't complete download
                 StorageFile currentFile = item as StorageFile;
-                var fileMoveInfo = await currentFile.GetBasicPropertiesAsync();
+                var basicProperties = await currentFile.GetBasicPropertiesAsync();
 
 
                 //not complete ll remove in cache
-                if (fileMoveInfo.Size != 0)
+                if (basicProperties.Size != 0)
                 {
                     IRandomAccessStream randomAccessStream
                     = await currentFile.OpenAsync(FileAccessMode.Read);

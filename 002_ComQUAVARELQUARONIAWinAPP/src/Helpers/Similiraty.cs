@@ -44,15 +44,15 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
 
         {
             // Distance
-            int str = levenshteinDistance(comparator, comparatee);
+            int distance = levenshteinDistance(comparator, comparatee);
             // A default pair has key 0 and a null TextBlock. Callers read that as not recognised.
-            if (str > 25)
+            if (distance > 25)
             { // Unavailable
                 return new KeyValuePair<int, TextBlock>();
             }
 
             // Rejects results that need more edits than the spoken text has characters.
-            if (str > comparatee.Length)
+            if (distance > comparatee.Length)
             {
                 return new KeyValuePair<int, TextBlock>();
             }
@@ -91,7 +91,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
             // example, a distance of 5 on 20 characters gives 25%, so the score is 75. It drops
             // below zero when the distance is longer than the comparator.
             double len = comparator.Length;
-            double perc = str / len * 100;
+            double perc = distance / len * 100;
             return new KeyValuePair<int, TextBlock>(100 - (int)perc, answerTextBlock);
         }
 
@@ -179,8 +179,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
             double len = comparator.FirstOrDefault(am => am.Id == selectedAnswer.Key).AnswerText.Length;
             // For example, a distance of 3 on a 12-character answer gives 25%, so the score is 75.
             double perc = minDiffer / len * 100;
-            int mm = 100 - (int)perc;
-            return new KeyValuePair<Answer, int>(comparator.FirstOrDefault(am => am.Id == selectedAnswer.Key), mm);
+            int score = 100 - (int)perc;
+            return new KeyValuePair<Answer, int>(comparator.FirstOrDefault(am => am.Id == selectedAnswer.Key), score);
         }
 
         private static int levenshteinDistance(string first, string second)
@@ -220,10 +220,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Helpers
                 {
                     // Each cell takes the cheapest of a deletion, an insertion, or a substitution,
                     // which costs 0 when the characters match.
-                    int temp = second.Substring(sIndex - 1, 1) == first.Substring(fIndex - 1, 1) ? 0 : 1;
+                    int cost = second.Substring(sIndex - 1, 1) == first.Substring(fIndex - 1, 1) ? 0 : 1;
                     matr[fIndex, sIndex] = Math.Min(Math.Min(matr[fIndex - 1, sIndex] + 1,
                                                           matr[fIndex, sIndex - 1] + 1),
-                                                          matr[fIndex - 1, sIndex - 1] + temp);
+                                                          matr[fIndex - 1, sIndex - 1] + cost);
                 }
             }
             if (matr[fLen, sLen] < 0) matr[fLen, sLen] *= -1;
