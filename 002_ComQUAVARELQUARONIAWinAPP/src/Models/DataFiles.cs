@@ -27,10 +27,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models
             // for value types.
             if (await ApplicationData.Current.LocalFolder.TryGetItemAsync(fileName) is StorageFile file)
             {
-                string dataFile = await FileIO.ReadTextAsync(file);
+                string json = await FileIO.ReadTextAsync(file);
                 // Returns whatever Json.NET makes of the text, so an empty file yields default
                 // rather than throwing; malformed JSON throws.
-                return JsonConvert.DeserializeObject<T>(dataFile); 
+                return JsonConvert.DeserializeObject<T>(json); 
             }
             return default;
         }
@@ -40,8 +40,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models
             // ReplaceExisting truncates the old file before writing, so a failure in serializing
             // or writing can leave it empty or partial.
             StorageFile file = await ApplicationData.Current.LocalFolder.CreateFileAsync(fileName, CreationCollisionOption.ReplaceExisting);
-            string dataFile = JsonConvert.SerializeObject(data);
-            await FileIO.WriteTextAsync(file, dataFile);
+            string json = JsonConvert.SerializeObject(data);
+            await FileIO.WriteTextAsync(file, json);
         }
 
         public static async Task RemoveLocalDataAsync(string fileName)

@@ -94,7 +94,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
         {
             // Always returns a new level with a fresh Id, so repeated calls never match each
             // other.
-            Response<Level> response = new Response<Level>()
+            return new Response<Level>()
             {
                 Data = new Level()
                 {
@@ -104,8 +104,6 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             ,
                 IsSuccess = true
             };
-
-            return response;
         }
     }
 }

@@ -98,8 +98,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                                 JsonConvert.DeserializeObject<Response<Guid>>(httpContent).IsSuccess = true;
                             }
                             //儲存在本機端備份
-                            var localRecordRes = await DataFiles.GetLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile);
-                            var records = localRecordRes;
+                            var records = await DataFiles.GetLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile);
                             // A missing backup file reads back as null and is replaced by a new
                             // list, so the first record creates the file.
                             if (records == null)
@@ -112,14 +111,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                         catch (Exception ex)
                         {
                             //儲存在本機端備份
-                            var localRecordRes = await DataFiles.GetLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile);
-                            var localItem = localRecordRes;
-                            if (localItem == null)
+                            var records = await DataFiles.GetLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile);
+                            if (records == null)
                             {
-                                localItem = new List<LearningRecord>();
+                                records = new List<LearningRecord>();
                             }
-                            localItem.Add(item.LearningRecord);
-                            await DataFiles.SaveLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile, localItem);
+                            records.Add(item.LearningRecord);
+                            await DataFiles.SaveLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile, records);
                         }
                     }
                     // Success is reported even when the POST failed, because the local copy has
@@ -127,8 +125,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                     rtn.IsSuccess = true;
                     // The mode is chosen from the local file after the new record has been
                     // appended, so the record just added is counted.
-                    var libraries = await GetLearningRecordByVideoId(videoId);
-                    rtn.Data = GetModeFromRecords(libraries.Data);
+                    var recordRes = await GetLearningRecordByVideoId(videoId);
+                    rtn.Data = GetModeFromRecords(recordRes.Data);
                 }
                 else
                 {
@@ -163,22 +161,20 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                                 var httpContent = await httpResponse.Content.ReadAsStringAsync();
                             }
                             //離線也本機端也做更新
-                            var localRecordRes = await DataFiles.GetLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile);
-                            var deleteItem = localRecordRes;
-                            deleteItem.Add(recordItem.LearningRecord);
-                            await DataFiles.SaveLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile, deleteItem);
+                            var records = await DataFiles.GetLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile);
+                            records.Add(recordItem.LearningRecord);
+                            await DataFiles.SaveLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile, records);
                         }
                         catch (Exception ex)
                         {
                             //離線也本機端也做更新
-                            var localRecordRes = await DataFiles.GetLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile);
-                            var deleteItem = localRecordRes;
-                            deleteItem.Add(recordItem.LearningRecord);
-                            await DataFiles.SaveLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile, deleteItem);
+                            var records = await DataFiles.GetLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile);
+                            records.Add(recordItem.LearningRecord);
+                            await DataFiles.SaveLocalDataAsync<List<LearningRecord>>(DataFiles.LearningFile, records);
                         }
                         //重新取出資料
-                        var resLib = await GetLearningRecordByVideoId(videoId);
-                        rtn.Data = GetModeFromRecords(resLib.Data);
+                        var recordRes = await GetLearningRecordByVideoId(videoId);
+                        rtn.Data = GetModeFromRecords(recordRes.Data);
                     }
                 }
             }
@@ -406,19 +402,19 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                                 // gives NaN or Infinity instead of throwing. First throws if
                                 // PerformanceData has no entry with this ID.
                                 rtn.PerformanceData.First(p => p.ID == (int)LearningPerformanceTypes.Listen).PerformanceValue =
-                                    (double)listenData.UnitsData.Sum(u => u.CurrentScore) / (double)listenData.UnitsData.Sum(u => u.PerfectScore) * 100;
+                                    listenData.UnitsData.Sum(u => u.CurrentScore) / listenData.UnitsData.Sum(u => u.PerfectScore) * 100;
                                 #endregion
 
                                 #region 狀態-------------------------------------------------------------------------------------------------------
                                 // Same summed ratio as above, over the speaking units.
                                 rtn.PerformanceData.First(p => p.ID == (int)LearningPerformanceTypes.Speech).PerformanceValue =
-                                    (double)speakData.UnitsData.Sum(u => u.CurrentScore) / (double)speakData.UnitsData.Sum(u => u.PerfectScore) * 100;
+                                    speakData.UnitsData.Sum(u => u.CurrentScore) / speakData.UnitsData.Sum(u => u.PerfectScore) * 100;
                                 #endregion
 
                                 #region 閱讀-------------------------------------------------------------------------------------------------------
                                 // Same summed ratio as above, over the reading units.
                                 rtn.PerformanceData.First(p => p.ID == (int)LearningPerformanceTypes.Reading).PerformanceValue =
-                                    (double)readData.UnitsData.Sum(u => u.CurrentScore) / (double)readData.UnitsData.Sum(u => u.PerfectScore) * 100;
+                                    readData.UnitsData.Sum(u => u.CurrentScore) / readData.UnitsData.Sum(u => u.PerfectScore) * 100;
                                 #endregion
 
                                 #region 課程進度
@@ -490,13 +486,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                         if (result.IsSuccess)
                         {
                             //整理成Unit的數據(依照Unit名稱排序)
-                            foreach (var rItem in units.OrderBy(p => p.Name))
+                            foreach (var unit in units.OrderBy(p => p.Name))
                             {
                                 var listenPer = new UnitsPerformance();
                                 var speakPer = new UnitsPerformance();
                                 var readPer = new UnitsPerformance();
 
-                                var unitRes = await unitRepo.GetUnitDetailAsync(rItem.Id);
+                                var unitRes = await unitRepo.GetUnitDetailAsync(unit.Id);
                                 // All three charts label the unit with the name from the detail
                                 // call, not from the level's unit list.
                                 listenPer.UnitName = speakPer.UnitName = readPer.UnitName = unitRes.Data.Name;
@@ -504,25 +500,25 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                                 // The detail call supplies the test id, and the exam repository
                                 // then replaces it with the full exam, whose Questions are counted
                                 // below.
-                                rItem.UnitTest = unitRes.Data.UnitTest;
+                                unit.UnitTest = unitRes.Data.UnitTest;
                                 ExamRepository exRepo = new ExamRepository();
-                                var examRes = exRepo.GetExamById(rItem.UnitTest.Id);
-                                rItem.UnitTest = examRes.Data;
+                                var examRes = exRepo.GetExamById(unit.UnitTest.Id);
+                                unit.UnitTest = examRes.Data;
 
                                 // PerfectScore is the number of questions of the listed types in
                                 // this unit's test, one point per question. Each question type
                                 // counts toward only one of the three skills.
-                                listenPer.PerfectScore = rItem.UnitTest.Questions.Where(q => q.Type == QuestionTypes.AnswerType5).Count();
-                                readPer.PerfectScore = rItem.UnitTest.Questions.Where(q => (q.Type == QuestionTypes.ReadType1)
+                                listenPer.PerfectScore = unit.UnitTest.Questions.Where(q => q.Type == QuestionTypes.AnswerType5).Count();
+                                readPer.PerfectScore = unit.UnitTest.Questions.Where(q => (q.Type == QuestionTypes.ReadType1)
                                     || (q.Type == QuestionTypes.ReadType5) || (q.Type == QuestionTypes.AnswerType2) || (q.Type == QuestionTypes.AnswerType3)).Count();
-                                speakPer.PerfectScore = rItem.UnitTest.Questions.Where(q => (q.Type == QuestionTypes.Read) || (q.Type == QuestionTypes.ReadType6)
+                                speakPer.PerfectScore = unit.UnitTest.Questions.Where(q => (q.Type == QuestionTypes.Read) || (q.Type == QuestionTypes.ReadType6)
                                     || (q.Type == QuestionTypes.ReadType2) || (q.Type == QuestionTypes.ReadType3) || (q.Type == QuestionTypes.ReadType4)).Count();
 
                                 if (result.Data != null && result.Data.Count() > 0) //判斷是否有回傳資料
                                 {
                                     //如測驗有多次儲存則取得最後一次測驗成績
                                     var examSet = result.Data.OrderByDescending(r => r.CreateDateTime).GroupBy(r => r.ExamId)
-                                        .Where(r => r.All(l => l.ExamId == rItem.UnitTest.Id)).FirstOrDefault(); //取得該回答包含的Exam
+                                        .Where(r => r.All(l => l.ExamId == unit.UnitTest.Id)).FirstOrDefault(); //取得該回答包含的Exam
 
                                     if (examSet != null)
                                     {

@@ -72,20 +72,20 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             var response = new Response<int>();
             try
             {
-                var temp = await DataFiles.GetLocalDataAsync<List<Vocabulary>>(DataFiles.NoteVocFile);
+                var vocabularies = await DataFiles.GetLocalDataAsync<List<Vocabulary>>(DataFiles.NoteVocFile);
                 // The first word ever saved starts a new list, because the file does not exist
                 // yet.
-                if (temp == null)
+                if (vocabularies == null)
                 {
-                    temp = new List<Vocabulary>();
+                    vocabularies = new List<Vocabulary>();
                 }
                 // A word already saved under the same Id is not added again; the response then
                 // keeps IsSuccess false and Data 0, so callers cannot tell a duplicate from a
                 // failure by IsSuccess alone.
-                if (temp.Find(v => v.Id == data.Id) == null)
+                if (vocabularies.Find(v => v.Id == data.Id) == null)
                 {
-                    temp.Add(data);
-                    await DataFiles.SaveLocalDataAsync<List<Vocabulary>>(DataFiles.NoteVocFile, temp);
+                    vocabularies.Add(data);
+                    await DataFiles.SaveLocalDataAsync<List<Vocabulary>>(DataFiles.NoteVocFile, vocabularies);
                     response.IsSuccess = true;
                     response.Data = 1;
                 }
@@ -142,10 +142,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             var response = new Response<Vocabulary>();
             try
             {
-                var temp = await DataFiles.GetLocalDataAsync<List<Vocabulary>>(DataFiles.NoteVocFile);
+                var vocabularies = await DataFiles.GetLocalDataAsync<List<Vocabulary>>(DataFiles.NoteVocFile);
                 // A word that is not saved yields null Data with IsSuccess true. Only a read
                 // failure, such as a missing file, sets IsSuccess false.
-                response.Data = temp.FirstOrDefault(v => v.Id == vocabularyID);
+                response.Data = vocabularies.FirstOrDefault(v => v.Id == vocabularyID);
                 response.IsSuccess = true;
             }
             catch (Exception ex)
@@ -196,18 +196,18 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             var response = new Response<int>();
             try
             {
-                var temp = await DataFiles.GetLocalDataAsync<List<VideoViewModel>>(DataFiles.NoteSegFile);
+                var videos = await DataFiles.GetLocalDataAsync<List<VideoViewModel>>(DataFiles.NoteSegFile);
                 // The first segment ever saved starts a new list.
-                if (temp == null)
+                if (videos == null)
                 {
-                    temp = new List<VideoViewModel>();
+                    videos = new List<VideoViewModel>();
                 }
                 // A duplicate Id leaves the file untouched and returns IsSuccess false with Data
                 // 0.
-                if (temp.Find(v => v.Id == data.Id) == null)
+                if (videos.Find(v => v.Id == data.Id) == null)
                 {
-                    temp.Add(data);
-                    await DataFiles.SaveLocalDataAsync<List<VideoViewModel>>(DataFiles.NoteSegFile, temp);
+                    videos.Add(data);
+                    await DataFiles.SaveLocalDataAsync<List<VideoViewModel>>(DataFiles.NoteSegFile, videos);
                     response.IsSuccess = true;
                     response.Data = 1;
                 }

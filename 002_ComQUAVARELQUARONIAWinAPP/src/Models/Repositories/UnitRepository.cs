@@ -90,9 +90,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
         public async Task<Response<Unit>> GetUnitByVideoIDAsync(Guid videoID)
         {
             // Ignores videoID and returns a new random Id on every call.
-            Response<Unit> result = new Response<Unit>() { Data = new Unit() { Id = Guid.NewGuid(), Name = "Unit1" }, IsSuccess = true };
-
-            return result;
+            return new Response<Unit>() { Data = new Unit() { Id = Guid.NewGuid(), Name = "Unit1" }, IsSuccess = true };
         }
         #endregion
     }

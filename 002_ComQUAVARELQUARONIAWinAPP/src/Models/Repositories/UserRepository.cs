@@ -55,38 +55,32 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
         /// </summary>
         public async Task<double> GetCompleteWeightAsync()
         {
-            double weight = 0;
-            return weight;
+            return 0;
         }
 
         public async Task<double> GetLearningFrequencyWeightAsync()
         {
-            double weight = 0;
-            return weight;
+            return 0;
         }
 
         public async Task<double> GetSpeakingFrequencyWeightAsync()
         {
-            double weight = 0;
-            return weight;
+            return 0;
         }
 
         public async Task<double> GetListeningWeightAsync()
         {
-            double weight = 0;
-            return weight;
+            return 0;
         }
 
         public async Task<double> GetSpeakingCorrectenceWeightAsync()
         {
-            double weight = 0;
-            return weight;
+            return 0;
         }
 
         public async Task<double> GetReadingCorrectenceWeightAsync()
         {
-            double weight = 0;
-            return weight;
+            return 0;
         }
         #endregion
     }

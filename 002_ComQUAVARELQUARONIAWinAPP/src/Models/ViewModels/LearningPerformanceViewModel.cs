@@ -60,10 +60,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels
             // until they are filled in.
             PerformanceData = new ObservableCollection<LearnigPerformanceData>
             {
-                new LearnigPerformanceData{ID=0,PerformanceName="Completion"},
-                new LearnigPerformanceData{ID=1,PerformanceName ="Speaking" },
-                new LearnigPerformanceData{ID=2,PerformanceName ="Listening"},
-                new LearnigPerformanceData{ID=3,PerformanceName="Reading"}
+                new LearnigPerformanceData{ID=(int)LearningPerformanceTypes.Complete,PerformanceName="Completion"},
+                new LearnigPerformanceData{ID=(int)LearningPerformanceTypes.Speech,PerformanceName ="Speaking" },
+                new LearnigPerformanceData{ID=(int)LearningPerformanceTypes.Listen,PerformanceName ="Listening"},
+                new LearnigPerformanceData{ID=(int)LearningPerformanceTypes.Reading,PerformanceName="Reading"}
             };
             // Two fixed points at 0 and 95 under the same name.
             BaseData = new ObservableCollection<LearnigPerformanceData>

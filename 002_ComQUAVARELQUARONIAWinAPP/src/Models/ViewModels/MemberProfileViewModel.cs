@@ -33,11 +33,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels
 
         private async void checkMember()
         {
-            var member = await memRepo.CheckHasMemberAsync(MemberCheckOptions.Local);
+            var response = await memRepo.CheckHasMemberAsync(MemberCheckOptions.Local);
             // On failure Data is left unchanged, so bindings keep their previous value.
-            if (member.IsSuccess)
+            if (response.IsSuccess)
             {
-                this.Data = member.Data;
+                this.Data = response.Data;
             }
         }
 
