@@ -58,19 +58,19 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 // Records of this exam are grouped by local sitting time to the minute, so records
                 // made at 10:05:12 and 10:05:48 fall in one group. A subtype missing from a group
                 // leaves its score null.
-                var entity = result.Data.Where(c => c.ExamId == examId).GroupBy(p => p.CreateDateTime.ToLocalTime().ToString("yyyy-MM-dd HH:mm"), (tt, entity) => new
+                var sittings = result.Data.Where(c => c.ExamId == examId).GroupBy(p => p.CreateDateTime.ToLocalTime().ToString("yyyy-MM-dd HH:mm"), (sittingTime, records) => new
              {
-                 All = entity.FirstOrDefault(p => p.ExamSubType == ExamSubTypes.All)?.ExamResult,
-                 Listen = entity.FirstOrDefault(p => p.ExamSubType == ExamSubTypes.Listening)?.ExamResult,
-                 Read = entity.FirstOrDefault(p => p.ExamSubType == ExamSubTypes.Reading)?.ExamResult,
-                 Speak = entity.FirstOrDefault(p => p.ExamSubType == ExamSubTypes.Speaking)?.ExamResult,
-                 CreateDateTime = tt
+                 All = records.FirstOrDefault(p => p.ExamSubType == ExamSubTypes.All)?.ExamResult,
+                 Listen = records.FirstOrDefault(p => p.ExamSubType == ExamSubTypes.Listening)?.ExamResult,
+                 Read = records.FirstOrDefault(p => p.ExamSubType == ExamSubTypes.Reading)?.ExamResult,
+                 Speak = records.FirstOrDefault(p => p.ExamSubType == ExamSubTypes.Speaking)?.ExamResult,
+                 CreateDateTime = sittingTime
                  });
-                ExamRecordGrid.ItemsSource = entity;
+                ExamRecordGrid.ItemsSource = sittings;
 
                 // Count enumerates the grouping; the grid replaces the no-data text only when at
                 // least one sitting exists.
-                if (entity != null && entity.Count() > 0)
+                if (sittings != null && sittings.Count() > 0)
                 {
                     ExamRecordGrid.Visibility = Visibility.Visible;
                     txtNoData.Visibility = Visibility.Collapsed;

@@ -21,12 +21,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
         protected async  override void OnNavigatedTo(NavigationEventArgs e)
         {
             base.OnNavigatedTo(e);
-            var asts = "";
+            var backstackPages = "";
             // The back button is shown only while the content frame has history.
             var cFrame = MainPage.ContentFrame;
-            foreach (var bsk in cFrame.BackStack)
+            foreach (var entry in cFrame.BackStack)
             {
-                asts += bsk.SourcePageType.ToString() + "\n";
+                backstackPages += entry.SourcePageType.ToString() + "\n";
             }
             if (cFrame.CanGoBack)
                 MainPage.NavBackButton.Visibility = Visibility.Visible;
@@ -41,12 +41,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
 
             var vl = new List<LevelViewModel>();
             levelList = new List<Level>();
-            foreach (var ls in App.GradeClass.Lessons)
+            foreach (var lesson in App.GradeClass.Lessons)
             {
-                vl.Add(new LevelViewModel(ls));
+                vl.Add(new LevelViewModel(lesson));
                 // Only the first level of each lesson is kept, so a lesson with no levels throws
                 // here.
-                levelList.Add(ls.Levels.First());
+                levelList.Add(lesson.Levels.First());
             }
             vmList = vl;
             ContentGridView.ItemsSource = vl;

@@ -135,7 +135,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
 
         private void NoteTab_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            var originalSource = (e as RoutedEventArgs).OriginalSource;
+            var originalSource = e.OriginalSource;
             PivotItem selectedTabItem = (NoteTab.SelectedItem as PivotItem);
 
             if (selectedTabItem != null)
@@ -150,8 +150,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 oldGrid.BorderThickness = new Thickness(0, 0, 0, 2);
                 oldGrid.BorderBrush = ColorHelpers.GetSolidColorBrush("#FF84d8d1");
 
-                TextBlock TextB = (oldGrid.Children.Where(c => c.GetType() == typeof(TextBlock)).FirstOrDefault()) as TextBlock;
-                if (TextB != null)
+                TextBlock textBlock = (oldGrid.Children.Where(c => c.GetType() == typeof(TextBlock)).FirstOrDefault()) as TextBlock;
+                if (textBlock != null)
                 {
                     // Only the previous tab's text is reset to black, so exactly one header text
                     // is highlighted at a time.
@@ -159,8 +159,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                     {
                         oldSelectedItem.Foreground = ColorHelpers.GetSolidColorBrush("#FF000000");
                     }
-                    TextB.Foreground = ColorHelpers.GetSolidColorBrush("#FF84d8d1");
-                    oldSelectedItem = TextB;
+                    textBlock.Foreground = ColorHelpers.GetSolidColorBrush("#FF84d8d1");
+                    oldSelectedItem = textBlock;
                 }
             }
 

@@ -96,7 +96,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
 
         private async void DeleteGrid_Tapped(object sender, TappedRoutedEventArgs e)
         {
-            ContentDialog saveMailDialog = new ContentDialog()
+            ContentDialog confirmDialog = new ContentDialog()
             {
                 Title = "Warning!",
                 Content = "Are You Sure Of Removing Selected Records?",
@@ -104,7 +104,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 SecondaryButtonText = "Cancel"
             };
 
-            var result = await saveMailDialog.ShowAsync();
+            var result = await confirmDialog.ShowAsync();
             switch (result)
             {
 

@@ -106,14 +106,14 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             // the same as a failed lookup.
             if (memberResponse.Data == null || !memberResponse.IsSuccess)
             {
-                ContentDialog noWifiDialog = new ContentDialog
+                ContentDialog loginDialog = new ContentDialog
                 {
                     Title = "Warning!",
                     Content = "Please Login To Register This Meeting!",
                     PrimaryButtonText = "Go To Login!",
                     SecondaryButtonText = "Cancel"
                 };
-                switch (await noWifiDialog.ShowAsync())
+                switch (await loginDialog.ShowAsync())
                 {
                     case ContentDialogResult.Primary:
 

@@ -141,10 +141,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             // The dispatcher is captured here because OnNavigatedTo runs on the UI thread.
             dispatcher = CoreWindow.GetForCurrentThread().Dispatcher;
 
-            var sss = "";
+            var backStackText = "";
             foreach (var item in frame.BackStack)
             {
-                sss += item.SourcePageType.ToString() + "\n";
+                backStackText += item.SourcePageType.ToString() + "\n";
             }
             if (frame.CanGoBack)
             {
@@ -458,8 +458,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                     var randomObj = new Random();
                     // Next(0, 2) returns 0 or 1, so one of the two closing messages is always
                     // picked.
-                    var randomSeed = randomObj.Next(0, 2);
-                    switch (randomSeed)
+                    var messageIndex = randomObj.Next(0, 2);
+                    switch (messageIndex)
                     {
                         case 0:
                             txtTotalQuestion.Text = "Thank you! You can review this segment again.";
@@ -1097,7 +1097,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             DownloadManager downloadManager = new DownloadManager();
             if (item == null)
             {
-                captionFile = (StorageFile)await downloadManager.DownloadFromURLAsync(ViewModel.DataContext.ScriptFileName, folder);
+                captionFile = await downloadManager.DownloadFromURLAsync(ViewModel.DataContext.ScriptFileName, folder);
                
             }
             else
@@ -1127,19 +1127,19 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             {
                 this.ViewModel.Captions = new List<Script>();
             }
-            foreach (var item1 in items)
+            foreach (var subtitle in items)
             {
-                Script script1 = new Script()
+                Script script = new Script()
                 {
-                    StartTime = item1.StartOffset,
-                    EndTime = item1.EndOffset,
-                    CaptionText = item1.Text
+                    StartTime = subtitle.StartOffset,
+                    EndTime = subtitle.EndOffset,
+                    CaptionText = subtitle.Text
                 };
                 // Subtitle entries with empty text are dropped, so caption indexes count only
                 // sentences with text.
-                if (!string.IsNullOrEmpty(script1.CaptionText))
+                if (!string.IsNullOrEmpty(script.CaptionText))
                 {
-                    this.ViewModel.Captions.Add(script1);
+                    this.ViewModel.Captions.Add(script);
                 }
               }
                 this.gvSentence.ItemsSource = this.ViewModel.Captions;
@@ -1610,8 +1610,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 // The stored name gets App.VideoHost put in front of it, so later reads of
                 // SupportFileName see the full host path. The local cache is still looked up under
                 // the bare name.
-                var orignfileName = App.VideoHost + ViewModel.DataContext.SupportFileName;
-                ViewModel.DataContext.SupportFileName = orignfileName;
+                ViewModel.DataContext.SupportFileName = App.VideoHost + ViewModel.DataContext.SupportFileName;
             }
             var file = await localFolder.TryGetItemAsync(newFileName);
             if (file != null)
@@ -1674,14 +1673,14 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
         public async void btnSubmit_Click(object sender, RoutedEventArgs e)
         {
 
-            var httpClient = new Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories.ReportRepository();
+            var reportRepo = new Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories.ReportRepository();
             // The video id goes after the developer marker so each report can be traced to this
             // segment.
             string body = this.txtMsg.Text + Environment.NewLine +
             "******Developer Note*******" + Environment.NewLine +
                          "VideoId: " + this.ViewModel.DataContext.Id.ToString();
 
-            await httpClient.ReportIssueAsync(body, this.txtSubjet.Text, "");
+            await reportRepo.ReportIssueAsync(body, this.txtSubjet.Text, "");
             // The inputs are cleared only after the send completes, so the learner's text stays in
             // place while the report is being sent.
             this.txtMsg.Text = this.txtSubjet.Text = string.Empty;
@@ -1740,8 +1739,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 _cacheFile = file as StorageFile;
                 // When CheckSize returns false, the cached copy counts as incomplete and is not
                 // played.
-                var boolSizeTo48 = await Com.QUAVAREL.QUARONIA.WinAPP.Helpers.DownloadManager.CheckSize(_cacheFile);
-                if (!boolSizeTo48)
+                var sizeMatches = await Com.QUAVAREL.QUARONIA.WinAPP.Helpers.DownloadManager.CheckSize(_cacheFile);
+                if (!sizeMatches)
                 {
                     // The incomplete file is removed before the new download starts, so the
                     // download writes a fresh file in its place.
@@ -1805,8 +1804,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 _cacheFile = file as StorageFile;
                 // Same size check as in LoadDevPlayerSourceAsync. In this path the existing file
                 // is not deleted before the download is started.
-                var boolSizeTo48 = await Com.QUAVAREL.QUARONIA.WinAPP.Helpers.DownloadManager.CheckSize(_cacheFile);
-                if (!boolSizeTo48)
+                var sizeMatches = await Com.QUAVAREL.QUARONIA.WinAPP.Helpers.DownloadManager.CheckSize(_cacheFile);
+                if (!sizeMatches)
                 {
                     Task.Run(async () =>
                     {

@@ -574,9 +574,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             {
                 if (Player.Source == null)
                 {
-                    var messageSource = "FileDevHost";
                     var resourceLoader = new Windows.ApplicationModel.Resources.ResourceLoader();
-                    var uriDev = resourceLoader.GetString(messageSource);
+                    var uriDev = resourceLoader.GetString("FileDevHost");
                     Player.Source = new System.Uri(uriDev + this.ViewModel.DataContext.SupportFileName);
                 }
                 await Dispatcher.RunAsync(CoreDispatcherPriority.Normal, () => {

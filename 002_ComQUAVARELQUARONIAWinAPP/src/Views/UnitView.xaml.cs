@@ -30,11 +30,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
         protected override async void OnNavigatedTo(NavigationEventArgs e)
         {
             base.OnNavigatedTo(e);
-            string str = "";
+            string backstackPages = "";
             var frame = MainPage.ContentFrame;
             foreach (PageStackEntry pageEntry in frame.BackStack)
             {
-                str += pageEntry.SourcePageType.ToString() + "\n";
+                backstackPages += pageEntry.SourcePageType.ToString() + "\n";
             }
 
             // The back button is shown only when the shared content frame has a page to go back
@@ -49,9 +49,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             MainPage.DeselectMenu();
 
             // The parameter must be a boxed Guid holding the level id; any other type throws here.
-            var Id = (Guid)e.Parameter;
+            var levelId = (Guid)e.Parameter;
 
-            var response = unitRepo.GetUnitsFromLevel(Id);
+            var response = unitRepo.GetUnitsFromLevel(levelId);
             if (response.IsSuccess)
             {
                 // The sort is deferred, so the units are ordered by Name each time ViewModel is

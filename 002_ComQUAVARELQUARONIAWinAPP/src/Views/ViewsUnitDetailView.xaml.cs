@@ -30,16 +30,16 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
         {
             base.OnNavigatedTo(e);
 
-            string RouteString = "";
-            Frame _Frame = MainPage.ContentFrame;
+            string routeString = "";
+            Frame frame = MainPage.ContentFrame;
             // Walks the back stack of the main content frame to list the page types behind this
             // one.
-            foreach (PageStackEntry _PageStackEntry in _Frame.BackStack)
+            foreach (PageStackEntry pageEntry in frame.BackStack)
             {
-                RouteString += _PageStackEntry.SourcePageType.ToString() + "\n";
+                routeString += pageEntry.SourcePageType.ToString() + "\n";
             }
             // The shared back button is shown only when the main frame can go back.
-            if (_Frame.CanGoBack)
+            if (frame.CanGoBack)
             {
                 MainPage.NavBackButton.Visibility = Windows.UI.Xaml.Visibility.Visible;
             }
@@ -50,16 +50,15 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             MainPage.DeselectMenu();
 
             // The parameter is the unit's id; its text must parse as a Guid or this throws.
-            var parameter = new Guid(e.Parameter.ToString());
-            var unitRes = videoRepo.GetVideosFromUnit(parameter);
+            var unitId = new Guid(e.Parameter.ToString());
+            var unitRes = videoRepo.GetVideosFromUnit(unitId);
 
             if (unitRes.IsSuccess)
             {
                 // Segments are sorted by name; on failure the grid keeps its previous items.
                 ContentGridView.ItemsSource = unitRes.Data.Select(dr =>
                 {
-                    var segmentViewModel = new SegmentViewModel(dr);
-                    return segmentViewModel;
+                    return new SegmentViewModel(dr);
                 }).OrderBy(s => s.SegName);
             }
         }

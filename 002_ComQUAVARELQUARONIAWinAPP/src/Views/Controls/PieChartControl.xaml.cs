@@ -30,10 +30,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
         {
             // Assumes d is always a PieChartControl, since the property is registered only on this
             // type.
-            var myWindowPart = d as PieChartControl;
+            var control = d as PieChartControl;
             // Replaces the x:Bind source, so after ChartSource is set the series shows its data
             // instead of ViewModel's, or none when it is null.
-            myWindowPart.DataSeries.ItemsSource = myWindowPart.ChartSource?.PieDataSource;
+            control.DataSeries.ItemsSource = control.ChartSource?.PieDataSource;
         }
 
 

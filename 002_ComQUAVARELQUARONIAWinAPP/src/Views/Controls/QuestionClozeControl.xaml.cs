@@ -51,15 +51,15 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                         text.Drop += TextBlock_Drop;
 
                         // The Tag numbers blanks from 0 in sentence order; Drop parses it back to
-                        // find the matching slot in questionTextBlocks.
+                        // find the matching slot in blankSlots.
                         text.Tag = answerOrder;
 
                         text.Text = q;
                         text.Margin = new Thickness(0, 0, 10, 0);
-                        // questionTextBlocks is only created in the constructor, so this requires
+                        // blankSlots is only created in the constructor, so this requires
                         // the constructor to have run first; StartAnswer later clears and rebuilds
                         // these slots.
-                        questionTextBlocks.Add(new KeyValuePair<int, Guid>(answerOrder, Guid.Empty));
+                        blankSlots.Add(new KeyValuePair<int, Guid>(answerOrder, Guid.Empty));
                         answerOrder++;
 
                         InlineUIContainer textContainer = new InlineUIContainer();
@@ -126,7 +126,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
 
         List<TextBlock> questionblockList = new List<TextBlock>();
         List<TextBlock> optionTextBlocks;
-        List<KeyValuePair<int, Guid>> questionTextBlocks;
+        List<KeyValuePair<int, Guid>> blankSlots;
 
         List<Answer> usersAnswer;
         Answer draggedData;
@@ -138,7 +138,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             this.InitializeComponent();
             usersAnswer = new List<Answer>();
             optionTextBlocks = new List<TextBlock>();
-            questionTextBlocks = new List<KeyValuePair<int, Guid>>();
+            blankSlots = new List<KeyValuePair<int, Guid>>();
         }
 
         public void DisplayCorrect()
@@ -229,10 +229,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
 
             // The slots are rebuilt empty, one per underscore word numbered as the blanks' Tags, so
             // extra options or options without an order add no slot.
-            questionTextBlocks.Clear();
+            blankSlots.Clear();
             foreach (int order in Enumerable.Range(0, QuestionSource.QuestionText.Split(' ').Count(q => q.Contains("_"))))
             {
-                questionTextBlocks.Add(new KeyValuePair<int, Guid>(order, Guid.Empty));
+                blankSlots.Add(new KeyValuePair<int, Guid>(order, Guid.Empty));
             }
         }
 
@@ -283,14 +283,14 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             // blank counts as filled once its Guid differs from Guid.Empty. Find returns
             // default(KeyValuePair) when no key matches, so a missing key leaves a pair with Key
             // 0.
-            var placeholder = questionTextBlocks.Find(q => q.Key == Int32.Parse((_droppedTextBlock.Tag.ToString())));
+            var placeholder = blankSlots.Find(q => q.Key == Int32.Parse((_droppedTextBlock.Tag.ToString())));
 
             var replacementdata = new KeyValuePair<int, Guid>(placeholder.Key, draggedData.Id);
 
             // Swapping in a new pair keeps one entry per blank, so dropping onto a blank that
             // already holds a word replaces it instead of adding a second entry.
-            questionTextBlocks.Remove(placeholder);
-            questionTextBlocks.Add(replacementdata);
+            blankSlots.Remove(placeholder);
+            blankSlots.Add(replacementdata);
 
             // draggedData is a fresh Answer made in DragStarting, so setting its order here
             // records the user's placement without changing the options used for checking.
@@ -305,7 +305,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
 
             // Checking starts only once every blank holds a Guid; until then, drops just update
             // the slots.
-            if (questionTextBlocks.All(b => b.Value != Guid.Empty))
+            if (blankSlots.All(b => b.Value != Guid.Empty))
             {
                 processAnswer();
             }
@@ -314,7 +314,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
         private void processAnswer()
         {
             isAnswerCorrect = true;
-            foreach (var item in questionTextBlocks)
+            foreach (var item in blankSlots)
             {
                 // Each blank's expected answer is the option whose AnswerOrder equals the blank's
                 // key. The answer is correct only when every slot holds exactly that option's Id,

@@ -14,7 +14,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
     public sealed partial class QuestionPicClozeControl : UserControl
     {
         int margin;
-        List<KeyValuePair<int, Guid>> questionTextBlocks;
+        List<KeyValuePair<int, Guid>> blankSlots;
         List<TextBlock> optionTextBlocks;
         private List<TextBlock> questionblockList = new List<TextBlock>();
         List<Answer> usersAnswer;
@@ -57,7 +57,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                             textBlock.Margin = new Windows.UI.Xaml.Thickness(0, 0, 10, 0);
                             // Each blank gets a slot keyed by its position, and Guid.Empty marks
                             // it as unfilled. StartAnswer rebuilds these slots the same way.
-                            questionTextBlocks.Add(new KeyValuePair<int, Guid>(answerOrder, Guid.Empty));
+                            blankSlots.Add(new KeyValuePair<int, Guid>(answerOrder, Guid.Empty));
                             answerOrder++;
                             InlineUIContainer container = new InlineUIContainer();
                             container.Child = textBlock;
@@ -134,7 +134,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             InitializeComponent();
             usersAnswer = new List<Answer>();
             optionTextBlocks = new List<TextBlock>();
-            questionTextBlocks = new List<KeyValuePair<int, Guid>>();
+            blankSlots = new List<KeyValuePair<int, Guid>>();
         }
 
         /// <summary>
@@ -222,10 +222,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                 OnStartAnswering();
             // The slots are rebuilt empty here, one per blank, so a new attempt must fill every
             // slot again before it is checked.
-            questionTextBlocks.Clear();
+            blankSlots.Clear();
             foreach (int order in Enumerable.Range(0, QuestionSource.QuestionText.Split(' ').Count(q => q.Contains("_")))) {
 
-                questionTextBlocks.Add(new KeyValuePair<int, Guid>(order, Guid.Empty));
+                blankSlots.Add(new KeyValuePair<int, Guid>(order, Guid.Empty));
             }
         }
 
@@ -262,10 +262,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             _droppedTextBlock.Foreground = new SolidColorBrush(Colors.DarkGreen);
             // A KeyValuePair can't be changed in place, so the slot is removed and re-added with
             // the dragged option's Id.
-            KeyValuePair<int, Guid> qBlock = questionTextBlocks.Find(q => q.Key == (int)_droppedTextBlock.Tag);
+            KeyValuePair<int, Guid> qBlock = blankSlots.Find(q => q.Key == (int)_droppedTextBlock.Tag);
             KeyValuePair<int, Guid> newqBlock = new KeyValuePair<int, Guid>(qBlock.Key, draggedData.Id);
-            questionTextBlocks.Remove(qBlock);
-            questionTextBlocks.Add(newqBlock);
+            blankSlots.Remove(qBlock);
+            blankSlots.Add(newqBlock);
             draggedData.AnswerOrder = (int)_droppedTextBlock.Tag;
            // usersAnswer keeps one entry per option Id. Dropping the same option again replaces
            // its earlier entry.
@@ -277,7 +277,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             usersAnswer.Add(draggedData);
             // Answers are checked only once every slot holds an option Id. Each later drop checks
             // them again.
-            if (questionTextBlocks.All(b => b.Value != Guid.Empty))
+            if (blankSlots.All(b => b.Value != Guid.Empty))
             {
                 processAnswer();
             }
@@ -286,7 +286,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
         void processAnswer()
         {
             isAnswerCorrect = true;
-            foreach (KeyValuePair<int, Guid> item in questionTextBlocks)
+            foreach (KeyValuePair<int, Guid> item in blankSlots)
             {
                 // A slot is correct when the option whose AnswerOrder equals the slot key is the
                 // one dropped there. The first mismatch ends the check.

@@ -43,7 +43,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                 // A new collection is created for each question and assigned to ItemsSource
                 // directly, because x:Bind does not observe this property being replaced.
                 listSource = new ObservableCollection<OptionViewModel>();
-                ((IEnumerable<Answer>)value.Options).ToList().
+                value.Options.ToList().
                     ForEach(o => listSource.Add(new OptionViewModel(o)));
                
                 OptionsListView.ItemsSource = listSource;
@@ -203,7 +203,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             };
 
             await sr.Init();
-            var getSoundFile = ApplicationData.Current.LocalFolder;
+            var localFolder = ApplicationData.Current.LocalFolder;
             // This keeps the text after the last '/'. For "audio/q/12.mp3" it yields "12.mp3".
             // With no '/', LastIndexOf gives -1 and the whole string is kept. A trailing '/'
             // yields an empty name.
@@ -214,7 +214,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
 
             if (!string.IsNullOrEmpty(filename))
             {
-                var fileExist = await getSoundFile.TryGetItemAsync(filename);
+                var fileExist = await localFolder.TryGetItemAsync(filename);
                 var downloadManager = new DownloadManager();
 
                 if (fileExist == null)
@@ -227,7 +227,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                         QuestionPlayer.Source = new Uri(App.FileHost + filename);
                         QuestionPlayer.Play();
                     });
-                    _cacheFile = await downloadManager.DownloadFromURLAsync(filename, getSoundFile);
+                    _cacheFile = await downloadManager.DownloadFromURLAsync(filename, localFolder);
                 }
                 else
                 {
@@ -237,7 +237,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                     var result = await DownloadManager.CheckSize(_cacheFile);
                     if (!result)
                     {
-                        _cacheFile = await downloadManager.DownloadFromURLAsync(filename, getSoundFile);
+                        _cacheFile = await downloadManager.DownloadFromURLAsync(filename, localFolder);
 
                         await dispatcher.RunAsync(CoreDispatcherPriority.Normal, async () =>
                         {
@@ -274,13 +274,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
 
             if (!string.IsNullOrEmpty(answerSound))
             {
-                var fileExist = await getSoundFile.TryGetItemAsync(answerSound);
+                var fileExist = await localFolder.TryGetItemAsync(answerSound);
                 var downloadManager = new DownloadManager();
                 if (fileExist == null)
                 {
                     try
                     {
-                        answerFile = await downloadManager.DownloadFromURLAsync(answerSound, getSoundFile);
+                        answerFile = await downloadManager.DownloadFromURLAsync(answerSound, localFolder);
                     }
                     catch (Exception)
                     {
@@ -297,7 +297,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                     // question audio, because that file was already checked above.
                     if (!result && !string.Equals(filename, answerSound))
                     {
-                        answerFile = await downloadManager.DownloadFromURLAsync(answerSound, getSoundFile);
+                        answerFile = await downloadManager.DownloadFromURLAsync(answerSound, localFolder);
                     }
                 }
                 downloadManager = null;

@@ -154,7 +154,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             ScoreControl.ResetControl();
             var cache = ApplicationData.Current.LocalFolder;
 
-            bool isFirstTimeCaching = false;
+            bool streamFromHost = false;
             StorageFile _cacheFile = null;
 
             // Keeps the text after the last '/'. For "a/b/q1.mp3" the last '/' is at 3 and the
@@ -195,7 +195,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                         }
                         // Set whenever the cached copy failed its size check, so playback streams
                         // from App.FileHost instead of the local file.
-                        isFirstTimeCaching = true;
+                        streamFromHost = true;
                     }
                 }
 
@@ -217,23 +217,23 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             }
             else
             {
-                var filename2 = answer.AnswerAudio.Substring(answer.AnswerAudio.LastIndexOf('/') + 1, answer.AnswerAudio.Length - answer.AnswerAudio.LastIndexOf('/') - 1);
-                if (!string.IsNullOrEmpty(filename2))
+                var answerFilename = answer.AnswerAudio.Substring(answer.AnswerAudio.LastIndexOf('/') + 1, answer.AnswerAudio.Length - answer.AnswerAudio.LastIndexOf('/') - 1);
+                if (!string.IsNullOrEmpty(answerFilename))
                 {
                     var downloadMgr = new DownloadManager();
-                    var item = await cache.TryGetItemAsync(filename2);
+                    var item = await cache.TryGetItemAsync(answerFilename);
                     if (item == null)
                     {
                         // answerFile is what ShowCorrectAnswer later plays, so StartAnswer must
                         // have finished this step first.
-                        answerFile = await downloadMgr.DownloadFromURLAsync(filename2, cache);
+                        answerFile = await downloadMgr.DownloadFromURLAsync(answerFilename, cache);
                     }
                     else
                     {
                         answerFile = item as StorageFile;
                         if (!await DownloadManager.CheckSize(answerFile))
                         {
-                            answerFile = await downloadMgr.DownloadFromURLAsync(filename2, cache);
+                            answerFile = await downloadMgr.DownloadFromURLAsync(answerFilename, cache);
                         }
                     }
 
@@ -319,7 +319,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             await dispatcher.RunAsync(CoreDispatcherPriority.Normal, async () =>
             {
                 isAnswering = true;
-                if (isFirstTimeCaching)
+                if (streamFromHost)
                 {
                     QuestionPlayer.Source = new Uri(App.FileHost + filename);
                 }

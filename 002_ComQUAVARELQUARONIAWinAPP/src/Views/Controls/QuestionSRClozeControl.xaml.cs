@@ -219,12 +219,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                     // The blank is the span from the first '_' to the last '_' inclusive. For "I
                     // __ tea" the span starts at 2 with length 3 - 2 + 1 = 2. Each option's text
                     // replaces it to form a full sentence to compare against speech.
-                    string temp = this.txtQuestion.Text.Substring(this.txtQuestion.Text.IndexOf('_'), this.txtQuestion.Text.LastIndexOf('_') - this.txtQuestion.Text.IndexOf('_') + 1);
+                    string blank = this.txtQuestion.Text.Substring(this.txtQuestion.Text.IndexOf('_'), this.txtQuestion.Text.LastIndexOf('_') - this.txtQuestion.Text.IndexOf('_') + 1);
                     var answer = new Answer()
                     {
                         Id = o.Id,
                         IsAnswer = o.IsAnswer,
-                        AnswerText = this.txtQuestion.Text.Replace(temp, o.AnswerText)
+                        AnswerText = this.txtQuestion.Text.Replace(blank, o.AnswerText)
                     };
                     listOption.Add(answer);
                 });

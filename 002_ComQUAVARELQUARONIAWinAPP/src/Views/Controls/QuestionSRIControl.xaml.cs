@@ -212,8 +212,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                     if (!localFileSizeEqualsToNet)
                     {
                         await _cacheFile.DeleteAsync(Windows.Storage.StorageDeleteOption.PermanentDelete);
-                        var fileCache = await downloadManager.DownloadFromURLAsync(filename, localFolder);
-                        _cacheFile = fileCache as Windows.Storage.StorageFile;
+                        _cacheFile = await downloadManager.DownloadFromURLAsync(filename, localFolder);
                         await dispatcher.RunAsync(Windows.UI.Core.CoreDispatcherPriority.Normal, () =>
                             {
                                 this.isAnswering = true;
@@ -255,8 +254,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
 
                     try
                     {
-                        var fileCache = await downloadManager.DownloadFromURLAsync(filename, localFolder);
-                        _cacheFile = fileCache as Windows.Storage.StorageFile;
+                        _cacheFile = await downloadManager.DownloadFromURLAsync(filename, localFolder);
                     }
                     catch (Exception ex)
                     {

@@ -34,12 +34,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             set
             {
                 SetValue(DataContextProperty, value);
-                var answerImage = new BitmapImage();
-                answerImage.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
+                var bitmapImage = new BitmapImage();
+                bitmapImage.CreateOptions = BitmapCreateOptions.IgnoreImageCache;
                 // The picture is loaded from the app's local data folder. IgnoreImageCache makes a
                 // replaced file with the same name show its new content.
-                answerImage.UriSource = new System.Uri("ms-appdata:///local/" + value.QuestionImage);
-                QuestionImage.Source = answerImage;
+                bitmapImage.UriSource = new System.Uri("ms-appdata:///local/" + value.QuestionImage);
+                QuestionImage.Source = bitmapImage;
             }
         }
         public Action<Guid, Guid> OnAnswerSelected { get; set; }
@@ -99,10 +99,10 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
                 // The learner's recording is read back from "audio.m4a" in the local folder. If
                 // that file is absent, IsPlayRecord stays false and no pass or fail is ever
                 // reported.
-                var mp3file = await Windows.Storage.ApplicationData.Current.LocalFolder.TryGetItemAsync("audio.m4a");
-                if (mp3file != null) {
+                var recordItem = await Windows.Storage.ApplicationData.Current.LocalFolder.TryGetItemAsync("audio.m4a");
+                if (recordItem != null) {
                     IsPlayRecord = true;
-                    var storageFile = mp3file as Windows.Storage.StorageFile;
+                    var storageFile = recordItem as Windows.Storage.StorageFile;
 
                     var stream = await storageFile.OpenAsync(Windows.Storage.FileAccessMode.Read);
                     QuestionPlayer.SetSource(stream, storageFile.FileType);

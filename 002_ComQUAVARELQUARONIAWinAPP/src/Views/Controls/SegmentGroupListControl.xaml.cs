@@ -27,15 +27,15 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
         public async Task checkDataAsync()
         {
             noteRepo = new NoteRepository();
-            var project = await noteRepo.GetVideoNote();
-            if (project.IsSuccess)
+            var response = await noteRepo.GetVideoNote();
+            if (response.IsSuccess)
             {
-                ViewModel.DataList = project.Data;
+                ViewModel.DataList = response.Data;
                 // The CollectionViewSource is grouped, so each element of DataList must itself be
                 // the collection of items shown under its Key heading.
                 VideoCVS.Source = ViewModel.DataList;
                 // A successful load with a null or empty list shows the empty message.
-                if (project.Data == null || project.Data.Count <= 0)
+                if (response.Data == null || response.Data.Count <= 0)
                 {
                     txtEmptyVocabulary.Visibility = Visibility.Visible;
                 }

@@ -102,7 +102,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
 
         private void ListView_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var vvv = e.ClickedItem;
+            var clickedItem = e.ClickedItem;
         }
 
         private async void Grid_Tapped(object sender, TappedRoutedEventArgs e)
@@ -151,9 +151,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Controls
             ViewModel.IsEdit = !ViewModel.IsEdit;
             foreach (var item in dataList)
             {
-                foreach (var vvi in item)
+                foreach (var vocabularyItem in item)
                 {
-                    vvi.IsEdit = !vvi.IsEdit;
+                    vocabularyItem.IsEdit = !vocabularyItem.IsEdit;
                 }
             }
         }

@@ -44,17 +44,17 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
 		{
 			base.OnNavigatedTo(e);
 
-			var repo = await memRepo.CheckHasMemberAsync(MemberCheckOptions.Local);
+			var memberResponse = await memRepo.CheckHasMemberAsync(MemberCheckOptions.Local);
 			// A failed check and a missing member both end here, leaving the loading ring shown
 			// and the grid hidden.
-			if (!repo.IsSuccess || repo.Data == null)
+			if (!memberResponse.IsSuccess || memberResponse.Data == null)
 			{
 				await PopMessage.ShowAsync("", "請重新登入!");
 				return;
 			}
 			// Only the first curriculum of the member is listed. A failed query or an empty result
 			// ends here as above, with the loading ring shown.
-			var firstClass = classRepo.GetCurriculums(repo.Data.Id).Data?.FirstOrDefault();
+			var firstClass = classRepo.GetCurriculums(memberResponse.Data.Id).Data?.FirstOrDefault();
 			if (firstClass == null)
 			{
 				return;
@@ -65,16 +65,14 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
 			  .OrderBy(l => l.Name)
 			  .ToList();
 
-			foreach (Level a in firstClass.Levels)
+			foreach (Level level in firstClass.Levels)
 			{
 				var vm = new TabExamViewModel();
-				vm.LevelName = a.Name;
-				vm.LevelId = a.Id;
+				vm.LevelName = level.Name;
+				vm.LevelId = level.Id;
 
 				// Awaited one level at a time, so load time grows with the number of levels.
-				var viewModel = await learnRepo.GetLearningPerformanceByLevelAsync(a.Id);
-
-				vm.LearnViewModel = viewModel;
+				vm.LearnViewModel = await learnRepo.GetLearningPerformanceByLevelAsync(level.Id);
 
 				LevelDataSource.Add(vm);
 			}

@@ -40,12 +40,12 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
         {
             base.OnNavigatedTo(e);
 
-            var Data = e.Parameter as SegmentViewModel;
-            if (Data != null)
+            var segment = e.Parameter as SegmentViewModel;
+            if (segment != null)
             {
-                segmentData = Data;
-                segmentData.DataContext.Quiz = Data.Exam;
-                ViewModel = new VSPViewModel(Data.Vocabularies,Data.Captions,Data.Exam);
+                segmentData = segment;
+                segmentData.DataContext.Quiz = segment.Exam;
+                ViewModel = new VSPViewModel(segment.Vocabularies,segment.Captions,segment.Exam);
 
                 if (ViewModel.Exam.Questions != null && ViewModel.Exam.Questions.Count > 0)
                 {
@@ -160,9 +160,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
                     // no answer event will come to enable it.
                     NextButton.IsEnabled = true;
 
-                    Random s = new Random();
+                    Random random = new Random();
                     // Next(0, 2) returns only 0 or 1, so both messages are covered.
-                    switch (s.Next(0, 2))
+                    switch (random.Next(0, 2))
                     {
                         case 0:
                             txtTotalQuestion.Text = "Thank you! You can review this segment again.";
