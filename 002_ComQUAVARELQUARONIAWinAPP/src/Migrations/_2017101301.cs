@@ -210,7 +210,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Migrations
                 principalColumn: "Id",
                 onDelete: ReferentialAction.Cascade);
 
-            // Deleting a level deletes its units. Together with the rule at 148, deleting a class
+            // Deleting a level deletes its units. Together with the Levels rule above, deleting a class
             // cascades to its levels and then to their units.
             migrationBuilder.AddForeignKey(
                 name: "FK_Unit_Levels_LevelId",
@@ -453,7 +453,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Migrations
             modelBuilder.Entity("Com.QUAVAREL.YSE.Modal.MeetingStudent", b =>
                 {
                     // The property name StundentId is used as spelled, both in the composite key
-                    // and in the relation at 841.
+                    // and in the Student relation below.
                     b.Property<Guid>("StundentId");
 
                     b.Property<Guid>("MeetingId");
@@ -860,7 +860,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Migrations
 
                     // MasteryExam is optional and has no inverse collection on Exam. The delete
                     // rule is the default for an optional link, which the database sets as
-                    // Restrict at 156.
+                    // Restrict in Up above.
                     b.HasOne("Com.QUAVAREL.YSE.Modal.Exam", "MasteryExam")
                         .WithMany()
                         .HasForeignKey("MasteryExamId");

@@ -55,7 +55,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
         private bool IsRepeatTapped;
         private bool hasRecord;
         private bool hasNext;
-        private SegmentViewModes tempMode;
+        private SegmentViewModes previousMode;
         private SegmentViewModes originMode;
 
         private List<SymbolIcon> disabledSymbols;
@@ -1019,7 +1019,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
         private async void Player_MediaEnded(object sender, RoutedEventArgs e)
         {
             resetButtonsForeground();
-            tempMode = ViewModel.Mode;
+            previousMode = ViewModel.Mode;
             var newMode = await ViewModel.AddLearningRecordAsync(LearningTypes.View, 
                 (int)this.Player.NaturalDuration.TimeSpan.TotalMilliseconds);
             // The cheat switch opens the segment even when the watch count is not used up, but it
@@ -1060,9 +1060,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             }
             txtSeconds.Text = this.Player.Position.ToString(@"mm\:ss\:fff");
 
-            // tempMode was captured before the learning record was added, so this compares the
+            // previousMode was captured before the learning record was added, so this compares the
             // mode before and after this viewing was counted.
-            if (newMode != tempMode)
+            if (newMode != previousMode)
             {
                 if (InfoPaneGrid.Visibility == Visibility.Collapsed)
                 {
@@ -1071,7 +1071,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             }
             // The unit test prompt appears only on the viewing where the mode changes to UnitTest,
             // not on later viewings that are already in that mode.
-            if (newMode != tempMode && newMode == SegmentViewModes.UnitTest)
+            if (newMode != previousMode && newMode == SegmentViewModes.UnitTest)
             {
                 await this.displayCanUnitTestAsync(true);
             }
@@ -1442,9 +1442,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                     if (currentPracticeIndex >= ViewModel.Captions.Count())
                     {
                         await ViewModel.LoadQuizAsync();
-                        tempMode = ViewModel.Mode;
+                        previousMode = ViewModel.Mode;
                         var newMode = await ViewModel.AddLearningRecordAsync(LearningTypes.PracticeQuestion);
-                        if (newMode != tempMode)
+                        if (newMode != previousMode)
                         {
                             // The info pane is shown only if it is collapsed, so that an open pane
                             // is not toggled shut.
@@ -1695,7 +1695,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             string DevHost = RL.GetString("FileDevHost");
             string DevSource = RL.GetString("VideoDevSource");
             StorageFolder storageFolder = ApplicationData.Current.LocalFolder;
-            string bashPath = "";
+            string fileUrl = "";
             string originalFileName = "";
             StorageFile _cacheFile;
             // A value containing "/" is taken as a full URL and left as is, and only its last
@@ -1712,8 +1712,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
             else
             {
                 originalFileName = ViewModel.DataContext.SupportFileName;
-                bashPath = DevSource + ViewModel.DataContext.SupportFileName;
-                ViewModel.DataContext.SupportFileName = bashPath;
+                fileUrl = DevSource + ViewModel.DataContext.SupportFileName;
+                ViewModel.DataContext.SupportFileName = fileUrl;
             }
 
             // TryGetItemAsync returns null for a missing item instead of throwing, and null
@@ -1765,7 +1765,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
         private async Task prepareVideoAsync()
         {
             StorageFolder storageFolder = ApplicationData.Current.LocalFolder;
-            string bashPath = "";
+            string fileUrl = "";
             string originalFileName = "";
             StorageFile _cacheFile;
             if (ViewModel.DataContext.SupportFileName.Contains("/"))
@@ -1782,8 +1782,8 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views
                 // App.FileHost plus that name. Later calls then see a "/" and keep the rewritten
                 // URL.
                 originalFileName = ViewModel.DataContext.SupportFileName;
-                bashPath = App.FileHost + ViewModel.DataContext.SupportFileName;
-                ViewModel.DataContext.SupportFileName = bashPath;
+                fileUrl = App.FileHost + ViewModel.DataContext.SupportFileName;
+                ViewModel.DataContext.SupportFileName = fileUrl;
             }
 
             var file = await storageFolder.TryGetItemAsync(originalFileName);

@@ -37,15 +37,15 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                 // A new HttpClient is created for each request with the same base address and
                 // Accept header. Clearing the headers first means only the JSON Accept header is
                 // sent.
-                HttpClient httpClient1 = new HttpClient
+                HttpClient examClient = new HttpClient
                 {
                     BaseAddress = new Uri(App.APIHost)
                 };
-                httpClient1.DefaultRequestHeaders.Clear();
-                httpClient1.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                examClient.DefaultRequestHeaders.Clear();
+                examClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
                 // .Result blocks the calling thread until the response arrives. Calling this from
                 // the UI thread freezes the UI for the whole request.
-                var response = httpClient1.GetAsync("Exam/GetById?id=" + id.ToString()).Result;
+                var response = examClient.GetAsync("Exam/GetById?id=" + id.ToString()).Result;
 
                 if (response.IsSuccessStatusCode)
                 {
@@ -54,13 +54,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                 }
                 #endregion
                 #region Question
-                HttpClient httpClient2 = new HttpClient
+                HttpClient questionClient = new HttpClient
                 {
                     BaseAddress = new Uri(App.APIHost)
                 };
-                httpClient2.DefaultRequestHeaders.Clear();
-                httpClient2.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                response = httpClient2.GetAsync("Question/GetQuestionByExamId?Id=" + id.ToString()).Result;
+                questionClient.DefaultRequestHeaders.Clear();
+                questionClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+                response = questionClient.GetAsync("Question/GetQuestionByExamId?Id=" + id.ToString()).Result;
 
                 // The questions are added only to an exam that loaded; if the exam request failed,
                 // result stays the failed response.
@@ -249,15 +249,15 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
 
             Response<Exam> result = new Response<Exam>();
             #region Exam
-            HttpClient httpClient1 = new HttpClient
+            HttpClient examClient = new HttpClient
             {
                 BaseAddress = new Uri(App.APIHost)
             };
-            httpClient1.DefaultRequestHeaders.Clear();
-            httpClient1.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            examClient.DefaultRequestHeaders.Clear();
+            examClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             // This asks the server for the same id that GetExamById checks for. If only one of the
             // two places changes, the two loaders would no longer fetch the same test.
-            var response = httpClient1.GetAsync("Exam/GetById?id=0884b08e-565a-402b-5c1d-08d4c323f960").Result;
+            var response = examClient.GetAsync("Exam/GetById?id=0884b08e-565a-402b-5c1d-08d4c323f960").Result;
 
             if (response.IsSuccessStatusCode)
             {
@@ -266,13 +266,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             }
             #endregion
             #region Question
-            HttpClient httpClient2 = new HttpClient
+            HttpClient questionClient = new HttpClient
             {
                 BaseAddress = new Uri(App.APIHost)
             };
-            httpClient2.DefaultRequestHeaders.Clear();
-            httpClient2.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            response = httpClient2.GetAsync("Question/GetQuestionByExamId?Id=0884b08e-565a-402b-5c1d-08d4c323f960").Result;
+            questionClient.DefaultRequestHeaders.Clear();
+            questionClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            response = questionClient.GetAsync("Question/GetQuestionByExamId?Id=0884b08e-565a-402b-5c1d-08d4c323f960").Result;
 
             // As in GetExamById, the questions are added only to an exam that loaded.
             if (response.IsSuccessStatusCode && result.Data != null)
@@ -310,17 +310,17 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                 video.IsSuccess = true;
             }
             #region Exam
-            HttpClient httpClient1 = new HttpClient
+            HttpClient examClient = new HttpClient
             {
                 BaseAddress = new Uri(App.APIHost)
             };
-            httpClient1.DefaultRequestHeaders.Clear();
-            httpClient1.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            examClient.DefaultRequestHeaders.Clear();
+            examClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             // video.Data is set only when the video request succeeds. On failure, or if the video
             // has no Quiz, the failed result is returned before any exam request is sent.
             if (video.Data?.Quiz == null)
                 return result;
-            response = await httpClient1.GetAsync("Exam/GetById?id=" + video.Data.Quiz.Id.ToString());
+            response = await examClient.GetAsync("Exam/GetById?id=" + video.Data.Quiz.Id.ToString());
             if (response.IsSuccessStatusCode)
             {
                 result = JsonConvert.DeserializeObject<Response<Exam>>(await response.Content.ReadAsStringAsync());
@@ -328,13 +328,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             }
             #endregion
             #region Question
-            HttpClient httpClient2 = new HttpClient
+            HttpClient questionClient = new HttpClient
             {
                 BaseAddress = new Uri(App.APIHost)
             };
-            httpClient2.DefaultRequestHeaders.Clear();
-            httpClient2.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            response = await httpClient2.GetAsync("Question/GetQuestionByExamId?Id=" + video.Data.Quiz.Id.ToString());
+            questionClient.DefaultRequestHeaders.Clear();
+            questionClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            response = await questionClient.GetAsync("Question/GetQuestionByExamId?Id=" + video.Data.Quiz.Id.ToString());
             // The questions are added only to an exam that loaded.
             if (response.IsSuccessStatusCode && result.Data != null)
             {
@@ -369,18 +369,18 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                 video.IsSuccess = true;
             }
             #region Exam
-            HttpClient httpClient1 = new HttpClient
+            HttpClient examClient = new HttpClient
             {
                 BaseAddress = new Uri(App.APIHost)
             };
-            httpClient1.DefaultRequestHeaders.Clear();
-            httpClient1.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            examClient.DefaultRequestHeaders.Clear();
+            examClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             // This has the same dependency as the async version. Reading Quiz.Id needs a
             // successful video response that has a quiz attached; without one the failed result
             // is returned.
             if (video.Data?.Quiz == null)
                 return result;
-            response = httpClient1.GetAsync("Exam/GetById?id=" + video.Data.Quiz.Id.ToString()).Result;
+            response = examClient.GetAsync("Exam/GetById?id=" + video.Data.Quiz.Id.ToString()).Result;
             if (response.IsSuccessStatusCode)
             {
                 result = JsonConvert.DeserializeObject<Response<Exam>>(response.Content.ReadAsStringAsync().Result);
@@ -388,13 +388,13 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             }
             #endregion
             #region Question
-            HttpClient httpClient2 = new HttpClient
+            HttpClient questionClient = new HttpClient
             {
                 BaseAddress = new Uri(App.APIHost)
             };
-            httpClient2.DefaultRequestHeaders.Clear();
-            httpClient2.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            response = httpClient2.GetAsync("Question/GetQuestionByExamId?Id=" + video.Data.Quiz.Id.ToString()).Result;
+            questionClient.DefaultRequestHeaders.Clear();
+            questionClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            response = questionClient.GetAsync("Question/GetQuestionByExamId?Id=" + video.Data.Quiz.Id.ToString()).Result;
             // The questions are added only to an exam that loaded.
             if (response.IsSuccessStatusCode && result.Data != null)
             {
