@@ -17,25 +17,25 @@ namespace Com.QUAVAREL.QUARONIA.Tests
     public class ExamTests
     {
         // Each stored number with its real name first and then every other name the code uses
-        // for it (QuestionBase, the tutorial, TestResult, LearningRepository, TestViewModel).
+        // for it (the exam pages).
         [Theory]
-        [InlineData(typeof(QuestionTypes), 0, "Cloze ImageWordsOrdering VocabularyChoice ReadType1 stonceQuestion")]
-        [InlineData(typeof(QuestionTypes), 1, "PictureCloze PicCloze IntroductionOrdering ReadAndAnswer AnswerType2 judgeRightandWrongQuestion")]
-        [InlineData(typeof(QuestionTypes), 2, "SpeechRecognitionCloze SRCloze FillBlanksByChoices VocabularyImage Read professionalTermQuestion")]
-        [InlineData(typeof(QuestionTypes), 3, "Reform SentenceOrdering WordArrangement AnswerType3 hearingJudgeQuestion")]
-        [InlineData(typeof(QuestionTypes), 4, "SpeechRecognitionAnswering SRAnswer Question_Choices_with_Image SentenceImage ReadType6 makeSentenseQuestion")]
-        [InlineData(typeof(QuestionTypes), 5, "SpeechRecognitionInteractiveAnswer SRI Dialogue_Video SpeakingRecord ReadType3 listingQuestion")]
-        [InlineData(typeof(QuestionTypes), 6, "Choices Choice Listening MultipleChoice ReadType5 singleChooseQuestion")]
-        [InlineData(typeof(QuestionTypes), 7, "SpeechRecognitionChoices SRChoice SentenceResponse Phonic ReadType2 mutipileChooseQuestioan")]
-        [InlineData(typeof(QuestionTypes), 8, "SpeechRecognitionReadingSentence SRReading SentenceChoices PhonicSentence ReadType4 sequenceQuestion")]
-        [InlineData(typeof(QuestionTypes), 9, "PictureChoices PicChoice PictureAudioMatching ListeningSentence AnswerType5 vocabularyQuestion")]
+        [InlineData(typeof(QuestionTypes), 0, "Cloze")]
+        [InlineData(typeof(QuestionTypes), 1, "PictureCloze")]
+        [InlineData(typeof(QuestionTypes), 2, "SpeechRecognitionCloze")]
+        [InlineData(typeof(QuestionTypes), 3, "Reform")]
+        [InlineData(typeof(QuestionTypes), 4, "SpeechRecognitionAnswering")]
+        [InlineData(typeof(QuestionTypes), 5, "SpeechRecognitionInteractiveAnswer")]
+        [InlineData(typeof(QuestionTypes), 6, "Choices")]
+        [InlineData(typeof(QuestionTypes), 7, "SpeechRecognitionChoices")]
+        [InlineData(typeof(QuestionTypes), 8, "SpeechRecognitionReadingSentence")]
+        [InlineData(typeof(QuestionTypes), 9, "PictureChoices")]
         [InlineData(typeof(ExamTypes), 0, "PlacementTest Placement")]
         [InlineData(typeof(ExamTypes), 1, "MasteryExam Mastery")]
         [InlineData(typeof(ExamTypes), 2, "UnitTest Unit")]
         [InlineData(typeof(ExamTypes), 4, "Other Tutotial")]
-        [InlineData(typeof(TestRecordTypes), 0, "SpeakingCorrective ChooseMutiple")]
-        [InlineData(typeof(TestRecordTypes), 1, "ListeningCorrective Vocab")]
-        [InlineData(typeof(TestRecordTypes), 2, "ReadingCorrective ChooseSingle")]
+        [InlineData(typeof(TestRecordTypes), 0, "SpeakingCorrective")]
+        [InlineData(typeof(TestRecordTypes), 1, "ListeningCorrective")]
+        [InlineData(typeof(TestRecordTypes), 2, "ReadingCorrective")]
         public void EveryNameLandsOnTheStoredValueItMeans(Type enumType, int stored, string names)
         {
             Assert.All(names.Split(' '), name => Assert.Equal(stored, Convert.ToInt32(Enum.Parse(enumType, name))));

@@ -42,64 +42,7 @@ namespace Com.QUAVAREL.QUARONIA.Modal
         Choices,//选择
         SpeechRecognitionChoices,//对话选择
         SpeechRecognitionReadingSentence,//语音识别朗读句子
-        PictureChoices,//图片选择
-
-        // Second names of the ten types above, kept after them so that no number moves. Each is
-        // the type whose control (Views/Controls/Question*) serves the question it names.
-        // QuestionBase:
-        PicCloze = PictureCloze,
-        SRCloze = SpeechRecognitionCloze,
-        SRAnswer = SpeechRecognitionAnswering,
-        SRI = SpeechRecognitionInteractiveAnswer,
-        Choice = Choices,
-        SRChoice = SpeechRecognitionChoices,
-        SRReading = SpeechRecognitionReadingSentence,
-        PicChoice = PictureChoices,
-        // ExamRepository's tutorial exam, from the data of the question each type is given:
-        ImageWordsOrdering = Cloze,//blanks in a sentence filled by dragging words
-        IntroductionOrdering = PictureCloze,//the same with a picture
-        FillBlanksByChoices = SpeechRecognitionCloze,//picture and blank, the whole sentence spoken
-        SentenceOrdering = Reform,//words tapped in order
-        Question_Choices_with_Image = SpeechRecognitionAnswering,//picture and question audio, the answer spoken
-        Dialogue_Video = SpeechRecognitionInteractiveAnswer,//video paused between start, pause and end times
-        Listening = Choices,//question text, one option tapped
-        SentenceResponse = SpeechRecognitionChoices,//question audio, the chosen option spoken
-        SentenceChoices = SpeechRecognitionReadingSentence,//picture and audio, the sentence read aloud
-        PictureAudioMatching = PictureChoices,//sentence heard, picture tapped
-        // TestResult, by skill: listening is the one type whose control plays the question
-        // audio, reading the other mouse-answered types, speaking the five spoken types.
-        ListeningSentence = PictureChoices,
-        VocabularyChoice = Cloze,//words chosen for the blanks
-        MultipleChoice = Choices,
-        ReadAndAnswer = PictureCloze,//the picture read, the blanks filled
-        WordArrangement = Reform,
-        VocabularyImage = SpeechRecognitionCloze,//the missing word spoken, with a picture
-        SentenceImage = SpeechRecognitionAnswering,
-        Phonic = SpeechRecognitionChoices,
-        SpeakingRecord = SpeechRecognitionInteractiveAnswer,
-        PhonicSentence = SpeechRecognitionReadingSentence,
-        // LearningRepository and TestViewModel list the same groups in the same order as
-        // TestResult.
-        AnswerType5 = PictureChoices,
-        ReadType1 = Cloze,
-        ReadType5 = Choices,
-        AnswerType2 = PictureCloze,
-        AnswerType3 = Reform,
-        Read = SpeechRecognitionCloze,
-        ReadType6 = SpeechRecognitionAnswering,
-        ReadType2 = SpeechRecognitionChoices,
-        ReadType3 = SpeechRecognitionInteractiveAnswer,
-        ReadType4 = SpeechRecognitionReadingSentence,
-        vocabularyQuestion = PictureChoices,
-        stonceQuestion = Cloze,
-        singleChooseQuestion = Choices,
-        judgeRightandWrongQuestion = PictureCloze,
-        hearingJudgeQuestion = Reform,
-        professionalTermQuestion = SpeechRecognitionCloze,
-        makeSentenseQuestion = SpeechRecognitionAnswering,
-        mutipileChooseQuestioan = SpeechRecognitionChoices,
-        listingQuestion = SpeechRecognitionInteractiveAnswer,
-        sequenceQuestion = SpeechRecognitionReadingSentence
+        PictureChoices//图片选择
     }
 
     /// <summary>

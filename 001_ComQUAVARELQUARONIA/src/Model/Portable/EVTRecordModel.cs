@@ -7,12 +7,7 @@ namespace Com.QUAVAREL.QUARONIA.Model.Portable
     {
         SpeakingCorrective,//口语矫正
         ListeningCorrective, //听力矫正
-        ReadingCorrective, //阅读矫正
-        // Second names used by TestViewModel, which types each record by the skill group of its
-        // question: the listening type, the reading types and the speaking types.
-        Vocab = ListeningCorrective,
-        ChooseSingle = ReadingCorrective,
-        ChooseMutiple = SpeakingCorrective
+        ReadingCorrective //阅读矫正
     }
     /// <summary>
     /// None is last and equals 2, so a default of zero means ForeignTeacher.

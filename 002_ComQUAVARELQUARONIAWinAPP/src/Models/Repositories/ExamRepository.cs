@@ -100,7 +100,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             Question q = new Question();
             q.Id = Guid.NewGuid();
             q.QuestionNo = "1";
-            q.Type = QuestionTypes.SentenceOrdering;
+            q.Type = QuestionTypes.Reform;
             q.QuestionText = "Can I help you?";
             q.QuestionSupportFile = "U01_01_01.mp3";
             q.Options = new List<Answer>();
@@ -113,7 +113,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             q = new Question();
             q.Id = Guid.NewGuid();
             q.QuestionNo = "2";
-            q.Type = QuestionTypes.SentenceChoices;
+            q.Type = QuestionTypes.SpeechRecognitionReadingSentence;
             q.QuestionText = "Hello! Excuse me?";
             q.QuestionSupportFile = "U02_01_01.mp3";
             q.QuestionImage = "Q1_image.png";
@@ -125,7 +125,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             q = new Question();
             q.Id = Guid.NewGuid();
             q.QuestionNo = "3";
-            q.Type = QuestionTypes.Listening;
+            q.Type = QuestionTypes.Choices;
             q.QuestionText = "All the _________ are full.";
             q.Options = new List<Answer>();
             q.Options.Add(new Answer { Id = Guid.NewGuid(), AnswerText = "food" });
@@ -137,7 +137,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             q = new Question();
             q.Id = Guid.NewGuid();
             q.QuestionNo = "4";
-            q.Type = QuestionTypes.SentenceResponse;
+            q.Type = QuestionTypes.SpeechRecognitionChoices;
             q.QuestionText = "Can you read Chinese?";
             q.QuestionSupportFile = AudioHost + "U04_01_01.mp3";
             q.Options = new List<Answer>();
@@ -150,7 +150,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             q = new Question();
             q.Id = Guid.NewGuid();
             q.QuestionNo = "7";
-            q.Type = QuestionTypes.PictureAudioMatching;
+            q.Type = QuestionTypes.PictureChoices;
             q.QuestionText = "I would like a coffee.";
             q.QuestionSupportFile = "U07_01_01.mp3";
             q.Options = new List<Answer>();
@@ -165,7 +165,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             q = new Question();
             q.Id = Guid.NewGuid();
             q.QuestionNo = "11";
-            q.Type = QuestionTypes.ImageWordsOrdering;
+            q.Type = QuestionTypes.Cloze;
             q.QuestionText = "I ____ _______ the ______ and cheese _________ .";
             q.QuestionSupportFile = "U11_01_01.mp3";
             q.Options = new List<Answer>();
@@ -178,7 +178,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             q = new Question();
             q.Id = Guid.NewGuid();
             q.QuestionNo = "14";
-            q.Type = QuestionTypes.IntroductionOrdering;
+            q.Type = QuestionTypes.PictureCloze;
             q.QuestionText = "_______ I have ______ , I _______ to ________ .";
             q.QuestionSupportFile = "U14_01_01.mp3";
             q.QuestionImage = "Q14_image.jpg";
@@ -192,7 +192,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             q = new Question();
             q.Id = Guid.NewGuid();
             q.QuestionNo = "16";
-            q.Type = QuestionTypes.Question_Choices_with_Image;
+            q.Type = QuestionTypes.SpeechRecognitionAnswering;
             q.QuestionText = "Are you a student?";
             q.QuestionImage = "Q16_image.jpg";
             q.QuestionSupportFile = "U16_01_01.mp3";
@@ -206,7 +206,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             q = new Question();
             q.Id = Guid.NewGuid();
             q.QuestionNo = "20";
-            q.Type = QuestionTypes.Dialogue_Video;
+            q.Type = QuestionTypes.SpeechRecognitionInteractiveAnswer;
             q.QuestionText = "A: How are you? B: (show options) A: I am great!";
             q.QuestionSupportFile = "20161103_L1_U1_S2_QC1.mp4";
             // The times are 16 s to start, 19 s to pause for the options, and 22 s to end, so the
@@ -224,7 +224,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
             q = new Question();
             q.Id = Guid.NewGuid();
             q.QuestionNo = "21";
-            q.Type = QuestionTypes.FillBlanksByChoices;
+            q.Type = QuestionTypes.SpeechRecognitionCloze;
             q.QuestionText = "Your hometown has _____ a beautiful weather.";
             q.QuestionSupportFile = "U05_03_01.mp3";
             q.QuestionImage = "Q5_image.png";

@@ -508,11 +508,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.Repositories
                                 // PerfectScore is the number of questions of the listed types in
                                 // this unit's test, one point per question. Each question type
                                 // counts toward only one of the three skills.
-                                listenPer.PerfectScore = unit.UnitTest.Questions.Where(q => q.Type == QuestionTypes.AnswerType5).Count();
-                                readPer.PerfectScore = unit.UnitTest.Questions.Where(q => (q.Type == QuestionTypes.ReadType1)
-                                    || (q.Type == QuestionTypes.ReadType5) || (q.Type == QuestionTypes.AnswerType2) || (q.Type == QuestionTypes.AnswerType3)).Count();
-                                speakPer.PerfectScore = unit.UnitTest.Questions.Where(q => (q.Type == QuestionTypes.Read) || (q.Type == QuestionTypes.ReadType6)
-                                    || (q.Type == QuestionTypes.ReadType2) || (q.Type == QuestionTypes.ReadType3) || (q.Type == QuestionTypes.ReadType4)).Count();
+                                listenPer.PerfectScore = unit.UnitTest.Questions.Where(q => q.Type == QuestionTypes.PictureChoices).Count();
+                                readPer.PerfectScore = unit.UnitTest.Questions.Where(q => (q.Type == QuestionTypes.Cloze)
+                                    || (q.Type == QuestionTypes.Choices) || (q.Type == QuestionTypes.PictureCloze) || (q.Type == QuestionTypes.Reform)).Count();
+                                speakPer.PerfectScore = unit.UnitTest.Questions.Where(q => (q.Type == QuestionTypes.SpeechRecognitionCloze) || (q.Type == QuestionTypes.SpeechRecognitionAnswering)
+                                    || (q.Type == QuestionTypes.SpeechRecognitionChoices) || (q.Type == QuestionTypes.SpeechRecognitionInteractiveAnswer) || (q.Type == QuestionTypes.SpeechRecognitionReadingSentence)).Count();
 
                                 if (result.Data != null && result.Data.Count() > 0) //判斷是否有回傳資料
                                 {

@@ -50,24 +50,24 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Models.ViewModels
                     AnswerDateTime = testTime == null ? DateTime.Now : testTime.Value
                 };
 
-                if (testQuestion.Key.Type == QuestionTypes.vocabularyQuestion)
+                if (testQuestion.Key.Type == QuestionTypes.PictureChoices)
                 {
-                    record.Type = TestRecordTypes.Vocab;
+                    record.Type = TestRecordTypes.ListeningCorrective;
                 }
-                else if (testQuestion.Key.Type == QuestionTypes.stonceQuestion ||
-                    testQuestion.Key.Type == QuestionTypes.singleChooseQuestion ||
-                    testQuestion.Key.Type == QuestionTypes.judgeRightandWrongQuestion
-                    || testQuestion.Key.Type == QuestionTypes.hearingJudgeQuestion)
+                else if (testQuestion.Key.Type == QuestionTypes.Cloze ||
+                    testQuestion.Key.Type == QuestionTypes.Choices ||
+                    testQuestion.Key.Type == QuestionTypes.PictureCloze
+                    || testQuestion.Key.Type == QuestionTypes.Reform)
                 {
-                    record.Type = TestRecordTypes.ChooseSingle;
+                    record.Type = TestRecordTypes.ReadingCorrective;
                 }
-                else if (testQuestion.Key.Type == QuestionTypes.professionalTermQuestion
-                    || testQuestion.Key.Type == QuestionTypes.makeSentenseQuestion ||
-                    testQuestion.Key.Type == QuestionTypes.mutipileChooseQuestioan ||
-                    testQuestion.Key.Type == QuestionTypes.listingQuestion
-                    || testQuestion.Key.Type == QuestionTypes.sequenceQuestion)
+                else if (testQuestion.Key.Type == QuestionTypes.SpeechRecognitionCloze
+                    || testQuestion.Key.Type == QuestionTypes.SpeechRecognitionAnswering ||
+                    testQuestion.Key.Type == QuestionTypes.SpeechRecognitionChoices ||
+                    testQuestion.Key.Type == QuestionTypes.SpeechRecognitionInteractiveAnswer
+                    || testQuestion.Key.Type == QuestionTypes.SpeechRecognitionReadingSentence)
                 {
-                    record.Type = TestRecordTypes.ChooseMutiple;
+                    record.Type = TestRecordTypes.SpeakingCorrective;
                 }
 
             }

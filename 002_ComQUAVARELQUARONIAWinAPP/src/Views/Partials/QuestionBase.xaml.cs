@@ -404,9 +404,9 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
                     // Cloze, PicCloze, Choice and PicChoice, with all other types last.
                     questionList = ViewModel.Exam.Questions.OrderByDescending(q => q.Type == QuestionTypes.Reform)
                                                             .ThenByDescending(q => q.Type == QuestionTypes.Cloze)
-                                                            .ThenByDescending(q => q.Type == QuestionTypes.PicCloze)
-                                                            .ThenByDescending(q => q.Type == QuestionTypes.Choice)
-                                                            .ThenByDescending(q => q.Type == QuestionTypes.PicChoice)
+                                                            .ThenByDescending(q => q.Type == QuestionTypes.PictureCloze)
+                                                            .ThenByDescending(q => q.Type == QuestionTypes.Choices)
+                                                            .ThenByDescending(q => q.Type == QuestionTypes.PictureChoices)
                                                             .ToList();
                 }
             }
@@ -1287,11 +1287,11 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
                 // Spoken answer types are marked as needing the beep.
                 switch (questionList[questionIndex].Type)
                 {
-                    case QuestionTypes.SRAnswer:
-                    case QuestionTypes.SRChoice:
-                    case QuestionTypes.SRCloze:
-                    case QuestionTypes.SRI:
-                    case QuestionTypes.SRReading:
+                    case QuestionTypes.SpeechRecognitionAnswering:
+                    case QuestionTypes.SpeechRecognitionChoices:
+                    case QuestionTypes.SpeechRecognitionCloze:
+                    case QuestionTypes.SpeechRecognitionInteractiveAnswer:
+                    case QuestionTypes.SpeechRecognitionReadingSentence:
                         {
                             needBeeper = true;
                             break;
@@ -1507,7 +1507,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
                 //根據題型開啟適當的題型控制視窗
                 switch (questionList[questionIndex].Type)
                 {
-                    case QuestionTypes.Choice:
+                    case QuestionTypes.Choices:
                         {
                             ChoiceControl.QuestionContext = questionList[questionIndex];
                             ChoiceControl.Visibility = Visibility.Visible;
@@ -1523,7 +1523,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
                             break;
                         }
 
-                    case QuestionTypes.PicCloze:
+                    case QuestionTypes.PictureCloze:
                         {
                             PicClozeControl.QuestionSource = questionList[questionIndex];
                             PicClozeControl.Visibility = Visibility.Visible;
@@ -1531,7 +1531,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
                             break;
                         }
 
-                    case QuestionTypes.SRCloze:
+                    case QuestionTypes.SpeechRecognitionCloze:
                         {
                             // isInteractiveQuestion makes Resultlayer.MediaEnded leave moving on
                             // to the control's OnFinishedPlayCorrectAnswer.
@@ -1550,7 +1550,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
                             break;
                         }
 
-                    case QuestionTypes.SRAnswer:
+                    case QuestionTypes.SpeechRecognitionAnswering:
                         {
                             isInteractiveQuestion = true;
                             SRAnswerControl.QuestionSource = questionList[questionIndex];
@@ -1559,7 +1559,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
                             break;
                         }
 
-                    case QuestionTypes.SRI:
+                    case QuestionTypes.SpeechRecognitionInteractiveAnswer:
                         {
                             isInteractiveQuestion = true;
                             SRIControl.QuestionSource = questionList[questionIndex];
@@ -1568,7 +1568,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
                             break;
                         }
 
-                    case QuestionTypes.SRChoice:
+                    case QuestionTypes.SpeechRecognitionChoices:
                         {
                             isInteractiveQuestion = true;
                             SRChoiceControl.QuestionSource = questionList[questionIndex];
@@ -1578,7 +1578,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
                             break;
                         }
 
-                    case QuestionTypes.SRReading:
+                    case QuestionTypes.SpeechRecognitionReadingSentence:
                         {
                             isInteractiveQuestion = true;
                             SRReadingControl.QuestionSource = questionList[questionIndex];
@@ -1588,7 +1588,7 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
                             break;
                         }
 
-                    case QuestionTypes.PicChoice:
+                    case QuestionTypes.PictureChoices:
                         {
                             PicChoiceControl.QuestionSource = questionList[questionIndex];
                             PicChoiceControl.Visibility = Visibility.Visible;

@@ -47,28 +47,28 @@ namespace Com.QUAVAREL.QUARONIA.WinAPP.Views.Partials
 
             //Listening
             IEnumerable<KeyValuePair<Modal.Question, bool>> listeningQuestions =
-                this.ViewModel.TestQuestions.Where(q => q.Key.Type == Modal.QuestionTypes.ListeningSentence);
+                this.ViewModel.TestQuestions.Where(q => q.Key.Type == Modal.QuestionTypes.PictureChoices);
 
             this.txtListenQuestion.Text = $"{listeningQuestions.Where(q => q.Value).Count()}" + $" / " +
                 $"{listeningQuestions.Count()}";
 
             //Reading
             IEnumerable<KeyValuePair<Modal.Question, bool>> readingQuestions =
-                this.ViewModel.TestQuestions.Where(q => q.Key.Type == Modal.QuestionTypes.VocabularyChoice
-                || q.Key.Type == Modal.QuestionTypes.MultipleChoice
-                || q.Key.Type == Modal.QuestionTypes.ReadAndAnswer
-                || q.Key.Type == Modal.QuestionTypes.WordArrangement);
+                this.ViewModel.TestQuestions.Where(q => q.Key.Type == Modal.QuestionTypes.Cloze
+                || q.Key.Type == Modal.QuestionTypes.Choices
+                || q.Key.Type == Modal.QuestionTypes.PictureCloze
+                || q.Key.Type == Modal.QuestionTypes.Reform);
 
             this.txtReadQuestion.Text = $"{ readingQuestions.Where(q => q.Value).Count()}" + $" / " +
                 $"{readingQuestions.Count()}";
 
             //Speaking
              IEnumerable<KeyValuePair<Modal.Question, bool>> speakingQuestions =
-                this.ViewModel.TestQuestions.Where(q => q.Key.Type == Modal.QuestionTypes.VocabularyImage
-                || q.Key.Type == Modal.QuestionTypes.SentenceImage
-                || q.Key.Type == Modal.QuestionTypes.Phonic
-                || q.Key.Type == Modal.QuestionTypes.SpeakingRecord
-                || q.Key.Type == Modal.QuestionTypes.PhonicSentence);
+                this.ViewModel.TestQuestions.Where(q => q.Key.Type == Modal.QuestionTypes.SpeechRecognitionCloze
+                || q.Key.Type == Modal.QuestionTypes.SpeechRecognitionAnswering
+                || q.Key.Type == Modal.QuestionTypes.SpeechRecognitionChoices
+                || q.Key.Type == Modal.QuestionTypes.SpeechRecognitionInteractiveAnswer
+                || q.Key.Type == Modal.QuestionTypes.SpeechRecognitionReadingSentence);
 
             this.txtSpeakingQuestion.Text = $"{ speakingQuestions.Where(q => q.Value).Count() }" + $" / " 
                 + $"{ speakingQuestions.Count() }";
