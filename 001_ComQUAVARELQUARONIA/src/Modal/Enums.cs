@@ -95,10 +95,10 @@ namespace Com.QUAVAREL.QUARONIA.Modal
         InActive = 1,
         Draft = 2, //草稿
         PendingApproval = 3, // 待审核
-        Archived = 4, //归档 (归档不允许老师开课,学生可以用,还可能修改使用)
         /// <summary>
         /// Archived still serves students but cannot be used by teachers to open a class.
         /// </summary>
+        Archived = 4, //归档 (归档不允许老师开课,学生可以用,还可能修改使用)
         New = 5, //工厂数据或者Copy版本
         Public = 6
     }

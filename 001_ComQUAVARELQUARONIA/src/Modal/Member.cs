@@ -170,8 +170,7 @@ namespace Com.QUAVAREL.QUARONIA.Modal
         public  virtual ICollection<MemberUser> AssignedAdvisors { get; set; }
 
         /// <summary>
-        /// Not virtual is not the case here; all these collections lazy-load and are null until
-        /// loaded or assigned.
+        /// Like the collections above, this one lazy-loads and is null until loaded or assigned.
         /// </summary>
         public virtual ICollection<MemberClassLevel> MemberClassLevels { get; set; }
 
